@@ -1,0 +1,13 @@
+namespace SyMenu.Plugin.Resources.V01.Entities
+{
+    /// <summary>
+    /// The numeric values are fixed explicitly, so reordering members keeps the values callers
+    /// already pass.
+    /// </summary>
+    public enum SyItemActionEnum
+    {
+        Install = 0,
+        Update = 1,
+        Delete = 2
+    }
+}

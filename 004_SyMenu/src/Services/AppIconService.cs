@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using SyMenu.Helpers;
+
+
+
+namespace SyMenu.Services {
+    /// <summary>
+    /// This class is a service to handle the application icon and options
+    /// 
+    /// </summary>
+    public static class AppIconService {
+        public static ImageList ImageTreeView { get; set; }
+        public static AppIcons Instance;
+
+        static AppIconService() {
+            ImageTreeView = new ImageList();
+            Instance = new AppIcons(ConfigurationHelper.RelativePathResolve(ConfigurationHelper.UserIconsFolder));
+        }
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using SyMenu.Plugin.Resources.V01.Interfaces;
+using SyMenu.Plugin.PAF.Entities;
+
+namespace SyMenu.Plugin.PAF
+{
+    /// <summary>
+    /// Représente le menu à afficher dans SyMenu.
+    /// </summary>
+    public class EntryPoint : ISyPluginMain
+    {
+        #region --- ISyPluginMain Membres ---
+        public string Name { get; set; }
+
+        public string Version { get; set; }
+
+        public string Author { get; set; }
+
+        public string Description { get; set; }
+
+        public Icon MenuIcon { get; set; }
+
+        #region --- Accesseurs ---
+        /// <summary>
+        /// Gets or sets the plugin event handler.
+        /// </summary>
+        public EventHandler PluginEventHandler { get; set; }
+        #endregion --- Accesseurs ---
+        #endregion --- ISyPluginMain Members ---
+
+        #region --- Constructeur ---
+        public EntryPoint()
+        {
+            this.Name = Constants.PluginName;
+            this.Version = Constants.PluginVersion;
+            this.Author = "JD";
+            this.Description = "This plugin allows to download, install and manage the PortableApps.com program suite directly into SyMenu.";
+            try
+            {
+                // A failure to load the icon leaves the menu without an icon rather than failing
+                // plugin creation.
+                this.MenuIcon = Icons.Paf;
+            }
+            catch 
+            {
+            }
+            this.PluginEventHandler = new EventHandler(this.pluginClick);
+        }
+        #endregion --- Constructeur ---
+
+        #region --- Methods ---
+        /// <summary>
+        /// Shows the main window, or brings it to the front if it is already open.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+        public void pluginClick(object sender, EventArgs e)
+        {
+            // Only one main window exists at a time; later clicks bring it to the front and
+            // restore it if it is minimized.
+            if (IsFormAlreadyRunning != null)
+            {
+                // trying to focus form
+                // Pops the form in front of other windows.
+                IsFormAlreadyRunning.BringToFront();
+
+                // if the window is minimized then restore it
+                if (IsFormAlreadyRunning.WindowState == FormWindowState.Minimized)
+                {
+                    IsFormAlreadyRunning.WindowState = FormWindowState.Normal;
+                }
+            }
+            else
+            {
+                formMain form = new formMain();
+
+                IsFormAlreadyRunning = form;
+
+                form.Show();
+
+                // Clearing the reference on close lets the next click open a fresh window.
+                form.FormClosed += new FormClosedEventHandler(form_FormClosed);
+            }
+        }
+        #endregion --- Methods ---
+
+        #region --- Events ---
+        void form_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            IsFormAlreadyRunning = null;
+        }
+
+        /// <summary>
+        /// Static, so the single-window rule holds even across several EntryPoint instances.
+        /// </summary>
+        private static Form IsFormAlreadyRunning = null;
+        #endregion --- Events ---
+    }
+}
