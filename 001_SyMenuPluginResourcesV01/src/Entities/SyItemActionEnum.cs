@@ -7,6 +7,10 @@ namespace SyMenu.Plugin.Resources.V01.Entities
     public enum SyItemActionEnum
     {
         Install = 0,
+        /// <summary>
+        /// Same action as Install, under the name the PAF plugin uses.
+        /// </summary>
+        Add = Install,
         Update = 1,
         Delete = 2
     }

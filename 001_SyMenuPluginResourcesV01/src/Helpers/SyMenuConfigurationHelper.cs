@@ -29,6 +29,14 @@ namespace SyMenu.Plugin.Resources.V01.Helpers
         public enum ConfigurationElementEnum
         {
             /// <summary>
+            /// Folder where SyMenu keeps its portable programs, as a full path
+            /// </summary>
+            SyMenuAppFolder = 1,
+            /// <summary>
+            /// SyMenu's own folder, the base of its relative paths
+            /// </summary>
+            SyMenuRelativeDirectory = 2,
+            /// <summary>
             /// Values are fixed explicitly; new keys should take new numbers so existing ones keep
             /// their meaning.
             /// </summary>

@@ -231,7 +231,10 @@ namespace SyMenu.Libraries.Entities
         Installed,
         Installable,
         Updatable,
-        AutoUpdatable
+        AutoUpdatable,
+        ItemAvailable,
+        ItemAdded,
+        ItemAddedAuto,
     }
 
     public enum EnumSPSItemAction

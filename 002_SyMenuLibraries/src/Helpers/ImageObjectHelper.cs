@@ -37,7 +37,7 @@ namespace SyMenu.Libraries.Helpers
         /// differ; on failure the background itself is returned, so callers cannot assume a new
         /// object.
         /// </summary>
-        public static Bitmap OverlayCustomImage(Bitmap backgroundImage, Bitmap overlayImage)
+        public static Bitmap OverlayCustomImage(this Bitmap backgroundImage, Bitmap overlayImage)
         {
             int width = backgroundImage.Width;
             int height = backgroundImage.Height;

@@ -1,12 +1,11 @@
 using System;
-using SyMenu;
+using SyMenu.Libraries.Entities;
 using System.Windows.Forms;
-using System.Xml.XLinq;
-using SyMenu.Services;
+using SyMenu.Libraries.Services;
 using System.Globalization;
-using SyMenu.Interfaces;
+using SyMenu.Libraries.Interfaces;
 
-namespace SyMenu.Helpers {
+namespace SyMenu.Libraries.Helpers {
     /// <summary>
     /// Manage the Syitem
     /// </summary>

@@ -1,6 +1,6 @@
 using System;
 
-namespace SyMenu.Windows
+namespace SyMenu.Libraries.Windows
 {
     public static class WindowsVersionChecker
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace SyMenu.Helpers {
+namespace SyMenu.Libraries.Helpers {
 
     /// <summary>
     /// Some utility methods to format application labels and strings
@@ -23,7 +23,7 @@ namespace SyMenu.Helpers {
         /// <param name="value">The string to shorten</param>
         /// <param name="maxLength">The maximum lenght of the string</param>
         /// <returns>A shotened string</returns>
-        public static string ShortenLongString(string value, int? maxLength) {
+        public static string ShortenLongString(string value, int? maxLength = null) {
             return TrimAndShorten(value, maxLength, false);
         }
 

@@ -4,10 +4,11 @@ using System.Security.Principal;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Text;
+using System.Drawing;
 
-namespace SyMenu.Windows
+namespace SyMenu.Libraries.Windows
 {
-    internal class WindowsAPIHelper
+    public class WindowsAPIHelper
     {
         /// <summary>
         /// Thows the last error returned of a PInvoke method
@@ -100,6 +101,22 @@ namespace SyMenu.Windows
         }
 
         /// <summary>
+        /// Shows the "Open with" dialog of the specified file.
+        /// </summary>
+        public static void ShowOpenWithDialog(string filename)
+        {
+            WindowsAPI.OPENASINFO info = new WindowsAPI.OPENASINFO();
+            info.cszFile = filename;
+            info.cszClass = string.Empty;
+            // The chosen program may be registered for the extension and is then run on the file.
+            info.oaifInFlags = WindowsAPI.OPEN_AS_INFO_FLAGS.OAIF_ALLOW_REGISTRATION | WindowsAPI.OPEN_AS_INFO_FLAGS.OAIF_REGISTER_EXT | WindowsAPI.OPEN_AS_INFO_FLAGS.OAIF_EXEC;
+
+            int result = WindowsAPI.SHOpenWithDialog(IntPtr.Zero, ref info);
+            // A failed (or cancelled) dialog raises the exception for its HRESULT.
+            Marshal.ThrowExceptionForHR(result);
+        }
+
+        /// <summary>
         /// Initializes common controls for drag & drop. This method must be called exactly once in the program.
         /// </summary>
         public static void DragAndDropInitializer()
@@ -164,6 +181,16 @@ namespace SyMenu.Windows
                 WindowsAPI.SendInput(1, ref input, Marshal.SizeOf(input));
             }
 
+        }
+
+        /// <summary>
+        /// Sends a MOUSE EVENT at the specified screen position, firing a right button click
+        /// </summary>
+        public static void SendRightMouseClick(Point position)
+        {
+            // The cursor is put on the position first, so the click below lands there.
+            Cursor.Position = position;
+            SendRightMouseClick();
         }
 
         public static string ParseMSIShortcut(string file)

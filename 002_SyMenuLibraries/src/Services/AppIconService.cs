@@ -1,9 +1,10 @@
 using System.Windows.Forms;
-using SyMenu.Helpers;
+using SyMenu.Libraries.Entities;
+using SyMenu.Libraries.Helpers;
 
 
 
-namespace SyMenu.Services {
+namespace SyMenu.Libraries.Services {
     /// <summary>
     /// This class is a service to handle the application icon and options
     /// 
@@ -14,7 +15,7 @@ namespace SyMenu.Services {
 
         static AppIconService() {
             ImageTreeView = new ImageList();
-            Instance = new AppIcons(ConfigurationHelper.RelativePathResolve(ConfigurationHelper.UserIconsFolder));
+            Instance = new AppIcons(ConfigurationHelper.RelativePathResolveSyMenuBase(ConfigurationHelper.UserIconsFolder));
         }
     }
 }

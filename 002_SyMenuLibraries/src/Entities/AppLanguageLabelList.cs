@@ -1,7 +1,7 @@
 using System.Collections.Specialized;
-using SyMenu.Helpers;
+using SyMenu.Libraries.Helpers;
 
-namespace SyMenu {
+namespace SyMenu.Libraries.Entities {
     /// <summary>
     /// This class contains all the labels collection,
     /// and the issues that can be possibly found 
