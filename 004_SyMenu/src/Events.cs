@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SyMenu.Libraries.Entities;
 using SyMenu.Services;
-using SyMenu.Entities.AppDelegateGraphicalObjects;
+using static SyMenu.Entities.AppDelegateGraphicalObjects;
 
 namespace SyMenu
 {

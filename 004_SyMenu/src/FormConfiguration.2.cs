@@ -1,15 +1,10 @@
 using SyMenu.Controls;
-using SyMenu.Delegates;
 using SyMenu.Helpers;
-using SyMenu.Installer;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Entities.NotBackupable;
-using SyMenu.Libraries.Factorys;
 using SyMenu.Libraries.Helpers;
 using SyMenu.Libraries.Interfaces;
 using SyMenu.Libraries.Services;
 using SyMenu.Services;
-using SyMenu.Services.Interop;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -497,7 +492,7 @@ public partial class FormConfiguration : SyForm
 
     private void btnAddLabel_Click(object sender, EventArgs e)
     {
-        treeViewSyItem.AddNewNodeToCurrentSelectedNode(new SyLabel(GetCurrentParent(), ConfigurationHelper.AppDrive, LangHelper.SyMenu_SyLabel_defaultName));
+        treeViewSyItem.AddNewNodeToCurrentSelectedNode(new SyMenu.Libraries.Entities.SyLabel(GetCurrentParent(), ConfigurationHelper.AppDrive, LangHelper.SyMenu_SyLabel_defaultName));
         txtName.Focus();
     }
 

@@ -9,7 +9,6 @@ using SyMenu.Libraries.Controls;
 using SyMenu.Controls;
 using SyMenu.Libraries.Services;
 using SyMenu.Libraries.Helpers;
-using SyMenu.Libraries.Entities.Enums;
 using SyMenu.Libraries.Entities;
 using SyMenu.Services;
 using SyMenu.Libraries;

@@ -1,10 +1,9 @@
 using SyMenu.Controls;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Entities.Themes;
+using static SyMenu.Libraries.Entities.Themes;
 using SyMenu.Libraries.Helpers;
 using SyMenu.Libraries.IconService;
 using SyMenu.Helpers;
-using SyMenu.Libraries.Managers;
 using SyMenu.Libraries.Services;
 using SyMenu.Libraries.Windows;
 using System;

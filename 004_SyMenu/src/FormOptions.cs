@@ -7,7 +7,7 @@ using SyMenu.Controls;
 using SyMenu.Libraries;
 using SyMenu.Libraries.Controls;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Entities.Themes;
+using static SyMenu.Libraries.Entities.Themes;
 using SyMenu.Libraries.Helpers;
 using SyMenu.Libraries.Services;
 using SyMenu.Services;

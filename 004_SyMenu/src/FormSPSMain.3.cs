@@ -2,21 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SyMenu.Actions;
 using SyMenu.Controls;
-using SyMenu.Contracts;
-using SyMenu.Cross;
 using SyMenu.Libraries;
-using SyMenu.Libraries.Config;
 using SyMenu.Libraries.Entities;
 using SyMenu.Libraries.Helpers;
 using SyMenu.Libraries.Services;
-using SyMenu.Libraries.Shell;
-using SyMenu.Libraries.TextSearch;
-using SyMenu.Libraries.TextSearch.Expression;
-using SyMenu.Libraries.Theming;
 using SyMenu.Services;
-using SyMenu.XMLSerializerEntities;
 
 namespace SyMenu
 {

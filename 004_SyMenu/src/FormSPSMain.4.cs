@@ -1,12 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 using System.ComponentModel;
 using SyMenu.Controls;
-using SyMenu.DataComponents;
 using SyMenu.Helpers;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Events;
 using SyMenu.Libraries.Helpers;
 using SyMenu.Libraries.Services;
-using SyMenu.Libraries.Utils;
 using SyMenu.Libraries.Windows;
 
 namespace SyMenu;

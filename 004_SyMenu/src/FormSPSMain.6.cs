@@ -2,18 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Version = SyMenu.Libraries.Models.Version;
 
 using SyMenu.Controls;
-using SyMenu.Libraries.Contracts;
-using SyMenu.Libraries.Contracts.Constants;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Enums;
-using SyMenu.Libraries.Extensions;
 using SyMenu.Libraries.Helpers;
-using SyMenu.Libraries.Models;
 using SyMenu.Libraries.Services;
-using SyMenu.Libraries.Services.Managers;
 
 #pragma warning disable IDE0034, IDE0051, IDE0100, IDE0130, IDE0160, IDE0290, IDE1006
 

@@ -26,14 +26,14 @@ namespace SyMenu
 
         private ErrorProvider errorProvider1;
         private TableLayoutPanel tblLayoutContainer;
-        private SyLabel lblLoginTitle;
+        private SyMenu.Controls.SyLabel lblLoginTitle;
         private SyTextbox txtUsername;
         private SyLinkLabel lblLinkForgotPsw;
         private SyLinkLabel lblLinkCreateAccount;
         private PictureBox picCaptcha;
         private SyTextbox txtCaptcha;
         private SyTextbox txtPassword;
-        private SyLabel lblError;
+        private SyMenu.Controls.SyLabel lblError;
         private SyMaterialButton btnExit;
         private SyMaterialButton btnRefreshCaptcha;
         private SyToolTip toolTip1;
@@ -453,11 +453,11 @@ namespace SyMenu
             this.errorProvider1 = new ErrorProvider(this.components);
             this.btnLogin = new SyMaterialButton();
             this.tblLayoutContainer = new TableLayoutPanel();
-            this.lblLoginTitle = new SyLabel();
+            this.lblLoginTitle = new SyMenu.Controls.SyLabel();
             this.txtUsername = new SyTextbox();
             this.txtPassword = new SyTextbox();
             this.lblLinkForgotPsw = new SyLinkLabel();
-            this.lblError = new SyLabel();
+            this.lblError = new SyMenu.Controls.SyLabel();
             this.txtCaptcha = new SyTextbox();
             this.lblLinkCreateAccount = new SyLinkLabel();
             this.picCaptcha = new PictureBox();

@@ -1,12 +1,10 @@
 using SyMenu.Controls;
 using SyMenu.Helpers;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Extensions;
 using SyMenu.Libraries.Helpers;
 using SyMenu.Libraries.Interfaces;
 using SyMenu.Libraries.Services;
 using SyMenu.Libraries.Windows;
-using SyMenu.Libraries.Xmls;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -93,14 +91,14 @@ namespace SyMenu
                     continue;
                 else if (item is SySeparator)
                     continue; // Don't add separators to the tree view
-                else if (item is SyLabel)
+                else if (item is SyMenu.Libraries.Entities.SyLabel)
                     AppIconService.ImageTreeView.Images.Add(AppIconService.Instance.Label);
                 else
                     AppIconService.ImageTreeView.Images.Add(item.GetIconItem().IconObject);
 
                 // New nodes, with icon and color for labels
                 var entityNode = new SyTreeNode(item, item.Name, AppIconService.ImageTreeView.Images.Count - 1);
-                if (item is SyLabel)
+                if (item is SyMenu.Libraries.Entities.SyLabel)
                     entityNode.ForeColor = Color.Gray;
 
                 // Recursive for container children

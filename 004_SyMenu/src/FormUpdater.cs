@@ -3,7 +3,7 @@ namespace SyMenu
     #region Using directives
     using SyMenu.Controls;
     using SyMenu.Libraries.Entities;
-    using SyMenu.Libraries.Entities.Themes;
+    using static SyMenu.Libraries.Entities.Themes;
     using SyMenu.Libraries.Helpers;
     using System;
     using System.Diagnostics;

@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
 using MaterialSkin.Controls;
 using SyMenu.Controls;
 using static SyMenu.Controls.SyStructureBuilder;

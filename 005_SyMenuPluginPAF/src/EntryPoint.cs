@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using System.IO;
+using System.Reflection;
 using SyMenu.Plugin.Resources.V01.Interfaces;
 using SyMenu.Plugin.PAF.Entities;
 
@@ -31,6 +33,19 @@ namespace SyMenu.Plugin.PAF
         #endregion --- ISyPluginMain Members ---
 
         #region --- Constructeur ---
+        /// <summary>
+        /// The forms' resources are read through System.Resources.Extensions, which sits beside this
+        /// plugin, outside the folders the host searches.
+        /// </summary>
+        static EntryPoint()
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+            {
+                string file = Path.Combine(Path.GetDirectoryName(typeof(EntryPoint).Assembly.Location), new AssemblyName(args.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
+        }
+
         public EntryPoint()
         {
             this.Name = Constants.PluginName;

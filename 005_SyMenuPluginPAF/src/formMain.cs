@@ -177,6 +177,17 @@ namespace SyMenu.Plugin.PAF
             // Column order is fixed: the value order in Rows.Add and the tag cells 0, 1 and 2 in
             // the accessors above rely on these indexes.
             gridPafPrograms.Columns.AddRange(new DataGridViewColumn[] { imageColumn, nameColumn, versionColumn, availableVersionColumn });
+
+            // Mono's grid cannot paint Icon values (InvalidCastException), so icons are shown as
+            // bitmaps.
+            gridPafPrograms.CellFormatting += (sender, e) =>
+            {
+                if (e.Value is Icon icon)
+                {
+                    e.Value = icon.ToBitmap();
+                    e.FormattingApplied = true;
+                }
+            };
         }
         #endregion DataGridView Methods
 

@@ -71,7 +71,11 @@ namespace SyMenu.Libraries.Entities
         FileSystem = 2,
         HostItem = 4,
         SyItem = 8,
-        IndexedFolder = 16
+        IndexedFolder = 16,
+        LargeSyItem = SyItem,
+        LargeHostItem = HostItem,
+        LargeIndexedFolderItem = IndexedFolder,
+        LargeFileSystemItem = FileSystem
     }
     /// <summary>
     /// Explicit values start at 10, so default(EnumAppIcon) is 0 and matches no member.
@@ -87,6 +91,15 @@ namespace SyMenu.Libraries.Entities
         FolderOpenedPurple = 16,
         FolderOpenedWhite = 17,
         FolderOpenImport = 18,
+        OpenFolderMenu = FolderOpenedYellow,
+        OpenFolderMenuBlack = FolderOpenedBlack,
+        OpenFolderMenuBlue = FolderOpenedBlue,
+        OpenFolderMenuGray = FolderOpenedGray,
+        OpenFolderMenuGreen = FolderOpenedGreen,
+        OpenFolderMenuRed = FolderOpenedRed,
+        OpenFolderMenuPurple = FolderOpenedPurple,
+        OpenFolderMenuWhite = FolderOpenedWhite,
+        SyContainerFolder = FolderOpenedYellow,
     }
     /// <summary>
     /// There is no member for 0, so an unset value is none of these.
@@ -127,6 +140,7 @@ namespace SyMenu.Libraries.Entities
         RightCenterScreen,
         RightUpperScreen,
         RightLowerScreen,
+        Mouse = CursorPosition,
     }
     public enum EnumSearchMode
     {
@@ -170,6 +184,13 @@ namespace SyMenu.Libraries.Entities
 
         MouseGesture,
         NoKey,
+        Show = ShowContextMenu,
+        SyMenuView = ShowContextMenu,
+        SyMenuSearch = ShowContextMenuSearch,
+        Control = ControlKey,
+        Shift = ShiftKey,
+        Enter = EnterKey,
+        Undefined = NoKey,
     }
 
     public enum EnumFontSize
@@ -186,6 +207,19 @@ namespace SyMenu.Libraries.Entities
         ContextualMenuElements,
         SmallElements,
         Others,
+        ContextualMenu = ContextualMenuElements,
+        MenuItem = ContextualMenuElements,
+        CheckBox = Others,
+        ControlButton = Others,
+        FORM_CONFIGURATION_SECTION_HEADER_TITLE = Others,
+        FormPortableSuiteAppShortcut = Others,
+        FormsTitle = Others,
+        GlobalContentApp = Others,
+        LabelNormalContent = Others,
+        SyStructureBuilder_FontBig = Others,
+        TreeView = Others,
+        TreeViewNode = Others,
+        UIText = Others,
     }
 
     public enum EnumFontAttributes
@@ -194,6 +228,12 @@ namespace SyMenu.Libraries.Entities
         ItalicFont,
         BoldFont,
         ItalicStrikeoutFont,
+        Regular = NormalFont,
+        REGULAR = NormalFont,
+        Bold = BoldFont,
+        ITALIC = ItalicFont,
+        Hided = ItalicFont,
+        Deleted = ItalicStrikeoutFont,
     }
 
     /// <summary>
@@ -264,6 +304,24 @@ namespace SyMenu.Libraries.Entities
         OpenWebPage = 7,
         OpenLocalHelp = 8,
         DeleteItem = 9,
+        ShowCmdPath = 10,
+
+        None = Undefined,
+        Execute = Run,
+        Launch = Run,
+        ActivatedByClick = Run,
+        OpenFolder = OpenFolderContainer,
+        FileLocation = OpenFolderContainer,
+        Folder = OpenFolderContainer,
+        ShowProperties = Properties,
+        RunAsAlternative = RunAs,
+        RunAsAdmin = RunElevated,
+        RunAsElevated = RunElevated,
+        Elevate = RunElevated,
+        Configuration = ConfigureItem,
+        WebPage = OpenWebPage,
+        LocalHelp = OpenLocalHelp,
+        Delete = DeleteItem,
     }
     #endregion
 }

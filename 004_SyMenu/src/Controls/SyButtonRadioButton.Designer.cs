@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Entities.Themes;
+using static SyMenu.Libraries.Entities.Themes;
 
 namespace SyMenu.Controls
 {

@@ -1,7 +1,7 @@
 using MaterialSkin;
 using SyMenu.Helpers;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Entities.Themes;
+using static SyMenu.Libraries.Entities.Themes;
 using SyMenu.Libraries.Helpers;
 using System;
 using System.ComponentModel;

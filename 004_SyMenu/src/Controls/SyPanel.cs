@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using SyMenu.Libraries.Entities.Themes;
+using static SyMenu.Libraries.Entities.Themes;
 
 namespace SyMenu.Controls
 {

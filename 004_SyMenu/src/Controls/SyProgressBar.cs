@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Entities.Themes;
+using static SyMenu.Libraries.Entities.Themes;
 using SyMenu.Libraries.Helpers;
 
 namespace SyMenu.Controls

@@ -1,8 +1,7 @@
 using MaterialSkin;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Entities.Themes;
+using static SyMenu.Libraries.Entities.Themes;
 using SyMenu.Libraries.Helpers;
-using SyMenu.Libraries.Helpers.SettingsForms;
 using SyMenu.Libraries.Windows;
 using System;
 using System.Collections.Generic;
@@ -12,7 +11,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Linq;
-using SyMenu.Libraries.Entities.JsonFormat;
 
 
 namespace SyMenu.Controls

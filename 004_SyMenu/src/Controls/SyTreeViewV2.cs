@@ -221,7 +221,7 @@ namespace SyMenu.Controls
                 // Separators, labels and containers cannot be launched; any error during launch is
                 // swallowed so a double-click never throws.
                 if ((oSyBaseEntity is SySeparator) ||
-                    (oSyBaseEntity is SyLabel) ||
+                    (oSyBaseEntity is SyMenu.Libraries.Entities.SyLabel) ||
                     (oSyBaseEntity is SyContainer))
                 {
                     return;
@@ -486,7 +486,7 @@ namespace SyMenu.Controls
         /// <param name="entity">Item to be included in new node</param>
         public void AddNewNodeToCurrentSelectedNode(SyBaseEntity entity)
         {
-            if ((entity is SySeparator) || (entity is SyLabel))
+            if ((entity is SySeparator) || (entity is SyMenu.Libraries.Entities.SyLabel))
             {
                 if (entity is SySeparator)
                 {
@@ -799,7 +799,7 @@ namespace SyMenu.Controls
             foreach (SyBaseEntity currIteam in parentSyContainer.ListItems)
             {
 
-                if ((currIteam is SySeparator) || (currIteam is SyLabel))
+                if ((currIteam is SySeparator) || (currIteam is SyMenu.Libraries.Entities.SyLabel))
                 {
                     if (currIteam is SySeparator)
                     {

@@ -1,6 +1,5 @@
 using SyMenu.Controls;
 using SyMenu.Entities;
-using SyMenu.Forms;
 using SyMenu.Libraries.Entities;
 using SyMenu.Libraries.Helpers;
 using SyMenu.Libraries.Interfaces;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using SyMenu.Controls;
 using SyMenu.Entities;
 using SyMenu.Libraries.Entities;
-using SyMenu.Libraries.Exceptions;
 using SyMenu.Libraries.Helpers;
 using SyMenu.Libraries.Services;
 using System.Collections.Generic;
