@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace SyMenu.Plugin.PAF.Forms
+{
+    /// <summary>
+    /// Shows the licence of a program just installed; the user accepts or refuses it.
+    /// </summary>
+    public partial class formLicense : Form
+    {
+        #region --- Constructors ---
+        public formLicense(string eula)
+        {
+            InitializeComponent();
+            this.txtEula.Text = eula;
+            this.txtEula.Select(0, 0);
+        }
+        #endregion --- Constructors ---
+    }
+}
