@@ -166,7 +166,7 @@ namespace SyMenu.Libraries.Entities
         {
             // Unlike the base check, this one has no UNC branch, so a path starting with two
             // backslashes would be rejected.
-            if (Regex.IsMatch((appDrive.ToUpper()), @"[A-Z]:\\"))
+            if (Regex.IsMatch((appDrive.ToUpper()), @"[A-Z]:\\") || appDrive == "/")
             {
                 this.XmlRealDrive = appDrive.ToUpper();
             }
