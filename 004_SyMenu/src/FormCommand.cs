@@ -6,6 +6,8 @@ using System.Security;
 
 using SyMenu.Controls;
 using SyMenu.Helpers;
+using SyMenu.Libraries.Entities;
+using SyMenu.Libraries.Helpers;
 
 
 namespace SyMenu

@@ -219,9 +219,9 @@ namespace SyMenu
             }
 
             // The caption shows the version and the first two characters of the application drive,
-            // e.g. "C:\Apps" gives "SyMenu [C:] - v.<version>". This expects AppDrive to have at
-            // least two characters; Substring throws on a shorter string.
-            Text = string.Format("{0} [{2}] - v.{1}", "SyMenu", ConfigurationHelper.AssemblyVersion, ConfigurationHelper.AppDrive.Substring(0, 2));
+            // e.g. "C:\Apps" gives "SyMenu [C:] - v.<version>"; a one-character root ("/") is shown
+            // whole.
+            Text = string.Format("{0} [{2}] - v.{1}", "SyMenu", ConfigurationHelper.AssemblyVersion, ConfigurationHelper.AppDrive.Substring(0, Math.Min(2, ConfigurationHelper.AppDrive.Length)));
             ShowInTaskbar = true;
 
             // The first-start panel is centred horizontally using the form width set just above,

@@ -7,6 +7,8 @@ using System.Timers;
 
 using SyMenu.Controls;
 using SyMenu.Helpers;
+using SyMenu.Libraries.Entities;
+using SyMenu.Libraries.Helpers;
 
 namespace SyMenu
 {

@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using SyMenu.Controls;
+using SyMenu.Helpers;
 using SyMenu.Libraries;
 using SyMenu.Libraries.Controls;
 using SyMenu.Libraries.Entities;
@@ -136,13 +137,13 @@ namespace SyMenu
             chkTooltipOnItem.Checked = ConfigurationHelper.TooltipOnItemsEnabled;
             // Each tooltip checkbox tests its own bit in the flags value. For example, if the
             // flags hold ShowShortcut | ShowPath, only the shortcut and path boxes start checked.
-            chkTooltipShortcut.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumInformation.ShowShortcut) == EnumInformation.ShowShortcut;
-            chkTooltipVersion.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumInformation.ShowVersion) == EnumInformation.ShowVersion;
-            chkExecutionCounter.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumInformation.ShowExecutionCounter) == EnumInformation.ShowExecutionCounter;
-            chkTooltipDescription.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumInformation.ShowDescription) == EnumInformation.ShowDescription;
-            chkTooltipPath.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumInformation.ShowPath) == EnumInformation.ShowPath;
-            chkTooltipUrl.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumInformation.ShowUrl) == EnumInformation.ShowUrl;
-            chkTooltipWindowsCommand.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumInformation.ShowWindowsCommand) == EnumInformation.ShowWindowsCommand;
+            chkTooltipShortcut.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Shortcut) == EnumTooltipItem.Shortcut;
+            chkTooltipVersion.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Version) == EnumTooltipItem.Version;
+            chkExecutionCounter.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.ExecutionCounter) == EnumTooltipItem.ExecutionCounter;
+            chkTooltipDescription.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Description) == EnumTooltipItem.Description;
+            chkTooltipPath.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Path) == EnumTooltipItem.Path;
+            chkTooltipUrl.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Url) == EnumTooltipItem.Url;
+            chkTooltipWindowsCommand.Checked = (ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.WindowsCommand) == EnumTooltipItem.WindowsCommand;
 
             chkLargeItem.Checked = ConfigurationHelper.LargeItemsEnabled;
             // Large-item checkboxes use the same bit test on LargeItemsEnum.
@@ -446,6 +447,478 @@ namespace SyMenu
             // Double-clicking a language applies all pending changes immediately, not just the
             // language.
             ApplyChanges();
+        }
+        #endregion
+
+        #region Helpers
+
+        /// <summary>
+        /// The language the form last warned about as not official, so the warning is shown once
+        /// per change of language.
+        /// </summary>
+        private AppLanguage _LastAlertForNotOfficialLanguage;
+
+        /// <summary>
+        /// Run value under HKCU that starts SyMenu at Windows login.
+        /// </summary>
+        private const string _RegistryRunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+        private const string _RegistryRunValue = "SyMenu";
+        /// <summary>
+        /// The elevated launcher (003) beside SyMenu.exe, started at login when the UAC option is set.
+        /// </summary>
+        private const string _ElevatedLauncher = "SyMenuElevated.exe";
+
+        /// <summary>
+        /// Each tab button's Tag holds the index of its page.
+        /// </summary>
+        private void radioTab_CheckedChanged(object sender, EventArgs e)
+        {
+            var _radio = sender as System.Windows.Forms.RadioButton;
+            if (_radio.Checked)
+            {
+                tabOptions.SelectedIndex = Convert.ToInt32(_radio.Tag);
+            }
+        }
+
+        private void txtColors_TextChanged(object sender, EventArgs e)
+        {
+            RenderThemeListView();
+        }
+
+        private void txtColorOverlayTaskIcon_TextChanged(object sender, EventArgs e)
+        {
+            DrawOverlayTaskIcon();
+        }
+
+        private void chkOverlayedTaskIcon_CheckedChanged(object sender, EventArgs e)
+        {
+            DrawOverlayTaskIcon();
+        }
+
+        private void trackBarAutoexec_Scroll(object sender, EventArgs e)
+        {
+            lblDelayAutoexecSeconds.Text = trackBarAutoexec.Value.ToString();
+        }
+
+        private void txtShortcut_Enter(object sender, EventArgs e)
+        {
+            (sender as TextBox).SelectAll();
+        }
+
+        /// <summary>
+        /// A box left empty gets its stored shortcut back.
+        /// </summary>
+        private void txtShortcut_Leave(object sender, EventArgs e)
+        {
+            var _TextBox = sender as TextBox;
+            if (string.IsNullOrWhiteSpace(_TextBox.Text))
+            {
+                _TextBox.Text = _TextBox == txtShortcutShowMenu ? ConfigurationHelper.ShortcutKeySyMenu : ConfigurationHelper.ShortcutKeySyMenuSearch;
+            }
+        }
+
+        /// <summary>
+        /// The box shows the key combination pressed, in the form the shortcut watcher compares,
+        /// e.g. "SHIFT CTRL F1". A modifier pressed alone changes nothing.
+        /// </summary>
+        private void txtShortcut_KeyDown(object sender, KeyEventArgs e)
+        {
+            e.SuppressKeyPress = true;
+            switch (e.KeyCode)
+            {
+                case Keys.ShiftKey:
+                case Keys.ControlKey:
+                case Keys.Menu:
+                case Keys.LWin:
+                case Keys.RWin:
+                    return;
+            }
+            (sender as TextBox).Text = KeyLoggerService.Instance.ConvertKeysToString(e);
+        }
+
+        private void txtShortcut_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.Handled = true;
+        }
+
+        private void LblLinkLoginLogout_Click(object sender, EventArgs e)
+        {
+            if (ConfigurationHelper.UserTokenExists)
+            {
+                new LoginService().TryLogoutToken();
+                ConfigurationHelper.UserToken = string.Empty;
+                ConfigurationHelper.Username = string.Empty;
+            }
+            else
+            {
+                using (FormSPSMainLauncher _FormLogin = new FormSPSMainLauncher())
+                {
+                    if (!_FormLogin.IsLoginSuccessfull)
+                    {
+                        _FormLogin.ShowDialog(this);
+                    }
+                }
+            }
+            SetLoginLogoutButton();
+        }
+
+        private void ChkAutorunOnWindowsLoginUAC_CheckedChanged(object sender, EventArgs e)
+        {
+            chkAutorunOnWindowsLoginUAC.Image = chkAutorunOnWindowsLoginUAC.Checked ? AppIconService.Instance.Uac.ToBitmapSafe() : AppIconService.Instance.UacNotEnabled.ToBitmapSafe();
+        }
+
+        private void btnFullListProgram_Click(object sender, EventArgs e)
+        {
+            new ReportService().GetFullListSyItem();
+        }
+
+        /// <summary>
+        /// A preset fills the colour boxes; it is applied with the other options.
+        /// </summary>
+        private void btnThemePreset_Click(object sender, EventArgs e)
+        {
+            if (sender == btnThemePreset1) SetThemeColors(Preset1.ColorTitle, Preset1.ColorForeground, Preset1.ColorLabel, Preset1.ColorBackImage, Preset1.ColorGradient1, Preset1.ColorGradient2, Preset1.ColorBorder, Preset1.ColorSeparator, Preset1.ColorSelectorGradient1, Preset1.ColorSelectorGradient2, Preset1.ColorSelectorBorder);
+            if (sender == btnThemePreset2) SetThemeColors(Preset2.ColorTitle, Preset2.ColorForeground, Preset2.ColorLabel, Preset2.ColorBackImage, Preset2.ColorGradient1, Preset2.ColorGradient2, Preset2.ColorBorder, Preset2.ColorSeparator, Preset2.ColorSelectorGradient1, Preset2.ColorSelectorGradient2, Preset2.ColorSelectorBorder);
+            if (sender == btnThemePreset3) SetThemeColors(Preset3.ColorTitle, Preset3.ColorForeground, Preset3.ColorLabel, Preset3.ColorBackImage, Preset3.ColorGradient1, Preset3.ColorGradient2, Preset3.ColorBorder, Preset3.ColorSeparator, Preset3.ColorSelectorGradient1, Preset3.ColorSelectorGradient2, Preset3.ColorSelectorBorder);
+            if (sender == btnThemePreset4) SetThemeColors(Preset4.ColorTitle, Preset4.ColorForeground, Preset4.ColorLabel, Preset4.ColorBackImage, Preset4.ColorGradient1, Preset4.ColorGradient2, Preset4.ColorBorder, Preset4.ColorSeparator, Preset4.ColorSelectorGradient1, Preset4.ColorSelectorGradient2, Preset4.ColorSelectorBorder);
+            if (sender == btnThemePreset5) SetThemeColors(Preset5.ColorTitle, Preset5.ColorForeground, Preset5.ColorLabel, Preset5.ColorBackImage, Preset5.ColorGradient1, Preset5.ColorGradient2, Preset5.ColorBorder, Preset5.ColorSeparator, Preset5.ColorSelectorGradient1, Preset5.ColorSelectorGradient2, Preset5.ColorSelectorBorder);
+            if (sender == btnThemePreset6) SetThemeColors(Preset6.ColorTitle, Preset6.ColorForeground, Preset6.ColorLabel, Preset6.ColorBackImage, Preset6.ColorGradient1, Preset6.ColorGradient2, Preset6.ColorBorder, Preset6.ColorSeparator, Preset6.ColorSelectorGradient1, Preset6.ColorSelectorGradient2, Preset6.ColorSelectorBorder);
+        }
+
+        private void SetThemeColors(string title, string foreground, string label, string backImage, string gradient1, string gradient2, string border, string separator, string selectorGradient1, string selectorGradient2, string selectorBorder)
+        {
+            txtColorTitle.Text = title;
+            txtColorForeground.Text = foreground;
+            txtColorLabel.Text = label;
+            txtColorBackgroundImage.Text = backImage;
+            txtColorGradient1.Text = gradient1;
+            txtColorGradient2.Text = gradient2;
+            txtColorBorder.Text = border;
+            txtColorSeparator.Text = separator;
+            txtColorSelectorGradient1.Text = selectorGradient1;
+            txtColorSelectorGradient2.Text = selectorGradient2;
+            txtColorSelectorBorder.Text = selectorBorder;
+        }
+
+        /// <summary>
+        /// Activating an icon with the default picture asks for a file (.exe, .dll or .ico) to take
+        /// it from; activating a customized one resets it to the default.
+        /// </summary>
+        private void listViewApplicationIcons_ItemActivate(object sender, EventArgs e)
+        {
+            if (listViewApplicationIcons.SelectedItems.Count == 0)
+            {
+                return;
+            }
+            var _IconConfiguration = listViewApplicationIcons.SelectedItems[0].Tag as SyIconConfiguration;
+            string _Path = string.Empty;
+            if (string.IsNullOrEmpty(_IconConfiguration.FullPath))
+            {
+                using (OpenFileDialog _Dialog = new OpenFileDialog())
+                {
+                    _Dialog.Title = LangHelper.FormOptions_applicationIcons;
+                    _Dialog.Filter = "Icons (*.ico;*.exe;*.dll)|*.ico;*.exe;*.dll";
+                    if (_Dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    _Path = _Dialog.FileName;
+                }
+            }
+            ConfigurationHelper.IconConfigurationList.AddIcon(new SyIconConfiguration(_IconConfiguration.Name, _Path, _IconConfiguration.GetCommaSeparatedStringFromExtensionList()), true);
+            RenderApplicationIcons();
+        }
+
+        private void RenderApplicationIcons()
+        {
+            listViewApplicationIcons.Items.Clear();
+            imageListApplicationIcons.Images.Clear();
+            foreach (SyIconConfiguration _IconConfiguration in ConfigurationHelper.IconConfigurationList)
+            {
+                imageListApplicationIcons.Images.Add(AppIconService.Instance.GetIconFromSyIconConfiguration(_IconConfiguration, false).IconObject);
+                listViewApplicationIcons.Items.Add(new ListViewItem(_IconConfiguration.Name, imageListApplicationIcons.Images.Count - 1)
+                {
+                    Tag = _IconConfiguration,
+                    ToolTipText = string.IsNullOrEmpty(_IconConfiguration.FullPath) ? LangHelper.FormOptions_applicationIconDefault : LangHelper.FormOptions_applicationIconCustom,
+                });
+            }
+        }
+
+        /// <summary>
+        /// The list shows every available language, with the current one selected.
+        /// </summary>
+        private void AddLangItems()
+        {
+            AppLanguage _CurrentLanguage = ConfigurationHelper.CurrentLanguage;
+            listBoxLang.DataSource = ConfigurationHelper.AvailableLanguages;
+            listBoxLang.DisplayMember = nameof(AppLanguage.Description);
+            listBoxLang.SelectedIndex = ConfigurationHelper.AvailableLanguages.FindIndex(_Language => _Language.Culture == _CurrentLanguage?.Culture);
+        }
+
+        /// <summary>
+        /// Read-only text boxes that show information look like labels whose text can be copied.
+        /// </summary>
+        private void RedefineTextboxLayout(Control container)
+        {
+            foreach (Control _Control in container.Controls)
+            {
+                if (_Control is TextBox _TextBox)
+                {
+                    _TextBox.ReadOnly = true;
+                    _TextBox.BorderStyle = BorderStyle.None;
+                    _TextBox.BackColor = container.BackColor;
+                }
+                else if (_Control.HasChildren)
+                {
+                    RedefineTextboxLayout(_Control);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Paints the theme example with the colours typed in the boxes and the chosen border
+        /// thickness; a colour that can't be read keeps the current one.
+        /// </summary>
+        private void RenderThemeListView()
+        {
+            pnlThemeExample.GradientColor1 = ColorsHelper.GetColorFromHtml(txtColorGradient1.Text, pnlThemeExample.GradientColor1);
+            pnlThemeExample.GradientColor2 = ColorsHelper.GetColorFromHtml(txtColorGradient2.Text, pnlThemeExample.GradientColor2);
+            pnlThemeExample.BorderColor = ColorsHelper.GetColorFromHtml(txtColorBorder.Text, pnlThemeExample.BorderColor);
+            pnlThemeExample.BorderWidth = trackBarBorderThickness.Value;
+            pnlThemeExample.UpdateBackgroundImage();
+
+            pnlThemeImagesExample.GradientColor1 = ColorsHelper.GetColorFromHtml(txtColorBackgroundImage.Text, pnlThemeImagesExample.GradientColor1);
+            pnlThemeImagesExample.GradientColor2 = pnlThemeImagesExample.GradientColor1;
+            pnlThemeImagesExample.UpdateBackgroundImage();
+
+            lblThemeExampleTitle.ForeColor = ColorsHelper.GetColorFromHtml(txtColorTitle.Text, lblThemeExampleTitle.ForeColor);
+            lblThemeExampleItem1.ForeColor = ColorsHelper.GetColorFromHtml(txtColorForeground.Text, lblThemeExampleItem1.ForeColor);
+            lblThemeExampleItem2.ForeColor = lblThemeExampleItem1.ForeColor;
+            lblThemeExampleLabel.ForeColor = ColorsHelper.GetColorFromHtml(txtColorLabel.Text, lblThemeExampleLabel.ForeColor);
+            lblThemeExampleSeparator.BackColor = ColorsHelper.GetColorFromHtml(txtColorSeparator.Text, lblThemeExampleSeparator.BackColor);
+            // Item 1 is drawn as the selected item.
+            lblThemeExampleItem1.BackColor = ColorsHelper.GetColorFromHtml(txtColorSelectorGradient1.Text, lblThemeExampleItem1.BackColor);
+            lblThemeExampleItem1.BorderStyle = BorderStyle.FixedSingle;
+
+            pnlThemeExample.Invalidate(true);
+        }
+
+        /// <summary>
+        /// Draws the task icon as it will look: the drive letter of SyMenu on a box of the overlay
+        /// colour, when the overlay is on.
+        /// </summary>
+        private void DrawOverlayTaskIcon()
+        {
+            Bitmap _Bitmap = new Bitmap(32, 32);
+            using (Graphics _Graphics = Graphics.FromImage(_Bitmap))
+            {
+                _Graphics.DrawIcon(AppIconsFull.SyMenu, new Rectangle(0, 0, 32, 32));
+                if (chkOverlayedTaskIcon.Checked)
+                {
+                    string _Drive = string.IsNullOrEmpty(ConfigurationHelper.AppDrive) ? string.Empty : ConfigurationHelper.AppDrive.Substring(0, 1).ToUpper();
+                    _Graphics.FillRectangle(new SolidBrush(ColorsHelper.GetColorFromHtml(txtColorOverlayTaskIcon.Text, Color.Blue)), 0, 0, 16, 16);
+                    _Graphics.DrawRectangle(Pens.WhiteSmoke, 0, 0, 16, 16);
+                    _Graphics.DrawString(_Drive, new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Bold), Brushes.White, 2, 1);
+                }
+            }
+            picOverlayTaskIcon.Image = _Bitmap;
+        }
+
+        /// <summary>
+        /// Reads the Run value of SyMenu under HKCU into the two login checkboxes. False when the
+        /// registry can't be read, and the option then stays unavailable.
+        /// </summary>
+        private bool GetFlagLaunchOnWindowsStartup()
+        {
+            try
+            {
+                using (RegistryKey _Key = Registry.CurrentUser.OpenSubKey(_RegistryRunKey, false))
+                {
+                    string _Value = _Key?.GetValue(_RegistryRunValue) as string;
+                    chkAutorunOnWindowsLogin.Checked = !string.IsNullOrEmpty(_Value);
+                    chkAutorunOnWindowsLoginUAC.Checked = !string.IsNullOrEmpty(_Value) && _Value.IndexOf(_ElevatedLauncher, StringComparison.OrdinalIgnoreCase) >= 0;
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Writes or removes the Run value: SyMenu.exe, or the elevated launcher beside it when
+        /// the UAC option is set.
+        /// </summary>
+        private void SetFlagLaunchOnWindowsStartup()
+        {
+            using (RegistryKey _Key = Registry.CurrentUser.CreateSubKey(_RegistryRunKey))
+            {
+                if (chkAutorunOnWindowsLogin.Checked)
+                {
+                    string _Executable = System.IO.Path.Combine(ConfigurationHelper.AppFolder, chkAutorunOnWindowsLoginUAC.Checked ? _ElevatedLauncher : "SyMenu.exe");
+                    _Key.SetValue(_RegistryRunValue, "\"" + _Executable + "\"");
+                }
+                else
+                {
+                    _Key.DeleteValue(_RegistryRunValue, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The link shows the login icon, or the logout icon with the user name as tooltip.
+        /// </summary>
+        private void SetLoginLogoutButton()
+        {
+            if (ConfigurationHelper.UserTokenExists)
+            {
+                lblLinkLoginLogout.Image = AppIconService.Instance.UserLogout.ToBitmapSafe();
+                toolTipOptions.SetToolTip(lblLinkLoginLogout, LangHelper.SyMenu_Logout + " " + ConfigurationHelper.Username);
+            }
+            else
+            {
+                lblLinkLoginLogout.Image = AppIconService.Instance.UserLogin.ToBitmapSafe();
+                toolTipOptions.SetToolTip(lblLinkLoginLogout, LangHelper.SyMenu_Login);
+            }
+        }
+
+        /// <summary>
+        /// Copies every option into ConfigurationHelper, saves the configuration file and tells the
+        /// plugins. A new language is applied at once.
+        /// </summary>
+        private void ApplyChanges()
+        {
+            // Language
+            var _SelectedLanguage = listBoxLang.SelectedItem as AppLanguage;
+            if (_SelectedLanguage != null && _SelectedLanguage.Culture != ConfigurationHelper.CurrentLanguage?.Culture)
+            {
+                LangHelper.OnTranslate(_SelectedLanguage.Culture);
+                Translate();
+                if (!ConfigurationHelper.CurrentLanguage.IsOfficial && ConfigurationHelper.CurrentLanguage.Culture != _LastAlertForNotOfficialLanguage?.Culture)
+                {
+                    MessageBox.Show(string.Format(LangHelper.FormOptions_msg_LangNotOfficial, ConfigurationHelper.CurrentLanguage.LanguageOriginalName), LangHelper.FormOptions_msg_LangNotOfficialTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                _LastAlertForNotOfficialLanguage = ConfigurationHelper.CurrentLanguage;
+            }
+
+            // General
+            ConfigurationHelper.SplashScreenEnabled = chkSplashScreen.Checked;
+            ConfigurationHelper.CheckNewVersionEnabled = chkUpdatedVersion.Checked;
+            ConfigurationHelper.IsBackupConfigurationEnabled = chkBackupConfiguration.Checked;
+            ConfigurationHelper.ShowSystemHiddenFileFolder = chkShowSystemHiddenFileFolder.Checked;
+            ConfigurationHelper.IsLogSyMenuEnabled = chkLogSyMenu.Checked;
+            ConfigurationHelper.IsLogActivitiesEnabled = chkLogActivities.Checked;
+            ConfigurationHelper.IsDPIUnawareEnabled = chkDPIIssues.Checked;
+            ConfigurationHelper.StartMenuButtonEnabled = chkStartMenuButton.Checked;
+            ConfigurationHelper.StartMenuButtonInTaskbar = chkStartMenuButtonInTaskbar.Checked;
+            ConfigurationHelper.IsTaskIconOverlayed = chkOverlayedTaskIcon.Checked;
+            ConfigurationHelper.IsTaskIconOverlayRandomColor = chkOverlayRandomColor.Checked;
+            ConfigurationHelper.TaskIconOverlayMainBackColor = txtColorOverlayTaskIcon.Text;
+            ConfigurationHelper.TooltipTextTaskbarIconEnabled = chkTooltipTextTaskbarIcon.Checked;
+            ConfigurationHelper.TooltipTextTaskbarIconMessage = txtTooltipTextTaskbarIcon.Text;
+            AppIconService.Instance.ResetOverlayedIconsCaching();
+
+            // Events
+            ConfigurationHelper.AutoexecOnStartEnabled = chkAutoexecOnStart.Checked;
+            ConfigurationHelper.AutoexecOnStartDelaySeconds = trackBarAutoexec.Value;
+            ConfigurationHelper.ExtensionManagerEnabled = chkExtensionManager.Checked;
+            ConfigurationHelper.AutoexecOnCloseEnabled = chkAutoexecOnClose.Checked;
+            ConfigurationHelper.ConfirmOnCloseEnabled = chkConfirmOnClose.Checked;
+            if (chkAutorunOnWindowsLogin.Enabled)
+            {
+                try
+                {
+                    SetFlagLaunchOnWindowsStartup();
+                }
+                catch (Exception ex)
+                {
+                    FileLogHelper.WriteError("Error in SyMenu.FormOptions.SetFlagLaunchOnWindowsStartup", ex);
+                }
+            }
+
+            // Menu
+            if (rdbMousePosition.Checked) ConfigurationHelper.MenuPosition = EnumMenuPosition.Mouse;
+            if (rdbCenterScreenPosition.Checked) ConfigurationHelper.MenuPosition = EnumMenuPosition.CenterScreen;
+            if (rdbLeftCenterScreenPosition.Checked) ConfigurationHelper.MenuPosition = EnumMenuPosition.LeftCenterScreen;
+            if (rdbLeftUpperScreenPosition.Checked) ConfigurationHelper.MenuPosition = EnumMenuPosition.LeftUpperScreen;
+            if (rdbLeftLowerScreenPosition.Checked) ConfigurationHelper.MenuPosition = EnumMenuPosition.LeftLowerScreen;
+            if (rdbRightCenterScreenPosition.Checked) ConfigurationHelper.MenuPosition = EnumMenuPosition.RightCenterScreen;
+            if (rdbRightUpperScreenPosition.Checked) ConfigurationHelper.MenuPosition = EnumMenuPosition.RightUpperScreen;
+            if (rdbRightLowerScreenPosition.Checked) ConfigurationHelper.MenuPosition = EnumMenuPosition.RightLowerScreen;
+            if (rdbMarqueeNever.Checked) ConfigurationHelper.ToolStripMenuMarqueeEnum = EnumMarquee.Never;
+            if (rdbMarqueeAlways.Checked) ConfigurationHelper.ToolStripMenuMarqueeEnum = EnumMarquee.Always;
+            if (rdbMarqueeOnFocus.Checked) ConfigurationHelper.ToolStripMenuMarqueeEnum = EnumMarquee.OnFocus;
+            ConfigurationHelper.RecentSyItemsRecordingEnabled = chkRecentSyItems.Checked;
+            if (int.TryParse(txtRecentItemNumber.Text, out int _RecentItemNumber)) ConfigurationHelper.RecentSyItemsNumber = _RecentItemNumber;
+            if (int.TryParse(txtMostExecuted.Text, out int _MostExecutedNumber)) ConfigurationHelper.MostExecutedSyItemsNumber = _MostExecutedNumber;
+            ConfigurationHelper.TooltipOnItemsEnabled = chkTooltipOnItem.Checked;
+            EnumTooltipItem _TooltipItems = 0;
+            if (chkTooltipShortcut.Checked) _TooltipItems |= EnumTooltipItem.Shortcut;
+            if (chkTooltipVersion.Checked) _TooltipItems |= EnumTooltipItem.Version;
+            if (chkExecutionCounter.Checked) _TooltipItems |= EnumTooltipItem.ExecutionCounter;
+            if (chkTooltipDescription.Checked) _TooltipItems |= EnumTooltipItem.Description;
+            if (chkTooltipPath.Checked) _TooltipItems |= EnumTooltipItem.Path;
+            if (chkTooltipUrl.Checked) _TooltipItems |= EnumTooltipItem.Url;
+            if (chkTooltipWindowsCommand.Checked) _TooltipItems |= EnumTooltipItem.WindowsCommand;
+            ConfigurationHelper.TooltipOnItemsEnum = _TooltipItems;
+            ConfigurationHelper.TooltipOnItemsDuration = TrackBarTooltipDuration.Value;
+
+            // Search
+            ConfigurationHelper.HostMenuItemsEnabled = chkIncludeHostMenu.Checked;
+            if (int.TryParse(txtHostItemNumber.Text, out int _HostItemNumber)) ConfigurationHelper.HostMenuItemsMaxNumber = _HostItemNumber;
+            ConfigurationHelper.SearchItemsAndDescriptionEnabled = rdbSearchSyItemAndDescription.Checked;
+            ConfigurationHelper.SearchInsideItemsEnabled = chkSearchInsideNames.Checked;
+            ConfigurationHelper.SearchOrderedByExecutionCounter = chkSearchOrderedByExecutionCounter.Checked;
+            ConfigurationHelper.LargeItemsEnabled = chkLargeItem.Checked;
+            EnumLargeItem _LargeItems = 0;
+            if (chkLargeSyItem.Checked) _LargeItems |= EnumLargeItem.LargeSyItem;
+            if (chkLargeHostItem.Checked) _LargeItems |= EnumLargeItem.LargeHostItem;
+            if (chkLargeIndexedFolder.Checked) _LargeItems |= EnumLargeItem.LargeIndexedFolderItem;
+            if (chkLargeFileSystem.Checked) _LargeItems |= EnumLargeItem.LargeFileSystemItem;
+            ConfigurationHelper.LargeItemsEnum = _LargeItems;
+
+            // Hot keys and gestures: a shortcut replaced from the command line stays as it is.
+            ConfigurationHelper.ShortcutManager = chkEnableShortcut.Checked;
+            if (string.IsNullOrEmpty(ConfigurationHelper.ShortcutKeySyMenuBack)) ConfigurationHelper.ShortcutKeySyMenu = txtShortcutShowMenu.Text;
+            if (string.IsNullOrEmpty(ConfigurationHelper.ShortcutKeySyMenuSearchBack)) ConfigurationHelper.ShortcutKeySyMenuSearch = txtShortcutShowSearch.Text;
+            ConfigurationHelper.GestureManager = chkEnableGestures.Checked;
+            ConfigurationHelper.GestureMouseButton = rdbMouseButtonMiddle.Checked ? EnumMouseButton.Middle : EnumMouseButton.Right;
+            string _GestureKey = pnlGestures.GetCurrentItemGesture();
+            if (!string.IsNullOrEmpty(_GestureKey)) ConfigurationHelper.GestureKeySyMenu = _GestureKey;
+
+            // Theme
+            ConfigurationHelper.ColorBackGradient1 = txtColorGradient1.Text;
+            ConfigurationHelper.ColorBackGradient2 = txtColorGradient2.Text;
+            ConfigurationHelper.ColorForeground = txtColorForeground.Text;
+            ConfigurationHelper.ColorLabel = txtColorLabel.Text;
+            ConfigurationHelper.ColorBackImage = txtColorBackgroundImage.Text;
+            ConfigurationHelper.ColorTitle = txtColorTitle.Text;
+            ConfigurationHelper.ColorBorder = txtColorBorder.Text;
+            ConfigurationHelper.ColorSeparator = txtColorSeparator.Text;
+            ConfigurationHelper.ColorSelectorGradient1 = txtColorSelectorGradient1.Text;
+            ConfigurationHelper.ColorSelectorGradient2 = txtColorSelectorGradient2.Text;
+            ConfigurationHelper.ColorSelectorBorder = txtColorSelectorBorder.Text;
+            ConfigurationHelper.Opacity = trackBarOpacity.Value / 100d;
+            ConfigurationHelper.ContextualMenuItemSizeEnum = (EnumFontSize)trackBarFontSize.Value;
+            ConfigurationHelper.BorderThickness = trackBarBorderThickness.Value;
+            ConfigurationHelper.ThemeShowMenuShadow = chkShowMenuShadow.Checked;
+            ConfigurationHelper.SkinOnForms = chkSkinOnForms.Checked;
+
+            // Structure: the main menu is built from it the next time it is shown.
+            ConfigurationHelper.XmlContextualMenuStructure = syStructureBuilder.ContextualMenuStructure.GetXml();
+            MenuStructureManager.RefreshStructureFromConfiguration();
+
+            try
+            {
+                ConfigurationHelper.SaveXmlConfig();
+            }
+            catch (UnauthorizedAccessException)
+            {
+                MessageBox.Show(LangHelper.SyMenu_UnauthorizedAccessException, LangHelper.SyMenu_GenericErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
+            PluginHelper.OnSyMenuConfigurationOptionSaved();
         }
         #endregion
     }

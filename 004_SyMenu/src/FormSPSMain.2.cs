@@ -86,7 +86,7 @@ namespace SyMenu
         /// Redim footer
         /// </summary>
         /// <param name="forceRepaint">If TRUE, forces a repaint when changing.</param>
-        private void ResizeFreeSpaceToolbar(bool forceRepaint)
+        private void ResizeFreeSpaceToolbar(bool forceRepaint = false)
         {
             // The footer width is the form width minus 20 pixels. A 900-pixel form gives a
             // 880-pixel margin.

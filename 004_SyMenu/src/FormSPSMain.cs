@@ -168,9 +168,9 @@ public partial class FormSPSMain : SyForm
         // saved location switches StartPosition to Manual, which must happen before Load or
         // Windows positions the form itself.
         var currentForm = ConfigurationHelper.GetCurrentGenericFormLocationAndSize("formSPSMain");
-        if (currentForm is { Size.HasValue: true }) Size = currentForm.Size.Value;
+        if (currentForm is { Size: not null }) Size = currentForm.Size.Value;
         // Setup default location to center of parent form
-        if (currentForm is { Location.HasValue: true })
+        if (currentForm is { Location: not null })
         {
             StartPosition = FormStartPosition.Manual;
             this.Location = currentForm.Location.Value;

@@ -42,15 +42,9 @@ namespace SyMenu
             #endregion
             Application.EnableVisualStyles();
             #region DPI problem management
-            // The DPI mode has to be chosen before the first window is created.
-            if (ConfigurationHelper.IsDPIUnawareEnabled)
-            {
-                Application.SetHighDpiMode(HighDpiMode.DpiUnaware);
-            }
-            else
-            {
-                Application.SetHighDpiMode(HighDpiMode.SystemAware);
-            }
+            // The DPI mode has to be chosen before the first window is created. .NET Framework has
+            // no Application.SetHighDpiMode: its forms start DPI-unaware (the
+            // IsDPIUnawareEnabled mode) and any other mode comes from the application manifest.
             Application.DoEvents();
             #endregion
             #region first start - license not accepted

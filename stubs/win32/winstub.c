@@ -2,14 +2,18 @@
  * winstub.c - a stand-in for the Windows DLLs under Mono.
  *
  * SyMenu declares its Win32 calls in SyMenu.Libraries.Windows.WindowsAPI (user32, kernel32,
- * shell32, comctl32, ole32, msi) and in SyProgressBar (uxtheme). On Linux, Mono dllmap entries
+ * shell32, comctl32, ole32, msi), in Windows.Impersonation.UserCredentials (advapi32) and in
+ * SyProgressBar (uxtheme). On Linux, Mono dllmap entries
  * (SyMenu.Libraries.dll.config, SyMenu.exe.config) send those DLL names to this library,
  * libsymenuwin32.so, which answers each call plainly:
  *   - actions succeed and do nothing (hooks are "installed" but never called, messages,
  *     drag images, input and dialogs have no effect);
  *   - queries answer "nothing" (no key down, no foreground window, no MSI shortcut, scroll 0);
+ *   - logons of another user are refused (run as another user shows its own error);
  *   - the Start Menu lookups answer one folder of this machine that stands for the Start Menu:
  *     $SYMENU_STARTMENU if set, else $HOME/.local/share/applications;
+ *   - the native file and folder pickers answer $SYMENU_OPENFILE / $SYMENU_SELECTFOLDER, else
+ *     "cancelled";
  *   - GetWindowDC answers a GDI+ graphics on a 1x1 scratch bitmap (Mono's Graphics.FromHdc takes
  *     a libgdiplus graphics as HDC), so callers can draw on it and nothing shows.
  *
@@ -140,6 +144,44 @@ EXPORT BOOL ShellExecuteEx(void *lpExecInfo)
 EXPORT HRESULT SHOpenWithDialog(void *hwndParent, const void *oOAI)
 {
     return S_OK;
+}
+
+/* ---- comdlg32 / shell32: the native file and folder pickers ----
+ * No dialog can be shown here. The pickers answer the path held by $SYMENU_OPENFILE (file) or
+ * $SYMENU_SELECTFOLDER (folder) as if the user had chosen it; when the variable is unset they
+ * answer "cancelled". */
+
+typedef struct {
+    uint32_t lStructSize; void *hwndOwner; void *hInstance; const WCHAR *lpstrFilter;
+    WCHAR *lpstrCustomFilter; uint32_t nMaxCustFilter; uint32_t nFilterIndex;
+    WCHAR *lpstrFile; uint32_t nMaxFile;
+    /* the remaining fields are not read */
+} OPENFILENAMEW_HEAD;
+
+EXPORT BOOL GetOpenFileName(OPENFILENAMEW_HEAD *ofn)
+{
+    const char *chosen = getenv("SYMENU_OPENFILE");
+    if (!ofn || !ofn->lpstrFile || ofn->nMaxFile == 0 || !chosen || !*chosen)
+        return 0;
+    utf8_to_utf16(chosen, ofn->lpstrFile, ofn->nMaxFile);
+    return 1;
+}
+
+/* The "item id list" handed back is a malloc'd copy of the chosen path; CoTaskMemFree frees it. */
+EXPORT void *SHBrowseForFolder(void *lpbi)
+{
+    const char *chosen = getenv("SYMENU_SELECTFOLDER");
+    if (!chosen || !*chosen)
+        return NULL;
+    return strdup(chosen);
+}
+
+EXPORT BOOL SHGetPathFromIDList(const void *pidl, WCHAR *pszPath)
+{
+    if (!pidl || !pszPath)
+        return 0;
+    utf8_to_utf16((const char *)pidl, pszPath, MAX_PATH);
+    return 1;
 }
 
 /* ---- user32: hooks and keyboard ---- */
@@ -309,4 +351,19 @@ EXPORT int MsiGetComponentPath(const WCHAR *szProduct, const WCHAR *szComponent,
 EXPORT HRESULT SetWindowTheme(void *hWnd, const void *pszSubAppName, const void *pszSubIdList)
 {
     return S_OK;
+}
+
+/* ---- advapi32: no other account can be logged on here ---- */
+
+#include <errno.h>
+#define ERROR_LOGON_FAILURE 1326
+
+/* Refuses every logon, as Windows does for an unknown user or a wrong password: FALSE, no token,
+   and ERROR_LOGON_FAILURE as the last error (Mono reads it from errno). */
+EXPORT BOOL LogonUserW(const WCHAR *lpszUsername, const WCHAR *lpszDomain, const WCHAR *lpszPassword,
+                       uint32_t dwLogonType, uint32_t dwLogonProvider, void **phToken)
+{
+    if (phToken) *phToken = 0;
+    errno = ERROR_LOGON_FAILURE;
+    return 0;
 }

@@ -272,9 +272,21 @@ namespace SyMenu.Libraries.Entities
         Installable,
         Updatable,
         AutoUpdatable,
-        ItemAvailable,
-        ItemAdded,
-        ItemAddedAuto,
+        ActionPlanned_Error,
+        ItemAvailable = Installable,
+        ItemAdded = Installed,
+        ItemAddedAuto = AutoUpdatable,
+        ItemUpdatable = Updatable,
+        ItemNotFound = None,
+        Available = Installed,
+        Removed = Installable,
+        Outdated = Updatable,
+        InstalledSystem = Updatable,
+        MissingSystem = Installable,
+        MissingPortableAndSystem = Installed,
+        SkippedRemoval = AutoUpdatable,
+        Unknown = None,
+        _NULL = None,
     }
 
     public enum EnumSPSItemAction
@@ -285,6 +297,9 @@ namespace SyMenu.Libraries.Entities
         Update,
         ForceUpdate,
         SkipUpdate,
+        None = Undefined,
+        UnInstall = Uninstall,
+        Skip = SkipUpdate,
     }
 
     /// <summary>

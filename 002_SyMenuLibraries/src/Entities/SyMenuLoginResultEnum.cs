@@ -13,6 +13,14 @@ namespace SyMenu.Libraries.Entities
         userStillNotActivated = 40,
         maximumAttempt = 50,
         applicationOutdated = 60,
-        undefined = 999
+        undefined = 999,
+        OK = success,
+        WrongCaptcha = captchaError,
+        WrongLoginPassword = usernamePasswordError,
+        UserDisabled = userDisabled,
+        UserMaybeDisabled = userStillNotActivated,
+        UserMaxAttempts = maximumAttempt,
+        SyMenuOutdated = applicationOutdated,
+        Unknown = undefined,
     }
 }

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using SyMenu.Helpers;
 using SyMenu.Libraries.Entities;
 using SyMenu.Libraries.Helpers;
 

@@ -2,13 +2,13 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using MaterialSkin.Controls;
+using SyMenu.Libraries.Controls;
 using SyMenu.Libraries.Entities;
 using SyMenu.Libraries.Helpers;
 
 namespace SyMenu.Controls;
 
-public partial class SyForm : MaterialForm
+public partial class SyForm : SyFormBase
 {
     private readonly Random rnd = new();
     private System.ComponentModel.IContainer components;
@@ -19,6 +19,12 @@ public partial class SyForm : MaterialForm
 
     public SyForm() : this(AppIconsFull.SyMenu)
     {
+    }
+
+    public SyForm(Icon icon)
+    {
+        InitializeComponent();
+        Icon = icon;
     }
 
     /// <summary>

@@ -442,7 +442,7 @@ namespace SyMenu.Controls
                     string commandPath = fullPath;
 
                     // paths on the application drive are stored as relative paths
-                    if (string.Compare(ConfigurationHelper.AppDrive, fullPath.Substring(0, 3)) == 0)
+                    if (string.Compare(ConfigurationHelper.AppDrive, fullPath.Substring(0, ConfigurationHelper.AppDrive.Length)) == 0)
                     {
                         commandPath = ConfigurationHelper.RelativePathEncodeSyMenuBase(fullPath);
                     }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using SyMenu.Libraries.Entities;
+using SyMenu.Libraries.Services;
 
 namespace SyMenu.Entities
 {
@@ -70,6 +72,23 @@ namespace SyMenu.Entities
             foreach (string KeyLabel in KeyList_)
             {
                 _GestureList.Add(new Gesture(KeyLabel));
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the keys and links each program's saved gesture; a gesture that is not a key
+        /// stays unlinked.
+        /// </summary>
+        public static void LoadFromSyItems()
+        {
+            Reset();
+
+            foreach (SyBaseEntity item in SyItemsService.GetFlatSyItemList(false, true, true, true, false))
+            {
+                if (item is SyProgramCmd program && !string.IsNullOrEmpty(program.Gesture) && _GestureList.Exists(g => g.Key == program.Gesture))
+                {
+                    LinkSyItem(program.Guid, program.Name, program.Gesture);
+                }
             }
         }
 

@@ -97,13 +97,13 @@ public static class DragAndDropExtractorHelper
                             {
                                 SyIcon syIcon = AppIconService.Instance.ExtractIconFromFile(fileInfo.FullName, AppIconService.Instance.Default);
 
-                                SyProgramCmd item = new SyProgramCmd(SyRootService.Instance, ConfigurationHelper.AppDrive, name, ConfigurationHelper.RelativePathEncodeSyMenuBase(fileInfo.FullName), ConfigurationHelper.RelativePathEncodeSyMenuBase(syIcon.FilePathIcon));
+                                SyProgramCmd item = new SyProgramCmd(SyRootService.Instance, ConfigurationHelper.AppDrive, name, ConfigurationHelper.RelativePathEncodeSyMenuBase(fileInfo.FullName), ConfigurationHelper.RelativePathEncodeSyMenuBase(syIcon.FilePathIcon), param);
                                 item.Param = param;
                                 ret = item;
                             }
                             else
                             {
-                                SyDocument item = new SyDocument(SyRootService.Instance, ConfigurationHelper.AppDrive, name, ConfigurationHelper.RelativePathEncodeSyMenuBase(fileInfo.FullName));
+                                SyDocument item = new SyDocument(SyRootService.Instance, ConfigurationHelper.AppDrive, name, ConfigurationHelper.RelativePathEncodeSyMenuBase(fileInfo.FullName), string.Empty, string.Empty);
                                 ret = item;
                             }
                         }
@@ -113,7 +113,7 @@ public static class DragAndDropExtractorHelper
                         // the returned object is not otherwise used.
                         if (Directory.Exists(path))
                         {
-                            ret = new SyContainer(SyRootService.Instance, ConfigurationHelper.AppDrive, "Import");
+                            ret = new SyContainer(SyRootService.Instance, ConfigurationHelper.AppDrive, "Import", string.Empty, EnumAppIcon.SyContainerFolder);
 
                             // Intead of SyFolder, create all items with their own icon, exe, bat, url, others
                             DirectoryInfo directory = new DirectoryInfo(path);
@@ -125,7 +125,7 @@ public static class DragAndDropExtractorHelper
                                     (SyContainer)ret,
                                     ConfigurationHelper.AppDrive,
                                     Path.GetFileNameWithoutExtension(item.Name), ConfigurationHelper.RelativePathEncodeSyMenuBase(item.FullName),
-                                    ConfigurationHelper.RelativePathEncodeSyMenuBase(syIcon.FilePathIcon));
+                                    ConfigurationHelper.RelativePathEncodeSyMenuBase(syIcon.FilePathIcon), string.Empty);
                             }
                         }
 #pragma warning restore CA1416 // Validar la compatibilidad de la plataforma

@@ -21,6 +21,12 @@ namespace SyMenu.Helpers
 		private static int _TrackedThreadId;
 
 		/// <summary>
+		/// Font family of the credits. No font file ships with the program, so the installed fonts
+		/// serve and the first family is used.
+		/// </summary>
+		public static System.Drawing.Text.FontCollection SyFontCredits { get; } = new System.Drawing.Text.InstalledFontCollection();
+
+		/// <summary>
 		/// Records the calling thread so IsTrackedThread can later tell whether code runs on that
 		/// same thread.
 		/// </summary>
@@ -55,7 +61,7 @@ namespace SyMenu.Helpers
 		/// Builds a plain menu entry. The icon, name and each handler are optional; a null or empty
 		/// argument is simply skipped.
 		/// </summary>
-		public static SyToolStripMenuItemMarquee CreateToolStripMenuItemNative(String toolStripName, String menuItemText, System.Drawing.Icon menuItemIcon, System.EventHandler menuItemEventHandler, AppDelegateGraphicalObjects.ClickForExtendedMenu avoidClickOnItem, ToolStripDropDownClosingEventHandler menuItemClosingEventHandler)
+		public static SyToolStripMenuItemMarquee CreateToolStripMenuItemNative(String toolStripName, String menuItemText, System.Drawing.Icon menuItemIcon = null, System.EventHandler menuItemEventHandler = null, AppDelegateGraphicalObjects.ClickForExtendedMenu avoidClickOnItem = null, ToolStripDropDownClosingEventHandler menuItemClosingEventHandler = null)
 		{
 			SyToolStripMenuItemMarquee syToolStripMenu = new SyToolStripMenuItemMarquee(menuItemText, menuItemIcon == null ? null : menuItemIcon.ToBitmapSafe());
 
@@ -137,7 +143,7 @@ namespace SyMenu.Helpers
 				// one blank line between parts.
 				String presenter = String.Empty;
 
-				if ((ConfigurationHelper.TooltipOnItemsEnum & TooltipEnum.Shortcut) == TooltipEnum.Shortcut)
+				if ((ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Shortcut) == EnumTooltipItem.Shortcut)
 				{
 					if (bi is SyProgramCmd)
 					{
@@ -150,7 +156,7 @@ namespace SyMenu.Helpers
 					}
 				}
 
-				if ((ConfigurationHelper.TooltipOnItemsEnum & TooltipEnum.Description) == TooltipEnum.Description)
+				if ((ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Description) == EnumTooltipItem.Description)
 				{
 					if (!String.IsNullOrEmpty(bi.Description))
 					{
@@ -159,7 +165,7 @@ namespace SyMenu.Helpers
 					}
 				}
 
-				if ((ConfigurationHelper.TooltipOnItemsEnum & TooltipEnum.Version) == TooltipEnum.Version)
+				if ((ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Version) == EnumTooltipItem.Version)
 				{
 					if (bi is SyProgramCmd)
 					{
@@ -172,7 +178,7 @@ namespace SyMenu.Helpers
 					}
 				}
 
-				if ((ConfigurationHelper.TooltipOnItemsEnum & TooltipEnum.TimesUsed) == TooltipEnum.TimesUsed)
+				if ((ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.ExecutionCounter) == EnumTooltipItem.ExecutionCounter)
 				{
 					// A count of zero is left out, so items that were never run show no run line.
 					String iterationSuiteCounter = SyItemExecutionCounterService.GetExecutionIteration(bi.Guid).ToString();
@@ -183,7 +189,7 @@ namespace SyMenu.Helpers
 					}
 				}
 
-				if ((ConfigurationHelper.TooltipOnItemsEnum & TooltipEnum.Url) == TooltipEnum.Url)
+				if ((ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Url) == EnumTooltipItem.Url)
 				{
 					if (bi is ISyUrl)
 					{
@@ -196,7 +202,7 @@ namespace SyMenu.Helpers
 					}
 				}
 
-				if ((ConfigurationHelper.TooltipOnItemsEnum & TooltipEnum.Path) == TooltipEnum.Path)
+				if ((ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.Path) == EnumTooltipItem.Path)
 				{
 					// Command items are excluded here because their PathReal is shown under the
 					// Command label instead.
@@ -211,7 +217,7 @@ namespace SyMenu.Helpers
 					}
 				}
 
-				if ((ConfigurationHelper.TooltipOnItemsEnum & TooltipEnum.Command) == TooltipEnum.Command)
+				if ((ConfigurationHelper.TooltipOnItemsEnum & EnumTooltipItem.WindowsCommand) == EnumTooltipItem.WindowsCommand)
 				{
 					if (bi is SyWinCmd)
 					{

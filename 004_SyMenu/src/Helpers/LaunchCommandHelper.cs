@@ -130,7 +130,7 @@ namespace SyMenu.Helpers {
 		/// because UseShellExecute is true.
 		/// </summary>
 		public static void ReRunSyMenuForElevation() {
-			string processPath = Environment.ProcessPath;
+			string processPath = System.Reflection.Assembly.GetEntryAssembly().Location;
 			ProcessStartInfo processStart = new(processPath) {
 				FileName = processPath,
 				Verb = "runas",

@@ -10,9 +10,10 @@ namespace SyMenu.Helpers {
 	internal static class NamedPipeHelper {
 		/// <summary>
 		/// The pipe name includes the install folder, so only instances started from the same
-		/// folder talk to each other.
+		/// folder talk to each other. A pipe name may not hold '/', so such separators are written
+		/// as '\'.
 		/// </summary>
-		private static String SyMenuNamedPipeServerName = @"SyMenu::" + AppDomain.CurrentDomain.BaseDirectory;
+		private static String SyMenuNamedPipeServerName = @"SyMenu::" + AppDomain.CurrentDomain.BaseDirectory.Replace('/', '\\');
 
 		public enum ServerCommandEnum {
 			Stop = 0,
@@ -33,9 +34,17 @@ namespace SyMenu.Helpers {
 				// elevated one.
 				pipeSecurity.AddAccessRule(new PipeAccessRule(new System.Security.Principal.SecurityIdentifier(System.Security.Principal.WellKnownSidType.WorldSid, null), PipeAccessRights.ReadWrite, System.Security.AccessControl.AccessControlType.Allow));
 
+				// Where pipes take no access rules the constructor refuses them and (under Mono)
+				// keeps the refused name taken, so a probe pipe tells first whether they can be given.
+				try {
+					new NamedPipeServerStream(SyMenuNamedPipeServerName + "::acl", PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 0, 0, pipeSecurity).Dispose();
+				} catch (PlatformNotSupportedException) {
+					pipeSecurity = null;
+				}
+
 				// A single server instance handles one client at a time, one command per
-				// connection.
-				using (var pipeServer = NamedPipeServerStreamAcl.Create(SyMenuNamedPipeServerName, PipeDirection.InOut, 1, PipeTransmissionMode.Message, PipeOptions.None, 0, 0, pipeSecurity)) {
+				// connection (one line, so byte mode is enough).
+				using (var pipeServer = new NamedPipeServerStream(SyMenuNamedPipeServerName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 0, 0, pipeSecurity)) {
 					using (var reader = new StreamReader(pipeServer)) {
 						while (isRunning) {
 							pipeServer.WaitForConnection();
@@ -60,7 +69,6 @@ namespace SyMenu.Helpers {
 								}
 							}
 
-							pipeServer.WaitForPipeDrain();
 							if (pipeServer.IsConnected) {
 								pipeServer.Disconnect();
 							}
@@ -73,7 +81,13 @@ namespace SyMenu.Helpers {
 
 		internal static bool SendCommandToServer(ServerCommandEnum command) {
 			// Checks the pipe listing first, so no connect is attempted when no server exists.
-			bool namedPipeServerRuns = Directory.GetFiles(@"\\.\pipe\").Contains(@"\\.\pipe\" + SyMenuNamedPipeServerName);
+			// Where pipes cannot be listed, the connect below finds it out.
+			bool namedPipeServerRuns;
+			try {
+				namedPipeServerRuns = Directory.GetFiles(@"\\.\pipe\").Contains(@"\\.\pipe\" + SyMenuNamedPipeServerName);
+			} catch (IOException) {
+				namedPipeServerRuns = true;
+			}
 			if (!namedPipeServerRuns) {
 				return false;
 			}

@@ -35,6 +35,7 @@ namespace SyMenu.Helpers
         {
             SyMenuEntityHelper._GetSyItemByGuidDelegate = GetItemByGuid;
             SyMenuEntityHelper._GetAllSyItemDelegate = GetAllItem;
+            SyMenuEntityHelper._ManageSyProgramItemDelegate = ManageSyProgramItem;
             SyMenuServicesHelper._GetSyMenuProxyDelegate = GetProxy;
             SyMenuConfigurationHelper._GetSyMenuConfigurationDelegate = GetConfiguration;
         }
@@ -455,7 +456,8 @@ namespace SyMenu.Helpers
         }
 
         /// <summary>
-        /// Only SyMenuAppFolder is answered. Every other value returns an empty string.
+        /// SyMenuAppFolder and SyMenuRelativeDirectory are answered as full paths. Every other value
+        /// returns an empty string.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
         public static string GetConfiguration(SyMenuConfigurationHelper.ConfigurationElementEnum configuration)
@@ -464,8 +466,56 @@ namespace SyMenu.Helpers
             {
                 case SyMenuConfigurationHelper.ConfigurationElementEnum.SyMenuAppFolder:
                     return ConfigurationHelper.RelativePathResolveSyMenuBase(ConfigurationHelper.ProgramFilesFolder);
+                case SyMenuConfigurationHelper.ConfigurationElementEnum.SyMenuRelativeDirectory:
+                    // The folder the items' relative paths start from.
+                    return ConfigurationHelper.AppFolder;
             }
             return string.Empty;
+        }
+
+        /// <summary>
+        /// Callback exposed to plugins: adds, updates or deletes a program item of SyMenu, saves the
+        /// items file as the configuration form does and returns the item as SyMenu now holds it,
+        /// or null after a delete. New programs go to the root of the menu, the way dropped files
+        /// do; an update of a GUID SyMenu does not hold adds the program.
+        /// </summary>
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public static SyItem? ManageSyProgramItem(SyItemActionEnum action, SyItem syItem)
+        {
+            var program = string.IsNullOrEmpty(syItem.Guid) ? null : SyItemsService.GetItemFromGuid(syItem.Guid, false, true) as SyProgramCmd;
+            string path = ConfigurationHelper.RelativePathEncodeSyMenuBase(syItem.FullPath);
+
+            if (action == SyItemActionEnum.Delete)
+            {
+                program?.Delete();
+            }
+            else
+            {
+                if (action == SyItemActionEnum.Install || program == null)
+                {
+                    SyIcon icon = AppIconService.Instance.ExtractIconFromFile(syItem.FullPath, AppIconService.Instance.Default);
+                    program = new SyProgramCmd(SyRootService.Instance, ConfigurationHelper.AppDrive, syItem.Name, path, ConfigurationHelper.RelativePathEncodeSyMenuBase(icon.FilePathIcon), string.Empty);
+                }
+                else
+                {
+                    program.PathOriginal = path;
+                }
+
+                // The plugin's version wins over the one read from the file.
+                if (!string.IsNullOrEmpty(syItem.Version))
+                    program.Version = syItem.Version;
+            }
+
+            SyItemsService.SerializeXml();
+            SyItemsService.ResetListItems();
+            OnSyItemConfigurationSaved();
+
+            if (program == null || action == SyItemActionEnum.Delete)
+                return null;
+
+            var result = GetItemByGuid(program.Guid);
+            result.Version = program.Version;
+            return result;
         }
         #endregion SyMenuHelperDelegate Delegates
 

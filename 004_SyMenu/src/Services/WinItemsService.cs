@@ -46,7 +46,9 @@ public static class WinItemsService
     static WinItemsService()
     {
         //Initialize special windows folder
-        directoryInfoSystem32 = new DirectoryInfo(Environment.SystemDirectory);
+        // The separator keeps the path valid where the system folder is empty (Mono on Linux): it
+        // is then the root folder, which holds none of the Windows tools.
+        directoryInfoSystem32 = new DirectoryInfo(Environment.SystemDirectory + Path.DirectorySeparatorChar);
 
         // control.exe path
         pathControlPanelExecutable = Path.Combine(directoryInfoSystem32.FullName, "control.exe");

@@ -1,0 +1,81 @@
+// Stand-in for SyMenu.Updater.exe, the maker's updater program that SyMenu's FormUpdater starts
+// from the update folder (004 FormUpdater.cs, Helpers/UpdaterHelper.cs) before it exits.
+// Arguments, in FormUpdater's order: "<SyMenu folder>" "<update folder>" "<product>" "<exe name>"
+// "<version>" "x" "x" "x".
+// Waits until SyMenu has exited, copies the new version from the update folder over the SyMenu
+// folder (all files but itself) and starts <exe name> again from the SyMenu folder. The update
+// folder stays: at its next start SyMenu finds it, shows that it was just updated and removes it.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+
+namespace SyMenuUpdater
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            if (args.Length < 5 || !Directory.Exists(args[0]) || !Directory.Exists(args[1]))
+            {
+                Console.Error.WriteLine("usage: SyMenu.Updater.exe <SyMenu folder> <update folder> <product> <exe name> <version> x x x");
+                return 1;
+            }
+            string appFolder = Path.GetFullPath(args[0]);
+            string updateFolder = Path.GetFullPath(args[1]);
+            string exe = Path.Combine(appFolder, args[3]);
+            string self = Path.GetFullPath(typeof(Program).Assembly.Location);
+
+            WaitForExit(exe);
+
+            foreach (string file in Directory.GetFiles(updateFolder, "*", SearchOption.AllDirectories))
+            {
+                if (string.Compare(Path.GetFullPath(file), self, StringComparison.OrdinalIgnoreCase) == 0)
+                    continue;
+                string target = Path.Combine(appFolder, file.Substring(updateFolder.Length).TrimStart(Path.DirectorySeparatorChar));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, true);
+                Console.WriteLine("updated " + target);
+            }
+            Console.WriteLine(args[2] + " " + args[4] + " is in place, starting " + exe);
+
+            Process.Start(new ProcessStartInfo(exe) { UseShellExecute = false, WorkingDirectory = appFolder });
+            return 0;
+        }
+
+        /// <summary>
+        /// Waits (at most a minute) until no process runs exe: its own process on Windows, a runtime
+        /// process whose first or second argument is exe (or its file name) under Mono.
+        /// </summary>
+        private static void WaitForExit(string exe)
+        {
+            for (int i = 0; i < 120 && IsRunning(exe); i++)
+                Thread.Sleep(500);
+        }
+
+        private static bool IsRunning(string exe)
+        {
+            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(exe)).Any())
+                return true;
+            if (!Directory.Exists("/proc"))
+                return false;
+            string self = Process.GetCurrentProcess().Id.ToString();
+            foreach (string processFolder in Directory.GetDirectories("/proc"))
+            {
+                if (Path.GetFileName(processFolder) == self)
+                    continue;
+                try
+                {
+                    string[] arguments = File.ReadAllText(Path.Combine(processFolder, "cmdline")).Split('\0');
+                    if (arguments.Take(2).Any(argument => string.Compare(argument, exe, true) == 0 || string.Compare(argument, Path.GetFileName(exe), true) == 0))
+                        return true;
+                }
+                catch
+                {
+                }
+            }
+            return false;
+        }
+    }
+}
