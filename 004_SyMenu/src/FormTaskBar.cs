@@ -35,6 +35,7 @@ namespace SyMenu
         private EnumSearchMode _SearchMode = EnumSearchMode.SyMenuItem;
         private Guid _SearchGuid = Guid.Empty;
         private SyToolStripMenuItemMarquee _ExtendedMenuItem;
+        private ToolStripItem[] _MenuElements = new ToolStripItem[0];
         private LLMouseFilter _MouseFilter;
 
         public FormTaskBar()
@@ -83,11 +84,11 @@ namespace SyMenu
         /// </summary>
         private void BuildMainMenu()
         {
-            _MenuStructureManager?.Dispose();
-            contextMainMenu.Items.Clear();
+            ReleaseMainMenu();
             MenuStructureManager.RefreshStructureFromConfiguration();
 
-            _MenuStructureManager = new MenuStructureManager(CreateMenuElements(), () => new SyToolStripSeparator(), MenuStructureManager.ContextualMenuStructure.GetXml());
+            _MenuElements = CreateMenuElements();
+            _MenuStructureManager = new MenuStructureManager(_MenuElements, () => new SyToolStripSeparator(), MenuStructureManager.ContextualMenuStructure.GetXml());
             List<ToolStripItem> mainMenuItems = _MenuStructureManager.BuildContextMenu();
             _MenuStructureManager.ReplacePlaceholderWithSyItems(LoadSyItems(SyRootService.Instance), mainMenuItems);
             contextMainMenu.Items.AddRange(mainMenuItems.ToArray());
@@ -96,6 +97,27 @@ namespace SyMenu
             FillPluginElement();
             FillMyComputerElements();
             FillRecentElements();
+        }
+
+        /// <summary>
+        /// The former menu, and the elements the structure left out, are disposed on this thread:
+        /// a shown hosted control left to the finalizer would reach the window system from another
+        /// thread. The shared action items are taken out first.
+        /// </summary>
+        private void ReleaseMainMenu()
+        {
+            if (_ExtendedMenuItem != null)
+                ReleaseExtendedMenu(_ExtendedMenuItem);
+            _MenuStructureManager?.Dispose();
+            foreach (ToolStripItem item in contextMainMenu.Items.Cast<ToolStripItem>().Concat(_MenuElements).ToList())
+                item.Dispose();
+            contextMainMenu.Items.Clear();
+        }
+
+        private static void ClearDropDown(ToolStripDropDownItem item, int keepFirst)
+        {
+            while (item.DropDownItems.Count > keepFirst)
+                item.DropDownItems[keepFirst].Dispose();
         }
 
         /// <summary>
@@ -216,7 +238,7 @@ namespace SyMenu
 
         private void LoadLinkedFolder(SyToolStripMenuItemMarquee entry, string folderPath)
         {
-            entry.DropDownItems.Clear();
+            ClearDropDown(entry, 0);
             Tuple<System.IO.DirectoryInfo[], System.IO.FileInfo[]> content = FileSystemService.GetFileSystemItemListFromPhysicalFolder(folderPath);
             if (content == null)
                 return;
@@ -298,7 +320,7 @@ namespace SyMenu
             ToolStripMenuItem element = FindElement(elementName);
             if (element == null)
                 return;
-            element.DropDownItems.Clear();
+            ClearDropDown(element, 0);
             element.DropDownItems.AddRange(syItems.Select(i => (ToolStripItem)CreateSyItemEntry(i)).ToArray());
             if (element.DropDownItems.Count == 0)
                 element.DropDownItems.Add(FormHelper.CreateLabel(noItemText));
@@ -353,21 +375,26 @@ namespace SyMenu
             if (actions == null)
                 return;
             _ExtendedMenuItem = entry;
-            entry.DropDownItems.Clear();
+            ClearDropDown(entry, 0);
             entry.DropDownItems.AddRange(actions);
             e.OpenMenu = true;
         }
 
         /// <summary>
-        /// The actions are shared by every item, so they leave the item when its submenu closes.
+        /// The actions are shared by every item, so they leave the item when its submenu has closed.
         /// </summary>
         private void SyItem_DropDownClosing(object sender, ToolStripDropDownClosingEventArgs e)
         {
-            ToolStripItem owner = (sender as ToolStripDropDown).OwnerItem;
-            if (owner == null || owner != _ExtendedMenuItem)
+            if ((sender as ToolStripDropDown).OwnerItem is SyToolStripMenuItemMarquee owner && owner == _ExtendedMenuItem)
+                BeginInvoke(new Action(() => ReleaseExtendedMenu(owner)));
+        }
+
+        private void ReleaseExtendedMenu(SyToolStripMenuItemMarquee owner)
+        {
+            if (owner != _ExtendedMenuItem)
                 return;
             _ExtendedMenuItem = null;
-            BeginInvoke(new Action(() => (owner as ToolStripMenuItem).DropDownItems.Clear()));
+            owner.DropDownItems.Clear();
         }
 
         private void ManageClickOnItem(SyToolStripMenuItemMarquee clickedItem, EnumSyItemAction currentAction)
@@ -432,8 +459,7 @@ namespace SyMenu
         {
             string filter = _SearchTextBox.Text == _SearchTextBox.WatermarkText ? string.Empty : _SearchTextBox.Text.Trim();
             Guid searchGuid = _SearchGuid = Guid.NewGuid();
-            while (_SearchMenu.DropDownItems.Count > 1)
-                _SearchMenu.DropDownItems.RemoveAt(1);
+            ClearDropDown(_SearchMenu, 1);
             if (filter.Length == 0)
                 return;
 
@@ -641,9 +667,11 @@ namespace SyMenu
         {
             SyItemRecentService.SaveRecentFiles();
             SyItemExecutionCounterService.SaveExecutionCounterFiles();
+            KeyLoggerService.Instance.ShortcutPressed -= KeyLogger_ShortcutPressed;
             KeyLoggerService.Instance.StopCustomShortcutWatcher();
             _MouseFilter?.Dispose();
             ExtensionManagerService.Stop();
+            ReleaseMainMenu();
             notifyIcon.Visible = false;
             base.OnFormClosed(e);
         }
@@ -651,11 +679,12 @@ namespace SyMenu
         #endregion
 
         /// <summary>
-        /// The form itself never appears.
+        /// The form itself is hidden as soon as the message loop shows it.
         /// </summary>
-        protected override void SetVisibleCore(bool value)
+        protected override void OnShown(EventArgs e)
         {
-            base.SetVisibleCore(false);
+            base.OnShown(e);
+            Hide();
         }
 
         protected override void Dispose(bool disposing)

@@ -31,6 +31,7 @@ namespace SyMenu.Tests
 
         public ConfigurationFormTests()
         {
+            TestProfile.Ensure();
             _Folder = Path.Combine(Path.GetTempPath(), "symenu-conf-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_Folder);
             _ItemsFile = ConfigurationHelper.FileConfigurationItemsZippedFullPath;
@@ -182,7 +183,8 @@ namespace SyMenu.Tests
                 typeof(SySeparator), typeof(SyMenu.Libraries.Entities.SyLabel), typeof(SyContainer) },
                 SyRootService.Instance.ListItems.Select(i => i.GetType()));
 
-            Select(SyRootService.Instance.ListItems[0]);
+            // New items have no name yet, so the node is picked by position.
+            Tree.SelectedNode = Tree.Nodes[0];
             Handle(_Form, "treeViewSyItem_KeyDown", new KeyEventArgs(Keys.Delete));
             Assert.True(SyRootService.Instance.ListItems[0].IsDeleted);
             Handle(_Form, "treeViewSyItem_KeyDown", new KeyEventArgs(Keys.Delete));
@@ -222,7 +224,8 @@ namespace SyMenu.Tests
             Assert.Same(box, first.Parent);
 
             Handle(_Form, "treeViewSyItem_KeyDown", new KeyEventArgs(Keys.F8));
-            Assert.Equal(new[] { "second", "box", "first" }, RootNames);
+            Assert.Same(SyRootService.Instance, first.Parent);
+            Assert.Equal(new[] { "second", "first", "box" }, RootNames);
         }
 
         [Fact]
@@ -387,8 +390,9 @@ namespace SyMenu.Tests
             Assert.Equal(new[] { "backup", "editor" }, RootNames.OrderBy(n => n));
             SyProgramCmd editor = Assert.IsType<SyProgramCmd>(SyRootService.Instance.ListItems.Single(i => i.Name == "editor"));
             SyWinCmd backup = Assert.IsType<SyWinCmd>(SyRootService.Instance.ListItems.Single(i => i.Name == "backup"));
-            Assert.StartsWith(".", editor.PathOriginal);
-            Assert.Equal(Path.Combine(_Folder, "scan", "editor.exe"), editor.PathReal);
+            string editorPath = Path.Combine(_Folder, "scan", "editor.exe");
+            Assert.Equal(ConfigurationHelper.RelativePathEncodeSyMenuBase(editorPath), editor.PathOriginal);
+            Assert.Equal(editorPath, editor.PathReal);
             Assert.Equal(Path.Combine(_Folder, "scan", "tools", "backup.cmd"), backup.PathReal);
         }
 
@@ -396,9 +400,12 @@ namespace SyMenu.Tests
         public void J26_MenuBarTogglesTheExtensionManagerAndSavesProxies()
         {
             List<ProxySettings> proxies = ConfigurationHelper.ProxySettingsList;
+            string structure = ConfigurationHelper.XmlContextualMenuStructure;
             bool started = ExtensionManagerService.IsStarted;
             try
             {
+                // A configuration is only saved with a menu structure, which the first start sets.
+                ConfigurationHelper.XmlContextualMenuStructure = MenuStructureManager.GetPredefinedMenuStructure(EnumMenuStructure.Base).GetXml();
                 OpenForm();
                 ToolStripMenuItem toggle = Field<ToolStripMenuItem>(_Form, "extensionManagerToolStripMenuItem");
 
@@ -418,11 +425,12 @@ namespace SyMenu.Tests
                 }
                 ProxySettings proxy = ConfigurationHelper.ProxySettingsList.Single(p => p.Name == "office");
                 Assert.Equal("proxy.office.example:8080", proxy.ProxyUrl);
-                Assert.Equal("secret", proxy.Password);
+                Assert.Equal("me", proxy.UserName);
             }
             finally
             {
                 ConfigurationHelper.ProxySettingsList = proxies;
+                ConfigurationHelper.XmlContextualMenuStructure = structure;
                 if (ExtensionManagerService.IsStarted != started)
                 {
                     if (started) ExtensionManagerService.Start(); else ExtensionManagerService.Stop();

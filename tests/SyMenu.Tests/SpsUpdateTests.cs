@@ -9,6 +9,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using SyMenu.Controls;
+using SyMenu.Helpers;
 using SyMenu.Libraries.Entities;
 using SyMenu.Libraries.Entities.Entities;
 using SyMenu.Libraries.Helpers;
@@ -42,6 +43,8 @@ namespace SyMenu.Tests
 
         public SpsUpdateTests()
         {
+            // The UI thread, as FormTaskBar records it at start; the forms marshal to it.
+            FormHelper.TrackCurrentThread();
             _savedRoot = SyRootService.Instance;
             SyRootService.Instance = new SyRootItem();
             SyItemsService.ResetListItems();
@@ -283,9 +286,13 @@ namespace SyMenu.Tests
             }
         }
 
-        /// <summary>Closes the install dialog once it offers Exit, and answers Yes to a confirmation.</summary>
+        /// <summary>
+        /// Closes the install dialog once it offers Exit, and answers Yes to a confirmation; a dialog
+        /// still open after 60 s is disposed, so a failure cannot hang the run.
+        /// </summary>
         private static void AnsweringDialogs(Action action)
         {
+            var watch = Stopwatch.StartNew();
             using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 timer.Tick += (sender, e) =>
@@ -294,6 +301,8 @@ namespace SyMenu.Tests
                     {
                         if (form is FormSPSDownloadInstallBatch && Field<Button>(form, "btnExit").Enabled)
                             form.Close();
+                        else if (form is FormSPSDownloadInstallBatch && watch.Elapsed > TimeSpan.FromSeconds(60))
+                            form.Dispose();
                         else if (form.GetType().Name == "MessageBoxForm")
                             form.DialogResult = DialogResult.Yes;
                     }

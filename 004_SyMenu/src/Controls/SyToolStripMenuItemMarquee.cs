@@ -56,22 +56,44 @@ namespace SyMenu.Controls
             base.OnMouseDown(e);
         }
 
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Right && IsExtensible && OpenExtendedMenu != null)
+            {
+                RaiseOpenExtendedMenu();
+            }
+        }
+
+        /// <summary>
+        /// A right click is handled at mouse up (some WinForms versions raise Click for it too, some
+        /// do not).
+        /// </summary>
         protected override void OnClick(EventArgs e)
         {
-            bool isRightClick = _LastMouseButton == MouseButtons.Right;
-            _LastMouseButton = MouseButtons.None;
-            if (OpenExtendedMenu != null && (isRightClick ? IsExtensible : !IsExtensible))
+            if (_LastMouseButton == MouseButtons.Right)
             {
-                ExtendedMenuOpenEventArgs args = new ExtendedMenuOpenEventArgs(false);
-                OpenExtendedMenu(this, args);
-                if (args.OpenMenu && HasDropDownItems)
-                {
-                    ShowDropDown();
-                }
+                _LastMouseButton = MouseButtons.None;
+                return;
+            }
+
+            if (OpenExtendedMenu != null && !IsExtensible)
+            {
+                RaiseOpenExtendedMenu();
                 return;
             }
 
             base.OnClick(e);
+        }
+
+        private void RaiseOpenExtendedMenu()
+        {
+            ExtendedMenuOpenEventArgs args = new ExtendedMenuOpenEventArgs(false);
+            OpenExtendedMenu(this, args);
+            if (args.OpenMenu && HasDropDownItems)
+            {
+                ShowDropDown();
+            }
         }
     }
 }

@@ -163,8 +163,9 @@ namespace SyMenu.Controls
                 font = FontHelper.GetSyMenuCustomFont(EnumFontGraphicalObjects.TreeViewNode, EnumFontAttributes.Deleted);
             }
 
-            // NodeFont is set so the control sizes the node's hit area to the font actually used.
-            e.Node.NodeFont = font;
+            // NodeFont is set so the control sizes the node's hit area to the font actually used;
+            // only when it changes, because setting it repaints the node (under Mono, endlessly).
+            if (!font.Equals(e.Node.NodeFont)) e.Node.NodeFont = font;
 
             // define size neccessary to write text
             SizeF Size = e.Graphics.MeasureString(e.Node.Text, font);

@@ -28,6 +28,12 @@ namespace SyMenu.Helpers
         private static readonly List<PluginContainer> _loadedPlugins = new List<PluginContainer>();
 
         /// <summary>
+        /// Raised after a plugin has added, updated or deleted an item and the items are saved, so
+        /// the main menu can be built again.
+        /// </summary>
+        public static event EventHandler SyItemsChangedByPlugin;
+
+        /// <summary>
         /// Hands the plugin resource library the host callbacks it forwards plugin requests to.
         /// This runs before any member of this class is first used.
         /// </summary>
@@ -509,6 +515,7 @@ namespace SyMenu.Helpers
             SyItemsService.SerializeXml();
             SyItemsService.ResetListItems();
             OnSyItemConfigurationSaved();
+            SyItemsChangedByPlugin?.Invoke(null, EventArgs.Empty);
 
             if (program == null || action == SyItemActionEnum.Delete)
                 return null;

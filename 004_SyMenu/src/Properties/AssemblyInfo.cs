@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests drive the single-instance pipe (NamedPipeHelper) as Program.Main does.
+[assembly: InternalsVisibleTo("SyMenu.Tests")]
