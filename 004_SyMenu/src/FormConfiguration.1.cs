@@ -21,6 +21,11 @@ public partial class FormConfiguration : SyForm
     /// </summary>
     private string _NameBeforeEditing = string.Empty;
 
+    /// <summary>
+    /// Set while the search box hands the focus on to its text box (toolStripTextboxSearch_GotFocus).
+    /// </summary>
+    private bool _IsSearchBoxFocusing = false;
+
     #region Save
     private void btnSave_Click(object sender, EventArgs e)
     {

@@ -244,8 +244,13 @@ public partial class FormConfiguration : SyForm
 
     private void toolStripTextboxSearch_GotFocus(object sender, EventArgs e)
     {
+        // Selecting the box gives it the focus again; the flag stops that nested call, where the
+        // menu strip takes focus (under Mono) and the two would pass it back and forth forever.
+        if (_IsSearchBoxFocusing) return;
+        _IsSearchBoxFocusing = true;
         menuStrip1.Focus();
         toolStripTextboxSearch.TextBox.Select();
+        _IsSearchBoxFocusing = false;
     }
 
     private void toolStripTextboxSearch_SyCursorRight(object sender, EventArgs e)

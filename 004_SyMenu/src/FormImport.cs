@@ -858,8 +858,11 @@ namespace SyMenu
             tableLayoutPanel2.ColumnCount = 4;
             tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle());
             tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
-            tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle());
-            tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle());
+            // The two last columns have fixed widths that together give the buttons spanning them
+            // their width (100 plus margins), the last one fitting the animation; Mono gives an
+            // auto-sized column that only spanning controls fill no width at all.
+            tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 77f));
+            tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 29f));
             tableLayoutPanel2.Controls.Add(treeViewSyItem, 0, 3);
             tableLayoutPanel2.Controls.Add(tblFolderSelector, 0, 1);
             tableLayoutPanel2.Controls.Add(btnExit, 2, 7);

@@ -27,8 +27,13 @@ namespace SyMenu
 		public TestFormStructure()
 		{
 			InitializeComponent();
-			// The debug command panel is made visible here, for testing.
+			// The debug command panel is made visible here, for testing, with its Save and Cancel
+			// buttons (hidden by default).
 			syStructureBuilder1.panelDebugCommand.Visible = true;
+			foreach (Control debugCommand in syStructureBuilder1.panelDebugCommand.Controls)
+			{
+				debugCommand.Visible = true;
+			}
 		}
 		protected override void Dispose(bool disposing) 
 		{

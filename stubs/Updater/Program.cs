@@ -2,9 +2,10 @@
 // from the update folder (004 FormUpdater.cs, Helpers/UpdaterHelper.cs) before it exits.
 // Arguments, in FormUpdater's order: "<SyMenu folder>" "<update folder>" "<product>" "<exe name>"
 // "<version>" "x" "x" "x".
-// Waits until SyMenu has exited, copies the new version from the update folder over the SyMenu
-// folder (all files but itself) and starts <exe name> again from the SyMenu folder. The update
-// folder stays: at its next start SyMenu finds it, shows that it was just updated and removes it.
+// Waits until SyMenu (the process that started it) has exited, copies the new version from the
+// update folder over the SyMenu folder (all files but itself) and starts <exe name> again from the
+// SyMenu folder. The update folder stays: at its next start SyMenu finds it, shows that it was just
+// updated and removes it.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -45,37 +46,39 @@ namespace SyMenuUpdater
         }
 
         /// <summary>
-        /// Waits (at most a minute) until no process runs exe: its own process on Windows, a runtime
-        /// process whose first or second argument is exe (or its file name) under Mono.
+        /// Waits (at most a minute) until SyMenu, the process that started this one, has ended.
+        /// Under Mono it is found as the parent process (/proc/self/status); elsewhere by the name of
+        /// exe.
         /// </summary>
         private static void WaitForExit(string exe)
         {
-            for (int i = 0; i < 120 && IsRunning(exe); i++)
+            int parent = ParentProcessId();
+            for (int i = 0; i < 120 && (parent > 1 ? IsRunning(parent) : parent < 0 && Process.GetProcessesByName(Path.GetFileNameWithoutExtension(exe)).Any()); i++)
                 Thread.Sleep(500);
         }
 
-        private static bool IsRunning(string exe)
+        /// <summary>
+        /// The parent's id, 1 when it has already ended (the process was handed to init), -1 when
+        /// there is no /proc.
+        /// </summary>
+        private static int ParentProcessId()
         {
-            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(exe)).Any())
-                return true;
-            if (!Directory.Exists("/proc"))
-                return false;
-            string self = Process.GetCurrentProcess().Id.ToString();
-            foreach (string processFolder in Directory.GetDirectories("/proc"))
+            if (!File.Exists("/proc/self/status"))
+                return -1;
+            string line = File.ReadAllLines("/proc/self/status").First(l => l.StartsWith("PPid:"));
+            return int.Parse(line.Substring("PPid:".Length).Trim());
+        }
+
+        private static bool IsRunning(int processId)
+        {
+            try
             {
-                if (Path.GetFileName(processFolder) == self)
-                    continue;
-                try
-                {
-                    string[] arguments = File.ReadAllText(Path.Combine(processFolder, "cmdline")).Split('\0');
-                    if (arguments.Take(2).Any(argument => string.Compare(argument, exe, true) == 0 || string.Compare(argument, Path.GetFileName(exe), true) == 0))
-                        return true;
-                }
-                catch
-                {
-                }
+                return !Process.GetProcessById(processId).HasExited;
             }
-            return false;
+            catch (ArgumentException)
+            {
+                return false;
+            }
         }
     }
 }

@@ -123,7 +123,7 @@ namespace SyMenu.Tests
         private SyProgramCmd NewProgram(Libraries.Interfaces.ISyContainer parent, string name, string param = "")
         {
             string script = Path.Combine(_Folder, name.Replace(' ', '_') + ".sh");
-            File.WriteAllText(script, "#!/bin/sh\necho \"" + name + "$*\" >> \"" + _Marker + "\"\n");
+            File.WriteAllText(script, "#!/bin/sh\necho \"" + name + "\" \"$@\" >> \"" + _Marker + "\"\n");
             Chmod(script);
             return new SyProgramCmd(parent, Drive, name, script, string.Empty, param);
         }
@@ -181,6 +181,18 @@ namespace SyMenu.Tests
         private ToolStripMenuItem Element(string name) => AllItems(MainMenu.Items).OfType<ToolStripMenuItem>().First(i => i.Name == name);
 
         private SyToolStripMenuItemMarquee Entry(SyBaseEntity item) => AllItems(MainMenu.Items).OfType<SyToolStripMenuItemMarquee>().First(i => i.SyItem != null && i.SyItem.Guid == item.Guid);
+
+        private static void RightClick(ToolStripItem entry)
+        {
+            MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0);
+            Call(entry, "OnMouseDown", right);
+            Call(entry, "OnMouseUp", right);
+        }
+
+        /// <summary>
+        /// Containers get a new guid at each load, so their entry is found by name.
+        /// </summary>
+        private SyToolStripMenuItemMarquee EntryByName(string name) => AllItems(MainMenu.Items).OfType<SyToolStripMenuItemMarquee>().First(i => i.SyItem != null && i.SyItem.Name == name);
 
         private string[] Launched => File.Exists(_Marker) ? File.ReadAllLines(_Marker) : new string[0];
 
@@ -330,15 +342,13 @@ namespace SyMenu.Tests
             StartSyMenu();
 
             SyToolStripMenuItemMarquee document = Entry(readme);
-            Call(document, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
-            document.PerformClick();
+            RightClick(document);
             ToolStripItem[] actions = document.DropDownItems.Cast<ToolStripItem>().ToArray();
             Assert.False(actions.Single(a => Equals(a.Tag, EnumSyItemAction.RunAs)).Enabled);
             Assert.False(actions.Last().Enabled);
 
             SyToolStripMenuItemMarquee program = Entry(editor);
-            Call(program, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
-            program.PerformClick();
+            RightClick(program);
             ToolStripMenuItem delete = (ToolStripMenuItem)program.DropDownItems[program.DropDownItems.Count - 1];
             delete.DropDownItems.OfType<ToolStripMenuItem>().Single(i => Equals(i.Tag, EnumSyItemAction.DeleteItem)).PerformClick();
 
@@ -468,7 +478,7 @@ namespace SyMenu.Tests
             new Libraries.Entities.SyLabel(box, Drive, "Caption");
             StartSyMenu();
 
-            Entry(box).PerformClick();
+            EntryByName("Box").PerformClick();
 
             FormSeparateLauncher launcher = Application.OpenForms.OfType<FormSeparateLauncher>().Single();
             TreeView tree = (TreeView)typeof(FormSeparateLauncher).GetField("treeViewItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(launcher);
@@ -526,6 +536,9 @@ namespace SyMenu.Tests
             List<string> captions = ClosingDialogs(() => Element(MenuStructureManager.ElementExit).PerformClick());
             Assert.Equal(new[] { LangHelper.FormTaskBar_Confirm }, captions);
 
+            // Leaving the message loop closes the main form, which Program.Main runs shown.
+            _Form.Show();
+            Application.DoEvents();
             _Form.Close();
             Assert.True(ConfigurationHelper.FileRecentZippedFullPath.Exists);
             Assert.True(ConfigurationHelper.FileExecutionCounterZippedFullPath.Exists);

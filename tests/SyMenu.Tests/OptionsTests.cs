@@ -33,6 +33,7 @@ namespace SyMenu.Tests
         private readonly EnumFontSize _FontSize;
         private readonly EnumTooltipItem _TooltipItems;
         private readonly string _ShortcutKey;
+        private readonly string _ShortcutKeyBack;
         private Form _Form;
 
         public OptionsTests()
@@ -47,6 +48,7 @@ namespace SyMenu.Tests
             _FontSize = ConfigurationHelper.ContextualMenuItemSizeEnum;
             _TooltipItems = ConfigurationHelper.TooltipOnItemsEnum;
             _ShortcutKey = ConfigurationHelper.ShortcutKeySyMenu;
+            _ShortcutKeyBack = ConfigurationHelper.ShortcutKeySyMenuBack;
             ConfigurationHelper.FileConfigurationItemsZippedFullPath = new FileInfo(Path.Combine(_Folder, "SyMenuItem.zip"));
             ConfigurationHelper.FileConfigurationMenuZippedFullPath = new FileInfo(Path.Combine(_Folder, "SyMenuConfig.zip"));
             ConfigurationHelper.XmlContextualMenuStructure = MenuStructureManager.GetPredefinedMenuStructure(EnumMenuStructure.Advanced).GetXml();
@@ -65,6 +67,7 @@ namespace SyMenu.Tests
             ConfigurationHelper.ContextualMenuItemSizeEnum = _FontSize;
             ConfigurationHelper.TooltipOnItemsEnum = _TooltipItems;
             ConfigurationHelper.ShortcutKeySyMenu = _ShortcutKey;
+            ConfigurationHelper.ShortcutKeySyMenuBack = _ShortcutKeyBack;
             MenuStructureManager.RefreshStructureFromConfiguration();
             SyRootService.Instance = new SyRootItem();
             SyItemsService.ResetListItems();
@@ -210,6 +213,8 @@ namespace SyMenu.Tests
         [Fact]
         public void J27_TheShortcutBoxTakesTheKeysPressedButNotAModifierAlone()
         {
+            // No shortcut given on the command line (-sm), so the box can be edited.
+            ConfigurationHelper.ShortcutKeySyMenuBack = null;
             FormOptions form = OpenOptions();
             TextBox box = Field<TextBox>(form, "txtShortcutShowMenu");
 

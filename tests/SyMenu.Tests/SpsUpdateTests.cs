@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -58,8 +57,8 @@ namespace SyMenu.Tests
             SyItemsService.SerializeXml();
             SyItemsService.ResetListItems();
             ConfigurationHelper.UserToken = string.Empty;
-            if (SPSInstanceService.SuiteSyMenu.SuiteFullPathRoot.Exists)
-                SPSInstanceService.SuiteSyMenu.SuiteFullPathRoot.Delete(true);
+            if (Directory.Exists(SPSInstanceService.SuiteSyMenu.SuiteFullPathRoot.FullName))
+                Directory.Delete(SPSInstanceService.SuiteSyMenu.SuiteFullPathRoot.FullName, true);
             SPSInstanceService.SuiteSyMenu.ClearCache();
         }
 
@@ -70,7 +69,7 @@ namespace SyMenu.Tests
             {
                 var login = new FormSPSMainLauncher();
                 login.Show();
-                string captcha = server.Captcha(0);
+                string captcha = server.Captcha(login, 0);
                 Field<TextBox>(login, "txtUsername").Text = User;
                 Field<TextBox>(login, "txtPassword").Text = Password;
                 Field<TextBox>(login, "txtCaptcha").Text = captcha;
@@ -124,7 +123,7 @@ namespace SyMenu.Tests
                 var login = new FormSPSMainLauncher();
                 login.Show();
                 var error = Field<Control>(login, "lblError");
-                string captcha = server.Captcha(0);
+                string captcha = server.Captcha(login, 0);
                 Field<TextBox>(login, "txtUsername").Text = User;
                 Field<TextBox>(login, "txtPassword").Text = Password;
                 Field<TextBox>(login, "txtCaptcha").Text = captcha + "X";
@@ -132,7 +131,7 @@ namespace SyMenu.Tests
                 WaitFor(() => error.Text == LangHelper.FormLogin_ErrorCaptcha);
 
                 // Each attempt uses up its captcha: the form asks for the next one.
-                captcha = server.Captcha(1);
+                captcha = server.Captcha(login, 1);
                 Field<TextBox>(login, "txtPassword").Text = "wrong";
                 Field<TextBox>(login, "txtCaptcha").Text = captcha;
                 Click(login, "btnLogin");
@@ -243,11 +242,10 @@ namespace SyMenu.Tests
 
         #region helpers
 
+        /// <summary>What an applicationSettings entry of SyMenu.exe.config sets.</summary>
         private static void SetSetting(string name, string value)
         {
-            var settings = (ApplicationSettingsBase)typeof(FormUpdater).Assembly.GetType("SyMenu.Properties.Settings")
-                .GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null);
-            settings[name] = value;
+            SyMenu.Properties.Settings.Default[name] = value;
         }
 
         private static T Field<T>(object owner, string name)
@@ -363,8 +361,11 @@ namespace SyMenu.Tests
                 return "\"" + Suites + "\"";
             }
 
-            /// <summary>The code of the captcha the form asked for the index-th time, as the user reads it off the image.</summary>
-            public string Captcha(int index)
+            /// <summary>
+            /// The code of the captcha the login form asked for the index-th time, once the form
+            /// shows it, as the user reads it off the image.
+            /// </summary>
+            public string Captcha(Form login, int index)
             {
                 string code = null;
                 WaitFor(() =>
@@ -372,6 +373,8 @@ namespace SyMenu.Tests
                     lock (Output) code = Output.Where(line => line.StartsWith("captcha ")).Skip(index).FirstOrDefault()?.Split(' ')[2];
                     return code != null;
                 });
+                var picture = Field<PictureBox>(login, "picCaptcha");
+                WaitFor(() => picture.Image != null && picture.Image != SyMenu.Services.AppImageService.Instance.ProgressIndicatorBlueAnimated);
                 return code;
             }
 

@@ -104,12 +104,15 @@ namespace SyMenu.Tests
         private static bool WaitFor(Func<bool> condition, int seconds)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed.TotalSeconds < seconds)
+            do
             {
+                if (condition())
+                    return true;
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(100);
             }
-            return condition();
+            while (watch.Elapsed.TotalSeconds < seconds);
+            return false;
         }
 
         private static ContextMenuStrip MainMenu(FormTaskBar form) => (ContextMenuStrip)typeof(FormTaskBar).GetField("contextMainMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -181,11 +184,15 @@ namespace SyMenu.Tests
             {
                 try
                 {
-                    // The running instance answers on its pipe once its main form is up.
-                    Assert.True(WaitFor(() => NamedPipeHelper.SendCommandToServer(NamedPipeHelper.ServerCommandEnum.Show), 60));
-                    using (Process quit = StartMono("SyMenu.exe", "-quit"))
-                        Assert.True(quit.WaitForExit(30000));
-                    Assert.True(running.WaitForExit(30000));
+                    // -quit reaches the running instance once its pipe server is up; before that it
+                    // finds no server and just ends.
+                    Assert.True(WaitFor(() =>
+                    {
+                        using (Process quit = StartMono("SyMenu.exe", "-quit"))
+                            quit.WaitForExit(30000);
+                        return running.WaitForExit(1000);
+                    }, 90));
+                    Assert.Equal(0, running.ExitCode);
                 }
                 finally
                 {

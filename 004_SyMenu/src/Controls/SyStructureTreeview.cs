@@ -43,14 +43,27 @@ namespace SyMenu.Controls
                 ColorDepth = ColorDepth.Depth32Bit,
                 ImageSize = new Size(16, 16)
             };
+
+            // Subscribed before the builder's handler, which starts a drag that keeps the button
+            // release: the press is ended here, so the tree does not go on tracking it (and
+            // highlighting a node that the drag has since cleared) while the drag runs.
+            MouseDown += (sender, e) => OnMouseUp(new MouseEventArgs(MouseButtons.None, 0, e.X, e.Y, 0));
         }
 
         /// <summary>
-        /// The designer sets OwnerDrawText; the text is drawn the default way.
+        /// The designer sets OwnerDrawText: the text is drawn on one line, in the node's colour
+        /// (grey for the placeholder), highlighted when selected.
         /// </summary>
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
-            e.DrawDefault = true;
+            Color _ForeColor = e.Node.ForeColor.IsEmpty ? ForeColor : e.Node.ForeColor;
+            if ((e.State & TreeNodeStates.Selected) != 0)
+            {
+                e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
+                _ForeColor = SystemColors.HighlightText;
+            }
+            Font _Font = e.Node.NodeFont ?? Font;
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, _Font, new Point(e.Bounds.X, e.Bounds.Y + (e.Bounds.Height - _Font.Height) / 2), _ForeColor, TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine);
             base.OnDrawNode(e);
         }
     }

@@ -50,15 +50,13 @@ namespace SyMenu.Controls
             return new SyToolStripLabel(text, false);
         }
 
+        /// <summary>
+        /// The right button acts when pressed: SyContextMenuStrip keeps its release from the items.
+        /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             _LastMouseButton = e.Button;
             base.OnMouseDown(e);
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
             if (e.Button == MouseButtons.Right && IsExtensible && OpenExtendedMenu != null)
             {
                 RaiseOpenExtendedMenu();
@@ -66,8 +64,7 @@ namespace SyMenu.Controls
         }
 
         /// <summary>
-        /// A right click is handled at mouse up (some WinForms versions raise Click for it too, some
-        /// do not).
+        /// A click that follows a right press was already handled.
         /// </summary>
         protected override void OnClick(EventArgs e)
         {

@@ -23,6 +23,8 @@ namespace SyMenu.Controls
 
         public SyToolStripTextBox()
         {
+            // The box keeps the width it is given instead of following its text.
+            AutoSize = false;
             GotFocus += SyToolStripTextBox_GotFocus;
             LostFocus += SyToolStripTextBox_LostFocus;
             KeyDown += SyToolStripTextBox_KeyDown;
@@ -66,6 +68,13 @@ namespace SyMenu.Controls
         private void SyToolStripTextBox_LostFocus(object sender, EventArgs e)
         {
             ResetWatermark();
+        }
+
+        protected override void OnBoundsChanged()
+        {
+            // The hosted box takes the width of the item (Mono leaves it at its own tiny width).
+            if (TextBox != null && TextBox.Width != Width) TextBox.Width = Width;
+            base.OnBoundsChanged();
         }
 
         protected override void OnTextChanged(EventArgs e)

@@ -323,7 +323,8 @@ namespace SyMenu.Libraries.Entities
         {
             SuiteFullPathTrash.Create();
             DirectoryInfo target = new DirectoryInfo(Path.Combine(SuiteFullPathTrash.FullName, folder.Name + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff")));
-            FilesFoldersHelper.MoveFolderToAnotherLocation(folder, target);
+            // A copy is moved, since DirectoryInfo.MoveTo repoints the object it is called on.
+            FilesFoldersHelper.MoveFolderToAnotherLocation(new DirectoryInfo(folder.FullName), target);
             folder.Refresh();
             if (folder.Exists)
             {

@@ -126,6 +126,8 @@ namespace SyMenu.Services
 
             CompressionHelper.CreateZipFileFromString(temp, ConfigurationHelper.FileExecutionCounterName,
                 ConfigurationHelper.FileExecutionCounterZippedFullPath.FullName);
+            // FileInfo caches its state; without this a later load would still see no file.
+            ConfigurationHelper.FileExecutionCounterZippedFullPath.Refresh();
         }
 
         private static void DeserializeXml()

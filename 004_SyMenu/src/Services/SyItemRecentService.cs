@@ -43,6 +43,8 @@ namespace SyMenu.Services
 
             CompressionHelper.CreateZipFileFromString(temp, ConfigurationHelper.FileRecentName,
                ConfigurationHelper.FileRecentZippedFullPath.FullName);
+            // FileInfo caches its state; without this a later load would still see no file.
+            ConfigurationHelper.FileRecentZippedFullPath.Refresh();
 
         }
 
