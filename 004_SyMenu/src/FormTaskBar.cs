@@ -46,10 +46,12 @@ namespace SyMenu
             CreateHandle();
 
             SyItemsService.DeserializeXml();
+            GestureList.LoadFromSyItems();
             SyItemRecentService.InitializeRecentFileList();
             SyItemRecentService.StartRecording();
             SyItemExecutionCounterService.InitializeExecutionCounterFileList();
             BuildMainMenu();
+            PluginHelper.SyItemsChangedByPlugin += (s, e) => BeginInvoke(new Action(Reload));
             StartUp();
         }
 
@@ -328,7 +330,23 @@ namespace SyMenu
 
         private ToolStripMenuItem FindElement(string elementName)
         {
-            return contextMainMenu.Items.Find(elementName, true).OfType<ToolStripMenuItem>().FirstOrDefault();
+            return FindElement(contextMainMenu.Items, elementName);
+        }
+
+        /// <summary>
+        /// Walks the submenus itself: Mono's Items.Find(name, true) does not look into them.
+        /// </summary>
+        private static ToolStripMenuItem FindElement(ToolStripItemCollection items, string elementName)
+        {
+            foreach (ToolStripMenuItem item in items.OfType<ToolStripMenuItem>())
+            {
+                if (item.Name == elementName)
+                    return item;
+                ToolStripMenuItem found = FindElement(item.DropDownItems, elementName);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         private Point GetMenuLocation(EnumShortcutType shortcutType)

@@ -153,7 +153,8 @@ namespace SyMenu.Controls
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            using (var graphics = e.Graphics)
+            // e.Graphics belongs to the paint event; it is not disposed here.
+            var graphics = e.Graphics;
             {
                 // The used part excludes trash, and trash starts where it ends. With Width 200,
                 // filled 60 and trash 15, used is 90 px and trash is 30 px, 120 px in all.
@@ -179,7 +180,6 @@ namespace SyMenu.Controls
                 // Base painting comes after the bars so the panel border is drawn on top of them.
                 base.OnPaint(e);
 
-                graphics.Dispose();
 
             }
         }

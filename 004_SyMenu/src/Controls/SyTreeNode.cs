@@ -13,6 +13,8 @@ namespace SyMenu.Controls
         public SyTreeNode(SyBaseEntity syItem, string text, int imageIndex) : base(text, imageIndex, imageIndex)
         {
             SyItem = syItem;
+            // The tree finds its nodes by name.
+            Name = text;
         }
     }
 }
