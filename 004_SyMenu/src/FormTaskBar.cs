@@ -167,7 +167,7 @@ namespace SyMenu
                 CreateElement(MenuStructureManager.ElementPlugin, null),
                 CreateElement(MenuStructureManager.ElementExit, (s, e) => ExitSyMenu()),
                 CreateElement(MenuStructureManager.ElementConfiguration, (s, e) => ShowConfiguration(null)),
-                CreateElement(MenuStructureManager.ElementAddSPS, (s, e) => ShowDialogAndRebuild(new FormSPSMainLauncher())),
+                CreateElement(MenuStructureManager.ElementAddSPS, (s, e) => ShowGetNewApps()),
                 extensionManager,
                 autoexecOnStart,
                 CreateElement(MenuStructureManager.ElementCheckUpdate, (s, e) => new Thread(() => CheckNewVersion(true)) { IsBackground = true }.Start()),
@@ -662,6 +662,22 @@ namespace SyMenu
             using (form)
                 form.ShowDialog();
             Reload();
+        }
+
+        /// <summary>
+        /// As the configuration form does: the login form only while no login has succeeded, then
+        /// the app catalogue.
+        /// </summary>
+        private void ShowGetNewApps()
+        {
+            using (FormSPSMainLauncher launcher = new FormSPSMainLauncher())
+            {
+                if (!launcher.IsLoginSuccessfull)
+                    launcher.ShowDialog();
+                if (!launcher.IsLoginSuccessfull)
+                    return;
+            }
+            ShowDialogAndRebuild(new FormSPSMain(() => Reload()));
         }
 
         private void Reload()
