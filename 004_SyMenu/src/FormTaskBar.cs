@@ -51,7 +51,7 @@ namespace SyMenu
             SyItemRecentService.StartRecording();
             SyItemExecutionCounterService.InitializeExecutionCounterFileList();
             BuildMainMenu();
-            PluginHelper.SyItemsChangedByPlugin += (s, e) => BeginInvoke(new Action(Reload));
+            PluginHelper.SyItemsChangedByPlugin += PluginHelper_SyItemsChangedByPlugin;
             StartUp();
         }
 
@@ -721,8 +721,14 @@ namespace SyMenu
             Hide();
         }
 
+        private void PluginHelper_SyItemsChangedByPlugin(object sender, EventArgs e)
+        {
+            BeginInvoke(new Action(Reload));
+        }
+
         protected override void Dispose(bool disposing)
         {
+            PluginHelper.SyItemsChangedByPlugin -= PluginHelper_SyItemsChangedByPlugin;
             if (disposing && components != null)
             {
                 components.Dispose();
