@@ -1,4 +1,5 @@
 using System;
+using SyMenu;
 using SyMenu.Libraries.Entities;
 using System.Windows.Forms;
 using SyMenu.Libraries.Services;

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
+using SyMenu.Controls;
 using SyMenu.Libraries.Entities;
 
 
