@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
@@ -431,10 +430,10 @@ namespace SyMenu
                         Reload();
                         break;
                     case EnumSyItemAction.OpenWebPage:
-                        Process.Start((syItem as SyProgramCmd).Url);
+                        ProcessHelper.ProcessStartCore((syItem as SyProgramCmd).Url);
                         break;
                     case EnumSyItemAction.OpenLocalHelp:
-                        Process.Start(FilesFoldersSearchHelper.GetHelpFileOrFolder((syItem as SyBaseCmd).PathReal));
+                        ProcessHelper.ProcessStartCore(FilesFoldersSearchHelper.GetHelpFileOrFolder((syItem as SyBaseCmd).PathReal));
                         break;
                     default:
                         if (clickedItem.Tag is WinBaseEntity winItem)
@@ -533,7 +532,7 @@ namespace SyMenu
                 notifyIcon.ShowBalloonTip(10000, ConfigurationHelper.AppTitle, LangHelper.FormTaskBar_firstTimeOnSyMenu, ToolTipIcon.Info);
 
             if (ConfigurationHelper.IsSyMenuJustUpdated && MessageBox.Show(LangHelper.FormTaskBar_mainAlert4, ConfigurationHelper.AppTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
-                Process.Start(ConfigurationHelper.UrlWebSiteChangelog);
+                ProcessHelper.ProcessStartCore(ConfigurationHelper.UrlWebSiteChangelog);
 
             if (ConfigurationHelper.AutoexecOnStartEnabled)
                 LaunchAutoexecItems(true);
