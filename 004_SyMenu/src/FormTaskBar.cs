@@ -36,6 +36,7 @@ namespace SyMenu
         private SyToolStripMenuItemMarquee _ExtendedMenuItem;
         private ToolStripItem[] _MenuElements = new ToolStripItem[0];
         private LLMouseFilter _MouseFilter;
+        private FormStartMenuButton _StartMenuButton;
 
         public FormTaskBar()
         {
@@ -93,6 +94,8 @@ namespace SyMenu
             List<ToolStripItem> mainMenuItems = _MenuStructureManager.BuildContextMenu();
             _MenuStructureManager.ReplacePlaceholderWithSyItems(LoadSyItems(SyRootService.Instance), mainMenuItems);
             contextMainMenu.Items.AddRange(mainMenuItems.ToArray());
+            contextMainMenu.Opacity = ConfigurationHelper.Opacity;
+            contextMainMenu.DropShadowEnabled = ConfigurationHelper.ThemeShowMenuShadow;
 
             _SearchMenu.DropDownItems.Add(_SearchTextBox);
             FillPluginElement();
@@ -115,8 +118,14 @@ namespace SyMenu
             contextMainMenu.Items.Clear();
         }
 
-        private static void ClearDropDown(ToolStripDropDownItem item, int keepFirst)
+        /// <summary>
+        /// The shared action items leave their entry first, undisposed: a disposed entry would
+        /// dispose them with it.
+        /// </summary>
+        private void ClearDropDown(ToolStripDropDownItem item, int keepFirst)
         {
+            if (_ExtendedMenuItem != null)
+                ReleaseExtendedMenu(_ExtendedMenuItem);
             while (item.DropDownItems.Count > keepFirst)
                 item.DropDownItems[keepFirst].Dispose();
         }
@@ -391,8 +400,8 @@ namespace SyMenu
             ToolStripItem[] actions = ExtendedMenuHelper.GetDropDownItemExtension(entry, ManageClickOnItem, new SyToolStripSeparator());
             if (actions == null)
                 return;
-            _ExtendedMenuItem = entry;
             ClearDropDown(entry, 0);
+            _ExtendedMenuItem = entry;
             entry.DropDownItems.AddRange(actions);
             e.OpenMenu = true;
         }
@@ -542,6 +551,7 @@ namespace SyMenu
 
             PluginHelper.ExecuteStartupPlugins();
             StartWatchers();
+            ShowStartMenuButton();
 
             if (ConfigurationHelper.CheckNewVersionEnabled)
                 new Thread(() => CheckNewVersion(false)) { IsBackground = true }.Start();
@@ -685,6 +695,24 @@ namespace SyMenu
             SyItemsService.ResetListItems();
             BuildMainMenu();
             StartWatchers();
+            ShowStartMenuButton();
+        }
+
+        /// <summary>
+        /// The Start menu button follows its setting: shown when it is on, closed when it is off.
+        /// </summary>
+        private void ShowStartMenuButton()
+        {
+            if (ConfigurationHelper.StartMenuButtonEnabled && _StartMenuButton == null)
+            {
+                _StartMenuButton = new FormStartMenuButton(() => ContextMainMenuShow(new ShowMenuEventArgs(EnumShortcutType.NoKey)));
+                _StartMenuButton.Show();
+            }
+            else if (!ConfigurationHelper.StartMenuButtonEnabled && _StartMenuButton != null)
+            {
+                _StartMenuButton.Close();
+                _StartMenuButton = null;
+            }
         }
 
         private void ExitSyMenu()
@@ -693,6 +721,9 @@ namespace SyMenu
                 return;
             if (ConfigurationHelper.AutoexecOnCloseEnabled)
                 LaunchAutoexecItems(false);
+            // Application.Exit does not close the hidden main form under Mono, so these are saved here.
+            SyItemRecentService.SaveRecentFiles();
+            SyItemExecutionCounterService.SaveExecutionCounterFiles();
             Application.Exit();
         }
 
@@ -704,6 +735,7 @@ namespace SyMenu
             KeyLoggerService.Instance.StopCustomShortcutWatcher();
             _MouseFilter?.Dispose();
             ExtensionManagerService.Stop();
+            _StartMenuButton?.Close();
             ReleaseMainMenu();
             notifyIcon.Visible = false;
             base.OnFormClosed(e);
@@ -746,6 +778,7 @@ namespace SyMenu
             // contextMainMenu
             // 
             contextMainMenu.Name = "contextMainMenu";
+            contextMainMenu.Renderer = new SyToolStripRenderer();
             // 
             // notifyIcon
             // 

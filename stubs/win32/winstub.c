@@ -266,6 +266,17 @@ EXPORT BOOL SetForegroundWindow(void *hWnd)
     return 1;
 }
 
+/* No taskbar window here. */
+EXPORT void *FindWindow(const WCHAR *lpClassName, const WCHAR *lpWindowName)
+{
+    return NULL;
+}
+
+EXPORT void *SetParent(void *hWndChild, void *hWndNewParent)
+{
+    return NULL;
+}
+
 EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *lpdwProcessId)
 {
     if (lpdwProcessId)

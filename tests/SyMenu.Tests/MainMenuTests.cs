@@ -45,6 +45,7 @@ namespace SyMenu.Tests
         private readonly bool _SearchInside;
         private readonly int _RecentNumber;
         private readonly EnumMouseButton _GestureButton;
+        private readonly (string, string, double, bool, Point?) _Theme;
         private FormTaskBar _Form;
 
         public MainMenuTests()
@@ -70,6 +71,7 @@ namespace SyMenu.Tests
             _SearchInside = ConfigurationHelper.SearchInsideItemsEnabled;
             _RecentNumber = ConfigurationHelper.RecentSyItemsNumber;
             _GestureButton = ConfigurationHelper.GestureMouseButton;
+            _Theme = (ConfigurationHelper.ColorBackGradient1, ConfigurationHelper.ColorBackGradient2, ConfigurationHelper.Opacity, ConfigurationHelper.StartMenuButtonEnabled, ConfigurationHelper.StartMenuButtonLocation);
 
             ConfigurationHelper.FileConfigurationItemsZippedFullPath = new FileInfo(Path.Combine(_Folder, "SyMenuItem.zip"));
             ConfigurationHelper.FileRecentZippedFullPath = new FileInfo(Path.Combine(_Folder, "SyMenuRecent.zip"));
@@ -108,6 +110,7 @@ namespace SyMenu.Tests
             ConfigurationHelper.SearchInsideItemsEnabled = _SearchInside;
             ConfigurationHelper.RecentSyItemsNumber = _RecentNumber;
             ConfigurationHelper.GestureMouseButton = _GestureButton;
+            (ConfigurationHelper.ColorBackGradient1, ConfigurationHelper.ColorBackGradient2, ConfigurationHelper.Opacity, ConfigurationHelper.StartMenuButtonEnabled, ConfigurationHelper.StartMenuButtonLocation) = _Theme;
             SyRootService.Instance = new SyRootItem();
             SyItemsService.ResetListItems();
             MenuStructureManager.RefreshStructureFromConfiguration();
@@ -357,6 +360,86 @@ namespace SyMenu.Tests
         }
 
         [Fact]
+        public void J9_TheActionMenuMovesBetweenEntriesWithoutDisposingItsSharedItems()
+        {
+            SyProgramCmd editor = NewProgram(SyRootService.Instance, "Editor");
+            SyProgramCmd viewer = NewProgram(SyRootService.Instance, "Viewer");
+            StartSyMenu();
+
+            for (int round = 0; round < 2; round++)
+            {
+                RightClick(Entry(editor));
+                _Form.ContextMainMenuShow(new ShowMenuEventArgs(EnumShortcutType.NoKey));
+                RightClick(Entry(viewer));
+                RightClick(Entry(viewer));
+                Assert.Empty(Entry(editor).DropDownItems);
+                Assert.DoesNotContain(Entry(viewer).DropDownItems.Cast<ToolStripItem>(), a => a.IsDisposed);
+            }
+            MainMenu.Close();
+        }
+
+        [Fact]
+        public void J9_ALeftClickOnAPlainFolderLaunchesIt()
+        {
+            string missing = Path.Combine(_Folder, "missing");
+            new SyFolder(SyRootService.Instance, Drive, "Docs", missing, string.Empty, string.Empty);
+            StartSyMenu();
+
+            List<string> messages = ClosingDialogs(() => EntryByName("Docs").PerformClick());
+
+            Assert.Equal(new[] { LangHelper.SyMenu_GenericErrorTitle }, messages);
+        }
+
+        [Fact]
+        public void TheMenuIsPaintedInTheThemeColoursAndEmphasizedItemsAreBold()
+        {
+            ConfigurationHelper.ColorBackGradient1 = ConfigurationHelper.ColorBackGradient2 = "#102030";
+            ConfigurationHelper.Opacity = 0.8;
+            NewProgram(SyRootService.Instance, "Editor").IsBold = true;
+            NewProgram(SyRootService.Instance, "Viewer");
+            StartSyMenu();
+
+            ToolStripMenuItem tools = Element(MenuStructureManager.ElementTools);
+            tools.ShowDropDown();
+            using (Bitmap bitmap = new Bitmap(tools.DropDown.Width, tools.DropDown.Height))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                tools.DropDown.Renderer.DrawToolStripBackground(new ToolStripRenderEventArgs(graphics, tools.DropDown));
+                Assert.Equal(Color.FromArgb(0x10, 0x20, 0x30).ToArgb(), bitmap.GetPixel(bitmap.Width / 2, bitmap.Height / 2).ToArgb());
+            }
+            Assert.Equal(0.8, tools.DropDown.Opacity, 2);
+            Assert.Equal(new[] { true, false }, new[] { "Editor", "Viewer" }.Select(n => EntryByName(n).Font.Bold));
+            tools.HideDropDown();
+        }
+
+        [Fact]
+        public void TheStartMenuButtonShowsTheMenuKeepsItsDraggedPlaceAndFollowsItsSetting()
+        {
+            ConfigurationHelper.StartMenuButtonEnabled = true;
+            ConfigurationHelper.StartMenuButtonLocation = null;
+            StartSyMenu();
+            FormStartMenuButton button = (FormStartMenuButton)typeof(FormTaskBar).GetField("_StartMenuButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Form);
+            Assert.Equal(new Point(0, Screen.PrimaryScreen.Bounds.Bottom - button.Height), button.Location);
+
+            Call(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Call(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.True(MainMenu.Visible);
+            MainMenu.Close();
+
+            Call(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Call(button, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 105, -95, 0));
+            Call(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 105, -95, 0));
+            Point dragged = button.Location;
+            ConfigurationHelper.StartMenuButtonLocation = null;
+            ConfigurationHelper.DeserializeXml();
+            Assert.Equal(dragged, ConfigurationHelper.StartMenuButtonLocation);
+
+            ConfigurationHelper.StartMenuButtonEnabled = false;
+            Element(MenuStructureManager.ElementReload).PerformClick();
+            Assert.Empty(Application.OpenForms.OfType<FormStartMenuButton>());
+        }
+
+        [Fact]
         public void J9_TheActionModifierCyclesTheSixActionsAndSkipsElevationWhenElevated()
         {
             SyToolStripMenuItemActionModifier modifier = new SyToolStripMenuItemActionModifier();
@@ -535,11 +618,12 @@ namespace SyMenu.Tests
 
             List<string> captions = ClosingDialogs(() => Element(MenuStructureManager.ElementExit).PerformClick());
             Assert.Equal(new[] { LangHelper.FormTaskBar_Confirm }, captions);
+            Assert.False(ConfigurationHelper.FileRecentZippedFullPath.Exists);
 
-            // Leaving the message loop closes the main form, which Program.Main runs shown.
-            _Form.Show();
-            Application.DoEvents();
-            _Form.Close();
+            ConfigurationHelper.ConfirmOnCloseEnabled = false;
+            Element(MenuStructureManager.ElementExit).PerformClick();
+            ConfigurationHelper.FileRecentZippedFullPath.Refresh();
+            ConfigurationHelper.FileExecutionCounterZippedFullPath.Refresh();
             Assert.True(ConfigurationHelper.FileRecentZippedFullPath.Exists);
             Assert.True(ConfigurationHelper.FileExecutionCounterZippedFullPath.Exists);
         }

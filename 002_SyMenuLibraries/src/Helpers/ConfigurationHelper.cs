@@ -1090,7 +1090,8 @@ public static class ConfigurationHelper
         IconConfigurationList = new SyIconConfigurationList();
         ProxySettingsList = new List<ProxySettings>();
         SPSSearchTemplateSettingsList = new List<SPSSearchTemplateSettings>();
-        StartMenuButtonLocationList = new List<StartMenuLocationSettings>();
+        // The current host has an entry from the start, so a first session keeps its button location.
+        StartMenuButtonLocationList = new List<StartMenuLocationSettings>() { new StartMenuLocationSettings() };
         GenericFormLocationAndSizeSettingsList = new List<GenericFormLocationAndSizeSettings>();
         ContextualMenuRootItemsMaxNumber = _ContextualMenuRootItemsMaxNumber;
 

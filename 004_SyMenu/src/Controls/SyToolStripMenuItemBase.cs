@@ -30,5 +30,19 @@ namespace SyMenu.Controls
             clone.Events.AddHandlers(Events);
             return clone;
         }
+
+        /// <summary>
+        /// A submenu is drawn like the menu that holds it (renderer, opacity, shadow).
+        /// </summary>
+        protected override void OnDropDownShow(EventArgs e)
+        {
+            if (Owner is ToolStripDropDown owner)
+            {
+                DropDown.Renderer = owner.Renderer;
+                DropDown.Opacity = owner.Opacity;
+                DropDown.DropShadowEnabled = owner.DropShadowEnabled;
+            }
+            base.OnDropDownShow(e);
+        }
     }
 }

@@ -8,8 +8,8 @@ namespace SyMenu.Controls
 {
     /// <summary>
     /// Menu entry of the main menu. It keeps the launcher item it shows; a right click on an
-    /// extensible entry, or any click on an entry that is not extensible but has an OpenExtendedMenu
-    /// handler, raises OpenExtendedMenu instead of Click.
+    /// extensible entry, or any click on an entry that shows no item but has an OpenExtendedMenu
+    /// handler (a broken plugin's), raises OpenExtendedMenu instead of Click.
     /// </summary>
     public class SyToolStripMenuItemMarquee : SyToolStripMenuItemBase
     {
@@ -74,7 +74,7 @@ namespace SyMenu.Controls
                 return;
             }
 
-            if (OpenExtendedMenu != null && !IsExtensible)
+            if (OpenExtendedMenu != null && SyItem == null && Tag == null)
             {
                 RaiseOpenExtendedMenu();
                 return;

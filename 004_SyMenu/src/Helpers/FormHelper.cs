@@ -114,7 +114,7 @@ namespace SyMenu.Helpers
 				syToolStripMenu.DropDown.Closing += menuItemClosingEventHandler;
 			}
 
-			syToolStripMenu.Font = FontHelper.GetSyMenuCustomFont(SyMenu.Libraries.Entities.EnumFontGraphicalObjects.MenuItem, SyMenu.Libraries.Entities.EnumFontAttributes.Regular);
+			syToolStripMenu.Font = FontHelper.GetSyMenuCustomFont(SyMenu.Libraries.Entities.EnumFontGraphicalObjects.MenuItem, bi.IsBold ? SyMenu.Libraries.Entities.EnumFontAttributes.Bold : SyMenu.Libraries.Entities.EnumFontAttributes.Regular);
 
 			// An entry is extensible for program, command, link and document items, and for
 			// folders only when they are links.
