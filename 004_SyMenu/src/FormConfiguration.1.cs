@@ -64,12 +64,14 @@ public partial class FormConfiguration : SyForm
         pnlFirstStart.Visible = SyRootService.Instance.ListItems.Count == 0;
         if (pnlFirstStart.Visible) pnlFirstStart.BringToFront();
 
-        // Old bindings point at the previous entity, so they all go before the new ones are made.
+        // Old bindings point at the previous entity, so they all go before the new ones are made;
+        // they stop writing first, as Mono's Clear leaves them listening to the control.
         foreach (Control c in new Control[] { txtPathIcon, txtUrl, txtPath, txtDescription, txtParam, txtVersion, cmbWindowStyle,
             chkAutoExecuteOnStart, txtAutoexecOnStartComputerNames, chkAutoExecuteOnStartUAC, chkAutoExecuteOnClose, txtAutoexecOnCloseComputerNames,
             chkAutoExecuteOnCloseUAC, chkRunAsAdmin, chkOutputCmd, chkOneInstanceOnly, chkOneInstanceOnlySuppressNotification, chkSearchableFolder,
             chkLinkableFolder, chkSeparateLauncher, chkCreateDesktopShortcut })
         {
+            foreach (Binding binding in c.DataBindings) binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             c.DataBindings.Clear();
         }
 

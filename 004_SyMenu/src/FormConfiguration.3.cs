@@ -442,6 +442,7 @@ namespace SyMenu
 
                 // Old bindings are cleared first because this runs again for each selected entity
                 // and adding a second Enabled binding would fail.
+                foreach (Binding binding in c.DataBindings) binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
                 c.DataBindings.Clear();
                 if (c is SyTextbox) ((SyTextbox)c).Clear();
 

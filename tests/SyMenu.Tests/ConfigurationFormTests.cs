@@ -265,6 +265,34 @@ namespace SyMenu.Tests
         }
 
         [Fact]
+        public void J23_AnEditChangesOnlyTheSelectedItem()
+        {
+            SyProgramCmd a = new SyProgramCmd(SyRootService.Instance, Drive, "A", NewFile("a.exe"), string.Empty, "-a") { Description = "da", WorkingDirFolder = "wa", EnvironmentVariables = "A=1", IsAdvancedParametersEnabled = true };
+            SyLink b = new SyLink(SyRootService.Instance, Drive, "B", string.Empty, "http://b.example", "db");
+            SyProgramCmd c = new SyProgramCmd(SyRootService.Instance, Drive, "C", string.Empty, string.Empty, string.Empty);
+            SyLink d = new SyLink(SyRootService.Instance, Drive, "D", string.Empty, "http://d.example", string.Empty);
+            string path = a.PathOriginal;
+            OpenForm();
+            Select(a);
+            // Boxes of a page never shown have no handle, so their bindings stay idle.
+            Field<TabControl>(_Form, "tabAdvanced").SelectedTab = Field<TabPage>(_Form, "tabPageAdvancedParams");
+            Select(b);
+            Select(c);
+            Field<CheckBox>(_Form, "chkAdvanced").Checked = true;
+            foreach (string box in new[] { "txtPath", "txtParam", "txtDescription", "txtWorkingDir", "txtEnvironmentVariables" })
+            {
+                Field<TextBox>(_Form, box).Text = "new";
+            }
+            Select(d);
+            Field<TextBox>(_Form, "txtUrl").Text = "http://new.example";
+
+            Assert.Equal(new[] { path, "-a", "da", "wa", "A=1" }, new[] { a.PathOriginal, a.Param, a.Description, a.WorkingDirFolder, a.EnvironmentVariables });
+            Assert.Equal(new[] { "http://b.example", "db" }, new[] { b.Url, b.Description });
+            Assert.Equal(new[] { "new", "new", "new", "new", "new" }, new[] { c.PathOriginal, c.Param, c.Description, c.WorkingDirFolder, c.EnvironmentVariables });
+            Assert.Equal("http://new.example", d.Url);
+        }
+
+        [Fact]
         public void J23_AnEmptyNameIsRefusedWithItsMessage()
         {
             SyProgramCmd tool = new SyProgramCmd(SyRootService.Instance, Drive, "Tool", string.Empty, string.Empty, string.Empty);
