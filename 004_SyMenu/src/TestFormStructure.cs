@@ -27,13 +27,8 @@ namespace SyMenu
 		public TestFormStructure()
 		{
 			InitializeComponent();
-			// The debug command panel is made visible here, for testing, with its Save and Cancel
-			// buttons (hidden by default).
+			// The debug command panel is made visible here, for testing.
 			syStructureBuilder1.panelDebugCommand.Visible = true;
-			foreach (Control debugCommand in syStructureBuilder1.panelDebugCommand.Controls)
-			{
-				debugCommand.Visible = true;
-			}
 		}
 		protected override void Dispose(bool disposing) 
 		{

@@ -8,7 +8,8 @@
  * libsymenuwin32.so, which answers each call plainly:
  *   - actions succeed and do nothing (hooks are "installed" but never called, messages,
  *     drag images, input and dialogs have no effect);
- *   - queries answer "nothing" (no key down, no foreground window, no MSI shortcut, scroll 0);
+ *   - queries answer "nothing" (no key down, no foreground window, no MSI shortcut, scroll 0,
+ *     no resources in a file loaded as data);
  *   - logons of another user are refused (run as another user shows its own error);
  *   - the Start Menu lookups answer one folder of this machine that stands for the Start Menu:
  *     $SYMENU_STARTMENU if set, else $HOME/.local/share/applications;
@@ -295,6 +296,63 @@ EXPORT void *GetModuleHandle(const WCHAR *lpModuleName)
 EXPORT uint32_t GetCurrentThreadId(void)
 {
     return (uint32_t)syscall(SYS_gettid);
+}
+
+/* ---- kernel32 / user32: resources of .exe and .dll files ----
+ * A file loaded as data gets a handle but holds no resources here: the enumeration finds none
+ * and every lookup fails, so the icon readers keep their default icon. */
+
+static char library_handle;
+
+EXPORT void *LoadLibraryEx(const WCHAR *lpFileName, void *hFile, uint32_t dwFlags)
+{
+    return lpFileName ? &library_handle : NULL;
+}
+
+EXPORT BOOL FreeLibrary(void *hModule)
+{
+    return 1;
+}
+
+EXPORT BOOL EnumResourceNames(void *hModule, const void *lpszType, void *lpEnumFunc, intptr_t lParam)
+{
+    return 0;
+}
+
+EXPORT void *FindResource(void *hModule, const void *lpName, const void *lpType)
+{
+    return NULL;
+}
+
+EXPORT void *LoadResource(void *hModule, void *hResInfo)
+{
+    return NULL;
+}
+
+EXPORT void *LockResource(void *hResData)
+{
+    return NULL;
+}
+
+EXPORT uint32_t SizeofResource(void *hModule, void *hResInfo)
+{
+    return 0;
+}
+
+EXPORT void *LoadIcon(void *hInstance, const void *lpIconName)
+{
+    return NULL;
+}
+
+EXPORT int LookupIconIdFromDirectoryEx(const void *presbits, BOOL fIcon, int cxDesired, int cyDesired, uint32_t Flags)
+{
+    return 0;
+}
+
+EXPORT void *CreateIconFromResourceEx(const void *pbIconBits, uint32_t cbIconBits, BOOL fIcon, uint32_t dwVersion,
+                                      int cxDesired, int cyDesired, uint32_t uFlags)
+{
+    return NULL;
 }
 
 /* ---- comctl32 ---- */

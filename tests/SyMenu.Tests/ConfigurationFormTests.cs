@@ -423,9 +423,11 @@ namespace SyMenu.Tests
                     Handle(form, "btnAddNew_Click");
                     Handle(form, "btnExit_Click");
                 }
+                // Exit saved the configuration: the proxies are read back from it.
+                ConfigurationHelper.ProxySettingsList = new List<ProxySettings>();
+                ConfigurationHelper.DeserializeXml();
                 ProxySettings proxy = ConfigurationHelper.ProxySettingsList.Single(p => p.Name == "office");
-                Assert.Equal("proxy.office.example:8080", proxy.ProxyUrl);
-                Assert.Equal("me", proxy.UserName);
+                Assert.Equal(new[] { "proxy.office.example:8080", "me" }, new[] { proxy.ProxyUrl, proxy.UserName });
             }
             finally
             {

@@ -545,32 +545,31 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J31_AboutShowsTheSplashAndTheCreditsFormOpens()
+        public void J31_AboutShowsTheSplashWithTheVersionAndItsCredits()
         {
             StartSyMenu();
 
-            List<string> shown = new List<string>();
+            string version = null;
+            string[] credits = null;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (FormSplash splash in Application.OpenForms.OfType<FormSplash>().ToList())
                     {
-                        shown.Add(splash.GetType().Name);
+                        version = splash.Controls.Find("linkWebSite", true)[0].Text;
+                        Call(splash, "linkCredits_LinkClicked", null, null);
+                        Control scroller = splash.Controls.Find("pnlScroller", true)[0];
+                        credits = scroller.Visible ? scroller.Controls.Cast<Control>().Select(c => c.Text).ToArray() : null;
                         splash.Close();
                     }
                 };
                 timer.Start();
                 Element(MenuStructureManager.ElementAbout).PerformClick();
             }
-            Assert.Equal(new[] { "FormSplash" }, shown);
 
-            using (FormCredits credits = new FormCredits())
-            {
-                credits.Show();
-                Application.DoEvents();
-                Assert.Equal(LangHelper.FormCredits, credits.Text);
-            }
+            Assert.Equal("SyMenu v." + ConfigurationHelper.AssemblyVersion, version);
+            Assert.Contains("Translators", credits);
         }
 
         #region rules

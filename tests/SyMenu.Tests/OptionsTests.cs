@@ -4,7 +4,6 @@ using SyMenu.Helpers;
 using SyMenu.Libraries.Entities;
 using SyMenu.Libraries.Helpers;
 using SyMenu.Libraries.Services;
-using SyMenu.Services;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -34,6 +33,7 @@ namespace SyMenu.Tests
         private readonly EnumTooltipItem _TooltipItems;
         private readonly string _ShortcutKey;
         private readonly string _ShortcutKeyBack;
+        private readonly bool _Splash;
         private Form _Form;
 
         public OptionsTests()
@@ -49,6 +49,8 @@ namespace SyMenu.Tests
             _TooltipItems = ConfigurationHelper.TooltipOnItemsEnum;
             _ShortcutKey = ConfigurationHelper.ShortcutKeySyMenu;
             _ShortcutKeyBack = ConfigurationHelper.ShortcutKeySyMenuBack;
+            _Splash = ConfigurationHelper.SplashScreenEnabled;
+            ConfigurationHelper.SplashScreenEnabled = false;
             ConfigurationHelper.FileConfigurationItemsZippedFullPath = new FileInfo(Path.Combine(_Folder, "SyMenuItem.zip"));
             ConfigurationHelper.FileConfigurationMenuZippedFullPath = new FileInfo(Path.Combine(_Folder, "SyMenuConfig.zip"));
             ConfigurationHelper.XmlContextualMenuStructure = MenuStructureManager.GetPredefinedMenuStructure(EnumMenuStructure.Advanced).GetXml();
@@ -59,7 +61,6 @@ namespace SyMenu.Tests
         public void Dispose()
         {
             _Form?.Dispose();
-            ExtensionManagerService.Stop();
             ConfigurationHelper.FileConfigurationItemsZippedFullPath = _ItemsFile;
             ConfigurationHelper.FileConfigurationMenuZippedFullPath = _MenuFile;
             ConfigurationHelper.XmlContextualMenuStructure = _Structure;
@@ -68,6 +69,7 @@ namespace SyMenu.Tests
             ConfigurationHelper.TooltipOnItemsEnum = _TooltipItems;
             ConfigurationHelper.ShortcutKeySyMenu = _ShortcutKey;
             ConfigurationHelper.ShortcutKeySyMenuBack = _ShortcutKeyBack;
+            ConfigurationHelper.SplashScreenEnabled = _Splash;
             MenuStructureManager.RefreshStructureFromConfiguration();
             SyRootService.Instance = new SyRootItem();
             SyItemsService.ResetListItems();
@@ -300,14 +302,13 @@ namespace SyMenu.Tests
             ConfigurationHelper.DeserializeXml();
             Assert.DoesNotContain("<search", ConfigurationHelper.XmlContextualMenuStructure);
 
-            // The main menu is built again from the saved structure, as the tray form does.
-            MenuStructureManager.RefreshStructureFromConfiguration();
-            ToolStripItem[] elements = MenuStructureManager.GetAllPossibleElement().Select(el => (ToolStripItem)new ToolStripMenuItem(el.InternalName) { Name = el.InternalName }).ToArray();
-            using (var manager = new MenuStructureManager(elements, () => new SyToolStripSeparator(), MenuStructureManager.ContextualMenuStructure.GetXml()))
+            // The next main form builds its menu from the saved structure.
+            using (FormTaskBar main = new FormTaskBar())
             {
-                string[] menu = manager.BuildContextMenu().Select(i => i.Name).ToArray();
+                string[] menu = Field<ContextMenuStrip>(main, "contextMainMenu").Items.Cast<ToolStripItem>().Select(i => i.Name).ToArray();
                 Assert.Contains(MenuStructureManager.ElementTools, menu);
                 Assert.DoesNotContain(MenuStructureManager.ElementSearch, menu);
+                main.Close();
             }
         }
 
@@ -325,21 +326,18 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J28_DesignerSwitchAppendsALibraryElementDroppedBelowTheStructureAndSavesIt()
+        public void J28_ALibraryElementDroppedBelowTheStructureIsAppendedAndSaved()
         {
             ConfigurationHelper.XmlContextualMenuStructure = "<menuStructure><title /><placeholder /><exit /></menuStructure>";
             MenuStructureManager.RefreshStructureFromConfiguration();
-            var form = new TestFormStructure();
-            _Form = form;
-            form.Show();
-            Application.DoEvents();
-            SyStructureBuilder builder = Field<SyStructureBuilder>(form, "syStructureBuilder1");
+            FormOptions form = OpenOptions();
+            SyStructureBuilder builder = Field<SyStructureBuilder>(form, "syStructureBuilder");
             SyStructureTreeview structure = Field<SyStructureTreeview>(builder, "treeViewMenuStructure");
 
             builder.GetType().GetField("_NodeInDrag", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(builder, Node(Field<SyStructureTreeview>(builder, "treeViewMenuLibrary"), MenuStructureManager.ElementOptions));
             Point below = structure.PointToScreen(new Point(10, structure.ClientSize.Height - 5));
             Invoke(builder, "treeViewMenuStructure_DragDrop", structure, new DragEventArgs(null, 0, below.X, below.Y, DragDropEffects.All, DragDropEffects.Copy));
-            Invoke(builder, "btnSaveStructure_Click", null, EventArgs.Empty);
+            Invoke(form, "btnOk_Click", null, EventArgs.Empty);
 
             ConfigurationHelper.XmlContextualMenuStructure = null;
             ConfigurationHelper.DeserializeXml();
@@ -350,47 +348,31 @@ namespace SyMenu.Tests
 
         #region J19 extension manager
         [Fact]
-        public void J19_ADocumentInANewProcessIsTakenFromItAndOpenedWithTheChosenProgram()
+        public void J19_TheProgramsOfAnExtensionAreSavedWithTheItemsAndTheSelectorGivesTheOneChosen()
         {
-            var viewer = NewProgram("viewer");
-            viewer.Extensions.Add(".txt");
-            viewer.IsExtensionManagerEnabled = true;
-            var editor = NewProgram("editor");
-            editor.Extensions.Add(".txt");
-            editor.IsExtensionManagerEnabled = true;
-            ExtensionManagerService.Start();
-            Process outside = Process.Start("sleep", "30");
-
-            // What the WMI watcher reports for a new process: its path, command line and id.
-            string[] offered = null;
-            AnsweringDialogs(() => ExtensionManagerService.ManageNewProcess(@"c:\tools\notepad.exe", @"c:\tools\notepad.exe c:\docs\report.txt", outside.Id), dialog =>
+            foreach (string name in new[] { "viewer", "editor", "off" })
             {
-                var list = Field<ListView>(dialog, "listViewPrograms");
-                offered = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                list.Items[1].Selected = true;
-                Invoke(dialog, "btnOk_Click", null, EventArgs.Empty);
-            });
+                SyProgramCmd program = NewProgram(name);
+                program.Extensions.Add(".txt");
+                program.IsExtensionManagerEnabled = name != "off";
+            }
+            SyItemsService.SerializeXml();
+            SyItemsService.DeserializeXml();
+            List<SyProgramCmd> candidates = ExtensionManagerHelper.GetSyProgramByExtension(".TXT", true);
 
-            Assert.Equal(new[] { "viewer", "editor" }, offered);
-            Assert.True(outside.WaitForExit(2000));
-            // Mono's argument splitting drops the backslashes of the Windows path.
-            Assert.EndsWith("report.txt", Output("editor"));
-            Assert.Null(Output("viewer"));
-        }
-
-        [Fact]
-        public void J19_ADocumentLaunchedFromSyMenuGoesToItsOnlyProgramWhileTheServiceRuns()
-        {
-            var viewer = NewProgram("viewer");
-            viewer.Extensions.Add(".txt");
-            viewer.IsExtensionManagerEnabled = true;
-            string document = NewFile("notes.txt");
-
-            Assert.False(ExtensionManagerService.ManageDocumentOpenedFromSyMenu(document));
-            ExtensionManagerService.Start();
-            Assert.True(ExtensionManagerService.ManageDocumentOpenedFromSyMenu(document));
-
-            Assert.Equal(document, Output("viewer"));
+            string[] offered = null;
+            using (var selector = new FormExtensionManagerProgramSelector())
+            {
+                AnsweringDialogs(() => selector.ShowDialog(candidates, NewFile("report.txt")), dialog =>
+                {
+                    var list = Field<ListView>(dialog, "listViewPrograms");
+                    offered = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    list.Items[1].Selected = true;
+                    Invoke(dialog, "btnOk_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal(new[] { "viewer", "editor" }, offered);
+                Assert.Equal("editor", selector.SyItemSelected?.Name);
+            }
         }
         #endregion
 

@@ -53,26 +53,6 @@ namespace SyMenu.Tests
         #region helpers
 
         /// <summary>
-        /// Accepts licence and privacy as a user does: the check box of the page shown, then Next,
-        /// until the wizard closes.
-        /// </summary>
-        private static void AcceptThroughWizard()
-        {
-            using (FormLicense wizard = new FormLicense())
-            {
-                wizard.Show();
-                for (int step = 0; step < 6 && wizard.Visible; step++)
-                {
-                    foreach (CheckBox accept in new[] { "chkAccept", "chkAcceptPrivacy" }.SelectMany(name => wizard.Controls.Find(name, true)).Cast<CheckBox>().Where(c => c.Visible))
-                        accept.Checked = true;
-                    Application.DoEvents();
-                    ((Button)wizard.Controls.Find("btnNext", true)[0]).PerformClick();
-                    Application.DoEvents();
-                }
-            }
-        }
-
-        /// <summary>
         /// A saved program item: a script that writes its parameters to the marker file.
         /// </summary>
         private SyProgramCmd SaveMarkerProgram()
@@ -90,8 +70,6 @@ namespace SyMenu.Tests
         /// </summary>
         private string[] ProfileSwitches()
         {
-            if (!ConfigurationHelper.IsLicenseAccepted || !ConfigurationHelper.IsPrivacyAccepted)
-                AcceptThroughWizard();
             ConfigurationHelper.FileConfigurationMenuZippedFullPath.CopyTo(Path.Combine(_Folder, "Config", "SyMenuConfig.zip"), true);
             return new[] { "-fc" + Path.Combine(_Folder, "Config"), "-fp" + Path.Combine(_Folder, "ProgramFiles"), "-fi" + Path.Combine(_Folder, "Icons"), "-fl" + Path.Combine(_Folder, "Log") };
         }
@@ -122,19 +100,33 @@ namespace SyMenu.Tests
         [Fact]
         public void J7_LicenceWizardRefusedThenAcceptedIsSaved()
         {
-            using (FormLicense wizard = new FormLicense())
+            // A first start: no configuration file, no menu structure, nothing accepted.
+            FileInfo menuFile = ConfigurationHelper.FileConfigurationMenuZippedFullPath;
+            ConfigurationHelper.FileConfigurationMenuZippedFullPath = new FileInfo(Path.Combine(_Folder, "Config", "SyMenuConfig.zip"));
+            ConfigurationHelper.XmlContextualMenuStructure = null;
+            ConfigurationHelper.IsLicenseAccepted = ConfigurationHelper.IsPrivacyAccepted = false;
+            try
             {
-                wizard.Show();
-                ((Button)wizard.Controls.Find("btnExit", true)[0]).PerformClick();
-                Assert.False(wizard.Visible);
-                Assert.False(ConfigurationHelper.IsLicenseAccepted);
+                using (FormLicense wizard = new FormLicense())
+                {
+                    wizard.Show();
+                    ((Button)wizard.Controls.Find("btnExit", true)[0]).PerformClick();
+                    Assert.False(wizard.Visible);
+                    Assert.False(ConfigurationHelper.IsLicenseAccepted);
+                    Assert.False(ConfigurationHelper.FileConfigurationMenuZippedFullPath.Exists);
+                }
+
+                TestProfile.AcceptThroughWizard();
+
+                ConfigurationHelper.IsLicenseAccepted = ConfigurationHelper.IsPrivacyAccepted = false;
+                ConfigurationHelper.DeserializeXml();
+                Assert.True(ConfigurationHelper.IsLicenseAccepted && ConfigurationHelper.IsPrivacyAccepted);
             }
-
-            AcceptThroughWizard();
-
-            ConfigurationHelper.DeserializeXml();
-            Assert.True(ConfigurationHelper.FileConfigurationMenuZippedFullPath.Exists);
-            Assert.True(ConfigurationHelper.IsLicenseAccepted && ConfigurationHelper.IsPrivacyAccepted);
+            finally
+            {
+                ConfigurationHelper.FileConfigurationMenuZippedFullPath = menuFile;
+                ConfigurationHelper.DeserializeXml();
+            }
         }
 
         [Fact]

@@ -247,7 +247,7 @@ namespace SyMenu.Libraries.Entities
         {
             // The match is not anchored, so any string containing a letter, a colon and a
             // backslash passes, for example "X D:\". Strings starting with two backslashes are
-            // accepted as UNC paths.
+            // accepted as UNC paths, and "/" as the drive of a Unix file system.
             if (Regex.IsMatch((appDrive.ToUpper()), @"[A-Z]:\\") || appDrive.StartsWith(@"\\") || appDrive == "/")
             {
                 this.XmlRealDrive = appDrive.ToUpper();

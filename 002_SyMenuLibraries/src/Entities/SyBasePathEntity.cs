@@ -165,7 +165,7 @@ namespace SyMenu.Libraries.Entities
         private void InitializeAppDrive(string appDrive)
         {
             // Unlike the base check, this one has no UNC branch, so a path starting with two
-            // backslashes would be rejected.
+            // backslashes would be rejected; "/", the drive of a Unix file system, is accepted.
             if (Regex.IsMatch((appDrive.ToUpper()), @"[A-Z]:\\") || appDrive == "/")
             {
                 this.XmlRealDrive = appDrive.ToUpper();

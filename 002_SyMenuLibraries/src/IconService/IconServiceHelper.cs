@@ -2,16 +2,25 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Windows.Forms;
+using SyMenu.Libraries.Windows;
+using SyMenu.IconManager;
 
 namespace SyMenu.Libraries.IconService
 {
     public static class IconServiceHelper
     {
 
+        /// <summary>
+        /// Carries the result from the AddIconToList callback back to GetIconFromFile, since the
+        /// enumeration callback has no other way to return it.
+        /// </summary>
+        private static Icon icon16x16 = null;
+
         public static Icon GetIconFromFile(string fileContainer, Icon defaultIcon)
         {
 
-            Icon icon16x16 = defaultIcon;
+            icon16x16 = defaultIcon;
 
             if (System.IO.File.Exists(fileContainer))
             {
@@ -25,15 +34,17 @@ namespace SyMenu.Libraries.IconService
                     {
                         case ".exe":
                         case ".dll":
-                            // The PE icon resource reader is not in the tree: the shell's associated
-                            // icon stands in for it, and any failure keeps defaultIcon.
-                            icon16x16 = Icon.ExtractAssociatedIcon(fileContainer) ?? defaultIcon;
+                            using (Library library = new Library(fileContainer, WindowsAPI.LOAD_LIBRARY_AS_DATAFILE))
+                            {
+                                library.EnumResourceNames(WindowsAPI.RT_GROUP_ICON, AddIconToList,
+                                                                                    IntPtr.Zero);
+                            }
                             break;
                         case ".jpg":
                         case ".jpeg":
                         case ".png":
                         case ".bmp":
-                            Bitmap bit = new Bitmap(fileContainer);
+                            Bitmap bit = new Bitmap(fileInfo.FullName);
                             // Rescaled to 16x16 before it becomes an icon handle.
                             bit = new Bitmap(bit, new Size(16, 16));
                             icon16x16 = Icon.FromHandle(bit.GetHicon());
@@ -51,5 +62,46 @@ namespace SyMenu.Libraries.IconService
             return icon16x16;
         }
 
+
+        #region [ Private Methods ]
+
+        private static bool AddIconToList(IntPtr hModule, IntPtr pType,
+                                          IntPtr pName, IntPtr param)
+        {
+            try
+            {
+                Library library = new Library(hModule, false);
+                IconResource ir = new IconResource(library, pName);
+                library.LoadIcon(pName);
+
+                icon16x16 = ir.GetSingleIcon16x16();
+
+                // Returning false stops enumeration, so only the first icon group is tried.
+                return false;
+            }
+            catch
+            {
+            }
+
+            return false;
+        }
+
+        #endregion
+
+        #region [ Private Items ]
+
+        internal class IconItem : ListViewItem
+        {
+            public IconItem(IconResource iconResource, int iImageIndex)
+            {
+                this.IconResource = iconResource;
+                ImageIndex = iImageIndex;
+                Text = iconResource.Text;
+            }
+
+            public IconResource IconResource { get; private set; }
+        }
+
+        #endregion
     }
 }

@@ -564,7 +564,6 @@ namespace SyMenu.Controls
         {
             // Nothing is persisted until this runs. Every drag edits only the in-memory clone.
             ConfigurationHelper.XmlContextualMenuStructure = ContextualMenuStructure.GetXml();
-            ConfigurationHelper.SaveXmlConfig();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -91,16 +91,14 @@ namespace SyMenu.Services
         {
             // Cleared first so that an early return leaves no stale path behind.
             _IsFileAlreadyManaged = null;
-            // A missing watcher (no WMI) does not stop a document opened from SyMenu from being
-            // handed to its program; only the pause and restart of the watcher are skipped.
-            if (!IsStarted || String.IsNullOrEmpty(fullpathFile) || !File.Exists(fullpathFile))
+            if (watcher == null || !IsStarted || String.IsNullOrEmpty(fullpathFile) || !File.Exists(fullpathFile))
                 return false;
             try
             {
                 // The watcher is paused while the document is opened here, so the launch below is
                 // not handled as a new outside process. The finally block restarts it on every
                 // path, including the early returns.
-                watcher?.Stop(); // stop the service to be sure to not doing something SyMenu wont to do
+                watcher.Stop(); // stop the service to be sure to not doing something SyMenu wont to do
                 FileInfo fi = new FileInfo(fullpathFile);
                 // Stored lowercased so watcher_EventArrived can compare it with the lowercased
                 // path it parses from the next command line.
@@ -156,7 +154,7 @@ namespace SyMenu.Services
             }
             finally
             {
-                watcher?.Start();
+                watcher.Start();
             }
             return false;
         }
@@ -168,33 +166,14 @@ namespace SyMenu.Services
         /// <param name="e"></param>
         private static void watcher_EventArrived(object sender, EventArrivedEventArgs e)
         {
-            object exePath, cmdLine, processId;
-            try
-            {
-                ManagementBaseObject newMgtEvent = (System.Management.ManagementBaseObject)e.NewEvent["TargetInstance"];
-                exePath = newMgtEvent.GetPropertyValue("ExecutablePath");
-                cmdLine = newMgtEvent.GetPropertyValue("CommandLine");
-                processId = newMgtEvent["processId"];
-            }
-            catch
-            {
-                return;
-            }
-            ManageNewProcess(exePath, cmdLine, processId);
-        }
-
-        /// <summary>
-        /// Handles one new process as the WMI event reports it: its executable path, its command
-        /// line and its id. Whatever sees a process start (the WMI watcher on Windows) hands it
-        /// over here.
-        /// </summary>
-        public static void ManageNewProcess(object exePath, object cmdLine, object processId)
-        {
             try
             {
                 // Paused while this event is handled so that the program launched below is not
                 // processed in turn. The finally block restarts it.
-                watcher?.Stop(); // stop the service to be sure to not doing something SyMenu wont to do
+                watcher.Stop(); // stop the service to be sure to not doing something SyMenu wont to do
+                ManagementBaseObject newMgtEvent = (System.Management.ManagementBaseObject)e.NewEvent["TargetInstance"];
+                object exePath = newMgtEvent.GetPropertyValue("ExecutablePath");
+                object cmdLine = newMgtEvent.GetPropertyValue("CommandLine");
                 if (exePath == null || cmdLine == null || String.IsNullOrEmpty(exePath.ToString()) || String.IsNullOrEmpty(cmdLine.ToString()))
                     return;
                 string exeProc = exePath.ToString().ToLower();
@@ -227,7 +206,7 @@ namespace SyMenu.Services
                 }
 
                 // Optimum case: kill the process before is open to avoid repatching priority autoit to open this process to SyMenu
-                var processIdKill = Process.GetProcessById(Convert.ToInt32(processId));
+                var processIdKill = Process.GetProcessById(Convert.ToInt32(newMgtEvent["processId"]));
                 // Asks the process to close its window, waits at most 100 ms, then kills it so
                 // only the chosen program opens the document. A process already gone makes
                 // GetProcessById throw, and the outer catch ends handling.
@@ -280,7 +259,7 @@ namespace SyMenu.Services
                 // Cleared after each handled event, so the already-managed check applies to one
                 // creation event only.
                 _IsFileAlreadyManaged = null;
-                watcher?.Start();
+                watcher.Start();
             }
         }
     }

@@ -18,8 +18,7 @@ namespace SyMenu.Plugin.PAF.Forms
         private void InitializeComponent()
         {
             this.txtEula = new System.Windows.Forms.TextBox();
-            this.btnAccept = new System.Windows.Forms.Button();
-            this.btnRefuse = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // txtEula
@@ -33,37 +32,25 @@ namespace SyMenu.Plugin.PAF.Forms
             this.txtEula.Size = new System.Drawing.Size(560, 380);
             this.txtEula.TabIndex = 0;
             // 
-            // btnAccept
+            // btnClose
             // 
-            this.btnAccept.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnAccept.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnAccept.Location = new System.Drawing.Point(366, 404);
-            this.btnAccept.Name = "btnAccept";
-            this.btnAccept.Size = new System.Drawing.Size(100, 38);
-            this.btnAccept.TabIndex = 1;
-            this.btnAccept.Text = "I accept";
-            this.btnAccept.UseVisualStyleBackColor = true;
-            // 
-            // btnRefuse
-            // 
-            this.btnRefuse.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnRefuse.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnRefuse.Location = new System.Drawing.Point(472, 404);
-            this.btnRefuse.Name = "btnRefuse";
-            this.btnRefuse.Size = new System.Drawing.Size(100, 38);
-            this.btnRefuse.TabIndex = 2;
-            this.btnRefuse.Text = "I refuse";
-            this.btnRefuse.UseVisualStyleBackColor = true;
+            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnClose.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnClose.Location = new System.Drawing.Point(472, 404);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(100, 38);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
             // 
             // formLicense
             // 
-            this.AcceptButton = this.btnAccept;
+            this.AcceptButton = this.btnClose;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnRefuse;
+            this.CancelButton = this.btnClose;
             this.ClientSize = new System.Drawing.Size(584, 454);
-            this.Controls.Add(this.btnRefuse);
-            this.Controls.Add(this.btnAccept);
+            this.Controls.Add(this.btnClose);
             this.Controls.Add(this.txtEula);
             this.MinimizeBox = false;
             this.Name = "formLicense";
@@ -77,7 +64,6 @@ namespace SyMenu.Plugin.PAF.Forms
         #endregion
 
         private System.Windows.Forms.TextBox txtEula;
-        private System.Windows.Forms.Button btnAccept;
-        private System.Windows.Forms.Button btnRefuse;
+        private System.Windows.Forms.Button btnClose;
     }
 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace SyMenu.Plugin.PAF.Forms
 {
     /// <summary>
-    /// Shows the licence of a program just installed; the user accepts or refuses it.
+    /// Shows the licence of a program just installed; its one button closes it.
     /// </summary>
     public partial class formLicense : Form
     {
