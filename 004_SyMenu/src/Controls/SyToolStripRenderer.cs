@@ -48,6 +48,16 @@ namespace SyMenu.Controls
                 e.Graphics.DrawLine(pen, 30, y, e.Item.Width - 4, y);
         }
 
+        /// <summary>
+        /// Entries are given the theme's fore colour, which would hide that an action is disabled.
+        /// </summary>
+        protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
+        {
+            if (!e.Item.Enabled)
+                e.TextColor = ColorsHelper.ForeColorDisabled;
+            base.OnRenderItemText(e);
+        }
+
         protected override void OnRenderArrow(ToolStripArrowRenderEventArgs e)
         {
             e.ArrowColor = ColorsHelper.ForeColor;
