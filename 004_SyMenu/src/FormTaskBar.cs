@@ -36,9 +36,12 @@ namespace SyMenu
         private SyToolStripMenuItemMarquee _ExtendedMenuItem;
         private ToolStripItem[] _MenuElements = new ToolStripItem[0];
         private LLMouseFilter _MouseFilter;
+        // The running main form, for Remoting/RemoteProxy.
+        internal static FormTaskBar _Instance;
 
         public FormTaskBar()
         {
+            _Instance = this;
             InitializeComponent();
             FormHelper.TrackCurrentThread();
             // The handle exists before the message loop, so the pipe server can already post to it.

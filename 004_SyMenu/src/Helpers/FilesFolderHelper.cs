@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
+using SyMenu.Libraries.Helpers;
 
 using File = System.IO.File;
 using Path = System.IO.Path;
@@ -22,7 +23,7 @@ namespace SyMenu.Helpers
             filePath = filePath.Trim();
             
             // Check alias (@) also
-            filePath = ConfigurationHelper.RelativePathResolve(filePath);
+            filePath = ConfigurationHelper.RelativePathResolveSyMenuBase(filePath);
 
             try
             {

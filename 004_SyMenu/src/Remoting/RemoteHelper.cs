@@ -1,4 +1,5 @@
 using SyMenu.Helpers;
+using SyMenu.Libraries.Helpers;
 
 namespace SyMenu.Remoting
 {

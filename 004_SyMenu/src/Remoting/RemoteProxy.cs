@@ -1,4 +1,5 @@
 using System;
+using SyMenu.Libraries.Entities;
 
 namespace SyMenu.Remoting
 {

@@ -1,3 +1,4 @@
+// Stand-in for UserCredentials of the SimpleImpersonation library (not served): logs a user on through advapi32 LogonUser.
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;

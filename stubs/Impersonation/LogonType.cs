@@ -1,3 +1,4 @@
+// Stand-in for LogonType of the SimpleImpersonation library (not served): the one value SyMenu uses.
 namespace SyMenu.Libraries.Windows.Impersonation
 {
     /// <summary>

@@ -1,3 +1,4 @@
+// Stand-in for the IShellLink COM wrapper ShellShortcut (not served): a managed .lnk reader/writer.
 using System;
 using System.Drawing;
 using System.IO;
