@@ -123,7 +123,8 @@ namespace SyMenu.Tests
                         if (!answered.Contains(form))
                         {
                             answered.Add(form);
-                            answer(form);
+                            // Answered from the message loop, so that the timer still closes a form the answer opens.
+                            form.BeginInvoke(answer, form);
                         }
                         else if ((DateTime.Now - started).TotalSeconds > 20)
                         {
@@ -267,11 +268,14 @@ namespace SyMenu.Tests
             SyItemsService.ResetListItems();
             string report = Path.Combine(_Folder, "report.csv");
             FormOptions form = OpenOptions();
+            // Mono's save dialog opens in the Desktop folder and refuses to save while it is missing, as on a new machine.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 
             // The save dialog (Mono's own form) is answered with the report path and Save.
             AnsweringDialogs(() => Invoke(form, "btnFullListProgram_Click", null, EventArgs.Empty), dialog =>
             {
                 var fileDialog = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog) as FileDialog;
+                if (fileDialog == null) return;
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog)).Text = report;
                 typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fileDialog, new object[] { null, EventArgs.Empty });
             });
