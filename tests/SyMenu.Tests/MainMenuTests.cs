@@ -205,13 +205,7 @@ namespace SyMenu.Tests
         /// </summary>
         private static void WaitFor(Func<bool> condition)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(condition());
+            Assert.True(TestProfile.WaitFor(condition, 10));
         }
 
         private static object Call(object owner, string method, params object[] args)

@@ -275,13 +275,7 @@ namespace SyMenu.Tests
         /// <summary>Pumps the UI until condition holds (at most 30 s).</summary>
         private static void WaitFor(Func<bool> condition)
         {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            Assert.True(TestProfile.WaitFor(condition, 30), "timed out");
         }
 
         /// <summary>

@@ -79,20 +79,6 @@ namespace SyMenu.Tests
             return Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(OutFolder, exe) + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false });
         }
 
-        private static bool WaitFor(Func<bool> condition, int seconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            do
-            {
-                if (condition())
-                    return true;
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(100);
-            }
-            while (watch.Elapsed.TotalSeconds < seconds);
-            return false;
-        }
-
         private static ContextMenuStrip MainMenu(FormTaskBar form) => (ContextMenuStrip)typeof(FormTaskBar).GetField("contextMainMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         #endregion
@@ -156,8 +142,8 @@ namespace SyMenu.Tests
                 NamedPipeHelper.StartNamedPipeServer(form);
                 try
                 {
-                    Assert.True(WaitFor(() => NamedPipeHelper.SendCommandToServer(NamedPipeHelper.ServerCommandEnum.Show), 10));
-                    Assert.True(WaitFor(() => MainMenu(form).Visible, 10));
+                    Assert.True(TestProfile.WaitFor(() => NamedPipeHelper.SendCommandToServer(NamedPipeHelper.ServerCommandEnum.Show), 10));
+                    Assert.True(TestProfile.WaitFor(() => MainMenu(form).Visible, 10));
                     MainMenu(form).Close();
                 }
                 finally
@@ -178,7 +164,7 @@ namespace SyMenu.Tests
                 {
                     // -quit reaches the running instance once its pipe server is up; before that it
                     // finds no server and just ends.
-                    Assert.True(WaitFor(() =>
+                    Assert.True(TestProfile.WaitFor(() =>
                     {
                         using (Process quit = StartMono("SyMenu.exe", "-quit"))
                             quit.WaitForExit(30000);
@@ -202,7 +188,7 @@ namespace SyMenu.Tests
             Assert.Equal(CommandLineArgsHelper.AnalyzeCommandEnum.LaunchProgram, CommandLineArgsHelper.AnalyzeCommandArgs(new[] { "-run" + guid }));
             StandAloneLauncherHelper.LaunchProgram(StandAloneLauncherHelper.ProgramToLaunchGUIDStore);
 
-            Assert.True(WaitFor(() => File.Exists(_Marker), 10));
+            Assert.True(TestProfile.WaitFor(() => File.Exists(_Marker), 10));
             Assert.Equal("by-guid", File.ReadAllText(_Marker).Trim());
         }
 
@@ -241,7 +227,7 @@ namespace SyMenu.Tests
             using (Process launcher = StartMono("SyMenuElevated.exe", arguments))
                 Assert.True(launcher.WaitForExit(30000));
 
-            Assert.True(WaitFor(() => File.Exists(_Marker), 60));
+            Assert.True(TestProfile.WaitFor(() => File.Exists(_Marker), 60));
             Assert.Equal("by-guid", File.ReadAllText(_Marker).Trim());
         }
     }

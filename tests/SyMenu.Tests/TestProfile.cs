@@ -28,6 +28,23 @@ namespace SyMenu.Tests
         public static void Ensure() { }
 
         /// <summary>
+        /// Keeps the message loop going until the condition holds; false when it does not within
+        /// the given seconds.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Accepts licence and privacy as a user does: the check box of the page shown, then Next,
         /// until the wizard closes. The wizard's update check is left off, so no SyMenu of the run
         /// asks the maker's update service.
