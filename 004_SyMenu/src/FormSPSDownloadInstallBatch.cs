@@ -57,32 +57,32 @@ namespace SyMenu
             _Callback = callback;
             foreach (SPSGridItem item in items)
             {
-                EnumSPSItemAction action;
-                switch (item.SPSItemState)
-                {
-                    case EnumSPSItemStatus.ItemAvailable:
-                        action = EnumSPSItemAction.Install;
-                        break;
-                    case EnumSPSItemStatus.ItemUpdatable:
-                        action = EnumSPSItemAction.Update;
-                        break;
-                    default:
-                        action = EnumSPSItemAction.Uninstall;
-                        break;
-                }
-                AddJob(item, action, null);
+                AddJob(item, ActionForState(item), null);
+            }
+        }
+
+        private static EnumSPSItemAction ActionForState(SPSGridItem item)
+        {
+            switch (item.SPSItemState)
+            {
+                case EnumSPSItemStatus.ItemAvailable:
+                    return EnumSPSItemAction.Install;
+                case EnumSPSItemStatus.ItemUpdatable:
+                    return EnumSPSItemAction.Update;
+                default:
+                    return EnumSPSItemAction.Uninstall;
             }
         }
 
         /// <summary>
         /// Plans one item; with packageFullPath the package is that local file instead of the
-        /// download.
+        /// download. With no action (None), the item's state chooses it as in LoadBatch.
         /// </summary>
         public void LoadSingle(string suiteName, SPSGridItem item, string packageFullPath, EnumSPSItemAction action, CallbakSuccessDelegate callback)
         {
             _Suite = SPSInstanceService.GetSuiteBaseInstanceByName(suiteName);
             _Callback = callback;
-            AddJob(item, action, packageFullPath);
+            AddJob(item, action == EnumSPSItemAction.None ? ActionForState(item) : action, packageFullPath);
         }
 
         private void AddJob(SPSGridItem item, EnumSPSItemAction action, string packageFullPath)

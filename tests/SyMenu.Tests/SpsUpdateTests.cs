@@ -102,10 +102,12 @@ namespace SyMenu.Tests
                 Assert.Equal("1.1", program.Version);
                 Assert.Equal(LangHelper.FormSPS_ProgramStatusAdded, Row(grid, "Tiny Editor").Cells[6].Value);
 
-                SelectRow(main, grid, "Tiny Editor");
-                AnsweringDialogs(() => Click(main, "btnSingleRemove"));
+                // Removed through Apply all with the one ticked row: its state chooses the removal.
+                Tick(main, grid, "Tiny Editor");
+                AnsweringDialogs(() => Click(main, "btnMultiProgram"));
                 Assert.Empty(SyRootService.Instance.ListItems);
                 Assert.False(Directory.Exists(programFolder));
+                Assert.Equal(2, server.Downloads);
                 Assert.Equal(LangHelper.FormSPS_ProgramStatusAvailable, Row(grid, "Tiny Editor").Cells[6].Value);
                 Assert.NotEmpty(SPSInstanceService.SuiteSyMenu.SuiteFullPathTrash.GetDirectories());
 
@@ -272,6 +274,16 @@ namespace SyMenu.Tests
             Application.DoEvents();
         }
 
+        /// <summary>A click on the row's checkbox: the box toggles, then the grid's mouse-up plans it.</summary>
+        private static void Tick(Form window, DataGridView grid, string name)
+        {
+            var cell = Row(grid, name).Cells[DataGridViewColumnsOrder.IsChecked];
+            cell.Value = true;
+            var box = grid.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
+            window.GetType().GetMethod("GridSPSPrograms_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0) });
+        }
+
         /// <summary>Pumps the UI until condition holds (at most 30 s).</summary>
         private static void WaitFor(Func<bool> condition)
         {
@@ -370,6 +382,12 @@ namespace SyMenu.Tests
                 var picture = Field<PictureBox>(login, "picCaptcha");
                 WaitFor(() => picture.Image != null && picture.Image != SyMenu.Services.AppImageService.Instance.ProgressIndicatorBlueAnimated);
                 return code;
+            }
+
+            /// <summary>How many packages were downloaded.</summary>
+            public int Downloads
+            {
+                get { lock (Output) return Output.Count(line => line.StartsWith("GET packages/")); }
             }
 
             /// <summary>Publishes another version of a program in the suite.</summary>
