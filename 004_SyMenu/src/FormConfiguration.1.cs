@@ -74,6 +74,8 @@ public partial class FormConfiguration : SyForm
             foreach (Binding binding in c.DataBindings) binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             c.DataBindings.Clear();
         }
+        // Only a Windows command binds the output box, which greys "Autoexec on close" while ticked.
+        if (!(entity is SyWinCmd)) chkOutputCmd.Checked = false;
 
         pnlSyBaseEntityName.Visible = isEntity;
         pnlSyBaseEntityIcon.Visible = isEntity && !isLabelOrSeparator;

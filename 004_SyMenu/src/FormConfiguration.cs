@@ -394,6 +394,14 @@ namespace SyMenu
         {
             // Ctrl+S moves focus to the search box, and returning true stops the key from reaching
             // the control that has focus. Ctrl+S therefore never acts as "save" in this window.
+            // The tree moves its selection on an arrow key before raising KeyDown, so its Ctrl+arrow
+            // keys are handled here first, on the item the user chose.
+            if (treeViewSyItem.Focused && (keyData & Keys.Control) == Keys.Control)
+            {
+                KeyEventArgs args = new KeyEventArgs(keyData);
+                treeViewSyItem_KeyDown(treeViewSyItem, args);
+                if (args.Handled) return true;
+            }
             if (keyData == (Keys.Control | Keys.S))
             {
                 toolStripTextboxSearch.Focus();

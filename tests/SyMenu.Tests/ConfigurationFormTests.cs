@@ -102,6 +102,18 @@ namespace SyMenu.Tests
             Tree.GetType().GetMethod("SelectRootNode").Invoke(Tree, null);
         }
 
+        /// <summary>
+        /// A key pressed in the tree: the focused tree hands it to the form's ProcessCmdKey, as it
+        /// does before its own arrow-key navigation.
+        /// </summary>
+        private void PressOnTree(Keys keys)
+        {
+            Tree.Focus();
+            object[] args = { Message.Create(Tree.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero), keys };
+            typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Tree, args);
+            Application.DoEvents();
+        }
+
         private static string[] RootNames => SyRootService.Instance.ListItems.Select(i => i.Name).ToArray();
 
         /// <summary>
@@ -216,11 +228,11 @@ namespace SyMenu.Tests
             OpenForm();
             Select(second);
 
-            Handle(_Form, "treeViewSyItem_KeyDown", new KeyEventArgs(Keys.Control | Keys.Up));
+            PressOnTree(Keys.Control | Keys.Up);
             Assert.Equal(new[] { "second", "first", "box" }, RootNames);
 
             Select(first);
-            Handle(_Form, "treeViewSyItem_KeyDown", new KeyEventArgs(Keys.Control | Keys.Right));
+            PressOnTree(Keys.Control | Keys.Right);
             Assert.Same(box, first.Parent);
 
             Handle(_Form, "treeViewSyItem_KeyDown", new KeyEventArgs(Keys.F8));
@@ -290,6 +302,21 @@ namespace SyMenu.Tests
             Assert.Equal(new[] { "http://b.example", "db" }, new[] { b.Url, b.Description });
             Assert.Equal(new[] { "new", "new", "new", "new", "new" }, new[] { c.PathOriginal, c.Param, c.Description, c.WorkingDirFolder, c.EnvironmentVariables });
             Assert.Equal("http://new.example", d.Url);
+        }
+
+        [Fact]
+        public void J23_OnlyACommandWithOutputGreysAutoexecOnClose()
+        {
+            SyWinCmd command = new SyWinCmd(SyRootService.Instance, Drive, "Dir", "dir", string.Empty, string.Empty) { CommandOutput = true };
+            SyProgramCmd program = new SyProgramCmd(SyRootService.Instance, Drive, "Tool", string.Empty, string.Empty, string.Empty);
+            OpenForm();
+            CheckBox autoexecOnClose = Field<CheckBox>(_Form, "chkAutoExecuteOnClose");
+
+            Select(command);
+            Assert.False(autoexecOnClose.Enabled);
+            Select(program);
+            Assert.True(autoexecOnClose.Enabled);
+            Assert.True(command.CommandOutput);
         }
 
         [Fact]

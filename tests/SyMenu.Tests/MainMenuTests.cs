@@ -45,7 +45,7 @@ namespace SyMenu.Tests
         private readonly bool _SearchInside;
         private readonly int _RecentNumber;
         private readonly EnumMouseButton _GestureButton;
-        private readonly (string, string, double, bool, Point?) _Theme;
+        private readonly (string, string, string, double, bool, Point?) _Theme;
         private FormTaskBar _Form;
 
         public MainMenuTests()
@@ -71,7 +71,7 @@ namespace SyMenu.Tests
             _SearchInside = ConfigurationHelper.SearchInsideItemsEnabled;
             _RecentNumber = ConfigurationHelper.RecentSyItemsNumber;
             _GestureButton = ConfigurationHelper.GestureMouseButton;
-            _Theme = (ConfigurationHelper.ColorBackGradient1, ConfigurationHelper.ColorBackGradient2, ConfigurationHelper.Opacity, ConfigurationHelper.StartMenuButtonEnabled, ConfigurationHelper.StartMenuButtonLocation);
+            _Theme = (ConfigurationHelper.ColorBackGradient1, ConfigurationHelper.ColorBackGradient2, ConfigurationHelper.ColorLabel, ConfigurationHelper.Opacity, ConfigurationHelper.StartMenuButtonEnabled, ConfigurationHelper.StartMenuButtonLocation);
 
             ConfigurationHelper.FileConfigurationItemsZippedFullPath = new FileInfo(Path.Combine(_Folder, "SyMenuItem.zip"));
             ConfigurationHelper.FileRecentZippedFullPath = new FileInfo(Path.Combine(_Folder, "SyMenuRecent.zip"));
@@ -110,7 +110,7 @@ namespace SyMenu.Tests
             ConfigurationHelper.SearchInsideItemsEnabled = _SearchInside;
             ConfigurationHelper.RecentSyItemsNumber = _RecentNumber;
             ConfigurationHelper.GestureMouseButton = _GestureButton;
-            (ConfigurationHelper.ColorBackGradient1, ConfigurationHelper.ColorBackGradient2, ConfigurationHelper.Opacity, ConfigurationHelper.StartMenuButtonEnabled, ConfigurationHelper.StartMenuButtonLocation) = _Theme;
+            (ConfigurationHelper.ColorBackGradient1, ConfigurationHelper.ColorBackGradient2, ConfigurationHelper.ColorLabel, ConfigurationHelper.Opacity, ConfigurationHelper.StartMenuButtonEnabled, ConfigurationHelper.StartMenuButtonLocation) = _Theme;
             SyRootService.Instance = new SyRootItem();
             SyItemsService.ResetListItems();
             MenuStructureManager.RefreshStructureFromConfiguration();
@@ -389,8 +389,10 @@ namespace SyMenu.Tests
         {
             ConfigurationHelper.ColorBackGradient1 = ConfigurationHelper.ColorBackGradient2 = "#102030";
             ConfigurationHelper.Opacity = 0.8;
+            ConfigurationHelper.ColorLabel = "#FF0000";
             NewProgram(SyRootService.Instance, "Editor").IsBold = true;
             NewProgram(SyRootService.Instance, "Viewer");
+            new SyMenu.Libraries.Entities.SyLabel(SyRootService.Instance, Drive, "Tools");
             StartSyMenu();
 
             ToolStripMenuItem tools = Element(MenuStructureManager.ElementTools);
@@ -400,6 +402,11 @@ namespace SyMenu.Tests
             {
                 tools.DropDown.Renderer.DrawToolStripBackground(new ToolStripRenderEventArgs(graphics, tools.DropDown));
                 Assert.Equal(Color.FromArgb(0x10, 0x20, 0x30).ToArgb(), bitmap.GetPixel(bitmap.Width / 2, bitmap.Height / 2).ToArgb());
+
+                // A label is a disabled entry, which the toolkit hands over grey; it keeps the theme's label colour.
+                SyToolStripLabel label = AllItems(MainMenu.Items).OfType<SyToolStripLabel>().Single(i => i.Text == "Tools");
+                tools.DropDown.Renderer.DrawItemText(new ToolStripItemTextRenderEventArgs(graphics, label, label.Text, new Rectangle(Point.Empty, bitmap.Size), SystemColors.GrayText, label.Font, TextFormatFlags.Left));
+                Assert.Contains(Enumerable.Range(0, bitmap.Width), x => Enumerable.Range(0, label.Height).Any(y => bitmap.GetPixel(x, y).ToArgb() == Color.Red.ToArgb()));
             }
             Assert.Equal(0.8, tools.DropDown.Opacity, 2);
             Assert.Equal(new[] { true, false }, new[] { "Editor", "Viewer" }.Select(n => EntryByName(n).Font.Bold));

@@ -49,11 +49,14 @@ namespace SyMenu.Controls
         }
 
         /// <summary>
-        /// Entries are given the theme's fore colour, which would hide that an action is disabled.
+        /// Entries are given the theme's fore colour, which would hide that an action is disabled;
+        /// a label is disabled too but keeps its own colour, which the toolkit would grey.
         /// </summary>
         protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
         {
-            if (!e.Item.Enabled)
+            if (e.Item is SyToolStripLabel)
+                e.TextColor = e.Item.ForeColor;
+            else if (!e.Item.Enabled)
                 e.TextColor = ColorsHelper.ForeColorDisabled;
             base.OnRenderItemText(e);
         }
