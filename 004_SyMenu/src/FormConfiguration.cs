@@ -392,8 +392,6 @@ namespace SyMenu
         }
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Ctrl+S moves focus to the search box, and returning true stops the key from reaching
-            // the control that has focus. Ctrl+S therefore never acts as "save" in this window.
             // The tree moves its selection on an arrow key before raising KeyDown, so its Ctrl+arrow
             // keys are handled here first, on the item the user chose.
             if (treeViewSyItem.Focused && (keyData & Keys.Control) == Keys.Control)
@@ -402,6 +400,8 @@ namespace SyMenu
                 treeViewSyItem_KeyDown(treeViewSyItem, args);
                 if (args.Handled) return true;
             }
+            // Ctrl+S moves focus to the search box, and returning true stops the key from reaching
+            // the control that has focus. Ctrl+S therefore never acts as "save" in this window.
             if (keyData == (Keys.Control | Keys.S))
             {
                 toolStripTextboxSearch.Focus();
