@@ -1328,12 +1328,12 @@ namespace SyMenu.Libraries.Entities
                     if (f.Exists)
                     {
                         // The file's icon is cached under its file name, which may differ from the
-                        // configuration name. The value returned is the one found under the
-                        // configuration name below.
+                        // configuration name. That icon is the value returned.
                         syIcon = CachingIconsTryGetValue(f.Name);
                         if (syIcon == null)
                         {
-                            CachingIconsAdd(f.Name,GetIcoFile(f.FullName));
+                            syIcon = GetIcoFile(f.FullName);
+                            CachingIconsAdd(f.Name, syIcon);
                         }
                     }
                 }
