@@ -503,13 +503,13 @@ namespace SyMenu.Libraries.Entities
         }
 
         /// <summary>
-        /// Override to silence analyzer warning; retains default behavior.
+        /// Hash code based on the GUID, matching the GUID-based equality.
         /// </summary>
         public override int GetHashCode()
         {
-            // The hash is reference-based while equality is GUID-based, so equal entities can hash
-            // differently in dictionaries and sets.
-            return base.GetHashCode();
+            // The hash is GUID-based like equality, so equal entities hash the same in
+            // dictionaries and sets.
+            return (this.Guid ?? string.Empty).GetHashCode();
         }
 
         /// <summary>
