@@ -267,6 +267,11 @@ EXPORT BOOL SetForegroundWindow(void *hWnd)
     return 1;
 }
 
+EXPORT BOOL DestroyIcon(void *hIcon)
+{
+    return 1;
+}
+
 /* No taskbar window here. */
 EXPORT void *FindWindow(const WCHAR *lpClassName, const WCHAR *lpWindowName)
 {

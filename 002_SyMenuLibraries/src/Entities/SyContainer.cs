@@ -142,8 +142,18 @@ namespace SyMenu.Libraries.Entities
                 // The launcher overlay replaces the icon with a new one built from a bitmap
                 // handle; the previous IconObject is not disposed here.
                 Bitmap bmp = ImageObjectHelper.OverlayCustomImage(ImageObjectHelper.ToBitmapSafe(result.IconObject), ImageObjectHelper.ToBitmapSafe(AppIconService.Instance.ProgramLittle));
-                Icon ico = System.Drawing.Icon.FromHandle(new Bitmap(bmp).GetHicon());
-                result.IconObject = ico;
+                using (Bitmap copy = new Bitmap(bmp))
+                {
+                    IntPtr hIcon = copy.GetHicon();
+                    Icon ico;
+                    using (Icon tmp = System.Drawing.Icon.FromHandle(hIcon))
+                    {
+                        ico = (Icon)tmp.Clone();
+                    }
+                    Windows.WindowsAPI.DestroyIcon(hIcon);
+                    result.IconObject = ico;
+                }
+                bmp.Dispose();
             }
 
             return result;
