@@ -104,7 +104,7 @@ namespace SyMenu.Libraries.Entities
             {
                 SyIconConfiguration oldIconConf = this.Find(delegate (SyIconConfiguration currItem)
                 {
-                    return currItem.Extension.Contains(extension);
+                    return !ReferenceEquals(currItem, syIconConfiguration) && currItem.Extension.Contains(extension);
                 });
                 if (oldIconConf != null) oldIconConf.Extension.Remove(extension);
             }
