@@ -73,9 +73,8 @@ namespace SyMenu.Libraries.Entities
 
                 // Only the first word is tested, e.g. "PING HOST" checks "PING".
                 string cmdOnlyFirstPart = itemCmd.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0];
-                // A match can never be at index 0 because the list starts with a leading ";CMD;",
-                // and an earlier match is found first.
-                if (cmdList.ToUpper().IndexOf(";" + cmdOnlyFirstPart + ";") > 0)
+                // A match may be at index 0, because the list starts with ";CMD;".
+                if (cmdList.ToUpper().IndexOf(";" + cmdOnlyFirstPart + ";") >= 0)
                 {
                     isValid = true;
                 }
