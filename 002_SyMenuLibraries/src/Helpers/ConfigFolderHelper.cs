@@ -118,7 +118,7 @@ namespace SyMenu.Libraries.Helpers
                 {
                     try
                     {
-                        relativePath = new DirectoryInfo(Path.Combine(info.FullName, relativePath)).FullName;
+                        relativePath = new DirectoryInfo(Path.Combine(info.FullName, relativePath.TrimStart('\\'))).FullName;
                     }
                     catch { }
                 }
