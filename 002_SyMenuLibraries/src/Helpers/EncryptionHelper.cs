@@ -127,10 +127,10 @@ namespace SyMenu.Libraries.Helpers
                 else
                     aes.IV = IV;
 
-                // Text is encoded with Encoding.Default, while decrypt reads it back through
-                // StreamReader's default encoding; both must agree for non-ASCII passwords to
+                // Text is encoded with UTF-8, matching decrypt, which reads it back through
+                // StreamReader's default UTF-8 encoding; both must agree for non-ASCII passwords to
                 // round-trip.
-                byte[] bytes = Encoding.Default.GetBytes(plainText);
+                byte[] bytes = Encoding.UTF8.GetBytes(plainText);
 
                 // Create encryptor    
                 var encryptor = aes.CreateEncryptor();
