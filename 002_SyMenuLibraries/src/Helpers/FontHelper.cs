@@ -138,10 +138,10 @@ namespace SyMenu.Libraries.Helpers
                     break;
             }
 
-            // For zh-TW the family is swapped but size and style are kept, so a Huge bold item
-            // becomes 16 point bold in the Chinese face, always as a new Font.
+            // For zh-TW the family is swapped and the size is capped at the Chinese face size to
+            // match the single row height, style kept, always as a new Font.
             if (ConfigurationHelper.CurrentLanguage.Culture == "zh-TW")
-                return new Font(_SyFontChineseTraditional.FontFamily, f.Size, f.Style);
+                return new Font(_SyFontChineseTraditional.FontFamily, Math.Min(f.Size, _SyFontChineseTraditional.Size), f.Style);
 
             return f;
         }
