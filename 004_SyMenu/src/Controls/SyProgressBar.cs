@@ -47,9 +47,12 @@ namespace SyMenu.Controls
                 // Float division keeps small ratios from truncating to zero: Value 30 of Maximum
                 // 120 on a 200 px bar gives 50 px.
                 Rectangle rectprogress = new Rectangle(rect.X, rect.Y, (int)Math.Round(((float)this.Value / this.Maximum) * rect.Width), rect.Height);
-                // Both gradient ends use the same colour, so the fill is solid.
-                LinearGradientBrush brushprogress = new LinearGradientBrush(rectprogress, ColorRepository.MediumBlueColor, ColorRepository.MediumBlueColor, LinearGradientMode.Vertical);
-                g.FillRectangle(brushprogress, 0, 0, rectprogress.Width, rectprogress.Height);
+                if (rectprogress.Width > 0)
+                {
+                    // Both gradient ends use the same colour, so the fill is solid.
+                    LinearGradientBrush brushprogress = new LinearGradientBrush(rectprogress, ColorRepository.MediumBlueColor, ColorRepository.MediumBlueColor, LinearGradientMode.Vertical);
+                    g.FillRectangle(brushprogress, 0, 0, rectprogress.Width, rectprogress.Height);
+                }
             }
 
             if (!string.IsNullOrEmpty(CustomText))
