@@ -16,6 +16,7 @@ namespace SyMenu.Controls
     {
         #region Private Properties
         private Panel pnlActions = new Panel();
+        private ToolTip toolTip = new ToolTip();
         public EnumSyItemAction CurrentAction { get; private set; }
 
         public PictureBox CurrentImage { get; private set; }
@@ -28,6 +29,15 @@ namespace SyMenu.Controls
             pnlActions = Control as Panel;
             pnlActions.Height = 16;
             ResetIcons();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                toolTip.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         #endregion
@@ -148,9 +158,19 @@ namespace SyMenu.Controls
         private void AddIcons()
         {
             pnlActions.SuspendLayout();
-            // Clear removes the old picture boxes without disposing them; every action change
-            // builds all six again so that the highlight follows CurrentAction.
+            // Clear removes the old picture boxes, which are then disposed with their images; every
+            // action change builds all six again so that the highlight follows CurrentAction.
+            Control[] oldControls = new Control[pnlActions.Controls.Count];
+            pnlActions.Controls.CopyTo(oldControls, 0);
             pnlActions.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                toolTip.SetToolTip(oldControl, null);
+                PictureBox oldPictureBox = oldControl as PictureBox;
+                Image oldImage = oldPictureBox != null ? oldPictureBox.Image : null;
+                oldControl.Dispose();
+                if (oldImage != null) { oldImage.Dispose(); }
+            }
 
             pnlActions.Controls.Add(CreatePictureBox(EnumSyItemAction.Run));
             pnlActions.Controls.Add(CreatePictureBox(EnumSyItemAction.FileLocation));
@@ -233,11 +253,10 @@ namespace SyMenu.Controls
                 pictureBox.Click += pictureBox_Click;
             }
 
-            // A new ToolTip is created on every hover, and the tooltip text is captured from this
+            // The shared ToolTip is set on every hover, and the tooltip text is captured from this
             // call.
             pictureBox.MouseHover += (sender, eventArgs) =>
             {
-                ToolTip toolTip = new ToolTip();
                 toolTip.SetToolTip(sender as Control, tooltip);
             };
 
