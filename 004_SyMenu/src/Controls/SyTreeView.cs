@@ -725,9 +725,9 @@ namespace SyMenu.Controls
                     e.Effect = DragDropEffects.Link;
                 }
             }
-            else
+            else if (draggedNode != null)
             {
-                // This branch is only for internal drags, which always carry a SyTreeNode.
+                // This branch is only for internal drags, which carry a SyTreeNode.
                 String positionMovedItem = draggedNode.SyItem.Guid;
                 e.Effect = DragDropEffects.None;
 
