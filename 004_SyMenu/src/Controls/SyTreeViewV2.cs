@@ -959,8 +959,14 @@ namespace SyMenu.Controls
                 //If we are able to create the ImageList then Do The actual Drag
                 if (WindowsAPI.ImageList_BeginDrag(imageListDrag.Handle, 0, offsetx, offsety))
                 {
-                    this.DoDragDrop(nodes, DragDropEffects.Copy | DragDropEffects.Move);
+                    DragDropEffects dragResult = this.DoDragDrop(nodes, DragDropEffects.Copy | DragDropEffects.Move);
                     WindowsAPI.ImageList_EndDrag();
+                    if (dragResult == DragDropEffects.None)
+                    {
+                        _IsSelectedByCode = true;
+                        SelectedNode = nodes;
+                        _IsSelectedByCode = false;
+                    }
                 }
             }
             catch
@@ -1050,7 +1056,7 @@ namespace SyMenu.Controls
                 }
 
             }
-            else
+            else if (treeNode != null)
             {
 
                 // Get guid of item from source node
