@@ -259,7 +259,7 @@ namespace SyMenu
 			this.txtCmdOut.BackColor = System.Drawing.Color.Black;
 			this.txtCmdOut.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
 			this.txtCmdOut.Location = new System.Drawing.Point(-1, 26);
-			this.txtCmdOut.MaxLength = 250;
+			this.txtCmdOut.MaxLength = 0;
 			this.txtCmdOut.Multiline = true;
 			this.txtCmdOut.Name = "txtCmdOut";
 			this.txtCmdOut.ReadOnly = true;
