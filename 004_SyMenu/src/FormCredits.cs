@@ -335,6 +335,11 @@ namespace SyMenu
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				timer.Dispose();
+				timerMouseScroll.Dispose();
+			}
 			if (disposing && (components != null)) components.Dispose();
 
 			base.Dispose(disposing);
