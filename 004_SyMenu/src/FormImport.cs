@@ -239,8 +239,8 @@ namespace SyMenu
             // A fresh ImageList per scan makes image indices start at zero again, matching the
             // cleared tree.
             treeViewSyItem.ImageList = new System.Windows.Forms.ImageList();
-            abortThreadScanFolders = false;
             threadScan = new Thread(new ThreadStart(ScanFolders));
+            abortThreadScanFolders = false;
             threadScan.Start();
             picAnimation.Visible = true;
         }
@@ -349,7 +349,7 @@ namespace SyMenu
                     {
                         // Cancellation is cooperative. The flag is read once per file and once per
                         // subfolder, so a listing already in progress still finishes.
-                        if (abortThreadScanFolders)
+                        if (abortThreadScanFolders || threadScan != Thread.CurrentThread)
                         {
                             return;
                         }
@@ -416,10 +416,18 @@ namespace SyMenu
                     // its subfolders.
                     return;
                 }
-                DirectoryInfo[] directories = currentFolder.GetDirectories();
+                DirectoryInfo[] directories;
+                try
+                {
+                    directories = currentFolder.GetDirectories();
+                }
+                catch
+                {
+                    return;
+                }
                 for (int j = 0; j < directories.Length; j++)
                 {
-                    if (abortThreadScanFolders)
+                    if (abortThreadScanFolders || threadScan != Thread.CurrentThread)
                     {
                         break;
                     }
@@ -459,7 +467,16 @@ namespace SyMenu
             rercursionFoldersDelegate(directory, null);
             // This is posted after any abort and when nothing was found. Being queued behind all
             // node additions, it sees the final node count when it enables Import.
-            BeginInvoke(new AppDelegate.CallbackFromSecondaryThread(ScanningEnded));
+            try
+            {
+                if (threadScan == Thread.CurrentThread)
+                {
+                    BeginInvoke(new AppDelegate.CallbackFromSecondaryThread(ScanningEnded));
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
         /// <summary>
