@@ -163,7 +163,13 @@ namespace SyMenu
             }
             catch (Exception ex)
             {
-                BeginInvoke(new Libraries.Entities.AppDelegate.MessageFromSecondaryThread(ShowMessageErrorFromCheckForSuite), new object[] { ex.Message });
+                try
+                {
+                    BeginInvoke(new Libraries.Entities.AppDelegate.MessageFromSecondaryThread(ShowMessageErrorFromCheckForSuite), new object[] { ex.Message });
+                }
+                catch
+                {
+                }
                 return;
             }
             try
