@@ -227,17 +227,22 @@ namespace SyMenu
         {
             //Run as secondary thread
             if (!FormHelper.IsTrackedThread)
-                BeginInvoke(new AppDelegate.ByteArrayFromSecondaryThread(AddCaptchaImage), img);
+            {
+                try
+                {
+                    BeginInvoke(new AppDelegate.ByteArrayFromSecondaryThread(AddCaptchaImage), img);
+                }
+                catch { /* Ignored */ }
+            }
             else
             {
                 Image i = null;
                 // A null array leaves the picture empty, which also removes the loading animation.
                 if (img != null)
                 {
-                    using (MemoryStream mem = new MemoryStream(img))
-                    {
-                        i = Image.FromStream(mem);
-                    }
+                    // The stream stays open for the lifetime of the image, as GDI+ requires.
+                    MemoryStream mem = new MemoryStream(img);
+                    i = Image.FromStream(mem);
                 }
 
                 //Add image
