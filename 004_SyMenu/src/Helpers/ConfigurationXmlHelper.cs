@@ -1,4 +1,4 @@
-using System.Xml.XLinq;
+using System.Xml.Linq;
 using SyMenu.Services;
 using System;
 
