@@ -597,8 +597,8 @@ namespace SyMenu.Helpers
         private static event EventHandlerTranslate _TranslateEvent;
         public static event EventHandlerTranslate TranslateEvent
         {
-            // Subscribers must be instance methods on Controls. A handler is ignored when a
-            // handler already subscribed belongs to a control with the same Name. Reopening a form
+            // Subscribers must be instance methods on Controls. A handler already subscribed that
+            // belongs to a control with the same Name is replaced by the new one. Reopening a form
             // therefore does not add a second callback, but two different controls sharing a Name
             // get only one.
             add
@@ -606,12 +606,12 @@ namespace SyMenu.Helpers
                 if (null != _TranslateEvent)
                 {
                     List<Delegate> DelegateItemsBoundToThisEvent = new List<Delegate>(_TranslateEvent.GetInvocationList());
-                    if (DelegateItemsBoundToThisEvent.Exists(eht => (eht.Target as Control).Name == (value.Target as Control).Name))
-                        return;
+                    foreach (Delegate eht in DelegateItemsBoundToThisEvent)
+                        if ((eht.Target as Control).Name == (value.Target as Control).Name)
+                            _TranslateEvent -= (EventHandlerTranslate)eht;
                 }
 
-                // Reached only when no handler is subscribed yet or no existing target has this
-                // control's Name.
+                // Any earlier handler for a control with this Name has been removed at this point.
                 _TranslateEvent += value;
             }
             remove
