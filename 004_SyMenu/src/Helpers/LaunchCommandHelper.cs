@@ -436,7 +436,7 @@ namespace SyMenu.Helpers {
 						if (!string.IsNullOrEmpty(processStart.Arguments) && processStart.Arguments.IndexOf("%1") != -1) {
 							processStart.Arguments = processStart.Arguments.Replace("%1", "\"" + fullPathFile + "\"");
 						} else {
-							processStart.Arguments = fullPathFile;
+							processStart.Arguments = "\"" + fullPathFile + "\"";
 						}
 					}
 
@@ -513,10 +513,12 @@ namespace SyMenu.Helpers {
 						WindowsAPIHelper.ForceForegroundWindow(oProcess.MainWindowHandle, false);
 					} catch { }
 				}
-			} catch (Win32Exception) {
+			} catch (Win32Exception ex) {
 				// If the direct start fails with a Win32 error, the command is retried through a
-				// hidden cmd.exe /C.
-				LaunchProcessInWindowsShellThroughStartInfo(false, startInfo);
+				// hidden cmd.exe /C, unless the user cancelled the prompt (ERROR_CANCELLED).
+				if (ex.NativeErrorCode != 1223) {
+					LaunchProcessInWindowsShellThroughStartInfo(false, startInfo);
+				}
 			} catch (Exception ex) {
 				throw ex;
 			}
