@@ -431,9 +431,9 @@ public static class WinItemsService
                 AddWinBaseEntity(winContainer, entity);
             }
 
-            // Only a new container is attached, and only when it holds shortcuts directly. A new
-            // folder whose items all sit in subfolders is dropped together with those subfolders.
-            if (isNew && winContainer.WindowsItemList.Count > 0)
+            // Only a new container is attached, and only when it holds shortcuts or subfolders. A
+            // new folder left empty is dropped.
+            if (isNew && (winContainer.WindowsItemList.Count > 0 || winContainer.WindowsContainerList.Count > 0))
             {
                 container.WindowsContainerList.Add(winContainer);
             }
