@@ -99,7 +99,7 @@ namespace SyMenu
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Name == null ? 0 : System.StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.Name);
         }
 
         #endregion Overrides 
