@@ -428,9 +428,7 @@ namespace SyMenu
         }
         public override int GetHashCode()
         {
-            int num = (this.Name == null) ? 0 : this.Name.GetHashCode();
-            int num2 = (this.Path == null) ? 0 : this.Path.GetHashCode();
-            return (num ^ num2);
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(this.Path + this.Param);
         }
         int IComparable<WinBaseEntity>.CompareTo(WinBaseEntity other)
         {
