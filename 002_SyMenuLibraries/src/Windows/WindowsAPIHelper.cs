@@ -49,7 +49,8 @@ namespace SyMenu.Libraries.Windows
             }
             else
             {
-                WindowsAPI.GetWindowThreadProcessId(hWndContextMenu, out windowThreadId);
+                uint windowProcessId;
+                windowThreadId = WindowsAPI.GetWindowThreadProcessId(hWndContextMenu, out windowProcessId);
             }
 
 
