@@ -111,6 +111,8 @@ namespace SyMenu.Plugin.PAF.Helper
 			}
 			catch (System.Exception)
 			{
+				_InstallationStatus.Status = InstallationStatusEnum.error;
+				_Worker.ReportProgress(0, _InstallationStatus);
 			}
 		}
 
@@ -196,7 +198,13 @@ namespace SyMenu.Plugin.PAF.Helper
 			{
 				// Update
 				finalDestinationFolder = new System.IO.DirectoryInfo(previousFolder);
-				finalDestinationFolder.MoveTo(destinationFolder);
+				if (!string.Equals(
+					Path.GetFullPath(previousFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar),
+					Path.GetFullPath(destinationFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar),
+					StringComparison.OrdinalIgnoreCase))
+				{
+					finalDestinationFolder.MoveTo(destinationFolder);
+				}
 			}
 			else
 			{
