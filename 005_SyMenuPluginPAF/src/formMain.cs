@@ -51,7 +51,9 @@ namespace SyMenu.Plugin.PAF
             pnlNoProgramAvailable.Size = gridPafPrograms.Size;
             this.toolStripLabelVersion.Text = "v1.2";
 
-            // If the folder cannot be written, the grid gets no columns or rows and ResetForm
+            this.InitDataGridView();
+
+            // If the folder cannot be written, the grid gets no rows and ResetForm
             // later hides it behind the panel.
             if (PAFFolderHelper.InitializePafFolder() == false)
             {
@@ -60,7 +62,6 @@ namespace SyMenu.Plugin.PAF
             }
 
             List<SyItemPaf> list  = PAFProgramsInstalledHelper.InstalledProgramList;
-            this.InitDataGridView();
 
             foreach (SyItemPaf item in list)
             {
@@ -247,6 +248,12 @@ namespace SyMenu.Plugin.PAF
             {
                 lblError.Text = messageNetworkError;                
                 return;
+            }
+
+            for (int i = gridPafPrograms.Rows.Count - 1; i >= 0; i--)
+            {
+                if (GetStatusFromDataRow(i) == CurrentItem.Installable)
+                    gridPafPrograms.Rows.RemoveAt(i);
             }
 
             foreach (PafProgramSF remoteAsset in availablePrograms)
@@ -448,6 +455,8 @@ namespace SyMenu.Plugin.PAF
             {
 
                 PafProgramSF pafProgram = GetPafProgramSFFromDataRow(rowIndex);
+                if (pafProgram == null)
+                    continue;
                 SyItemPaf syItemPaf = SyItemPaf.HydrateSyItemPafWithRemotePaf(pafProgram);
 
                 using (formDownloadInstall diag = new formDownloadInstall(pafProgram, null, Path.Combine(@"D:\Misc\Temp\MassivePAF\", pafProgram.Name)))
