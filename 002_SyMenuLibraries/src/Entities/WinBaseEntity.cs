@@ -169,15 +169,11 @@ namespace SyMenu.Libraries.Entities
         }
 
         /// <summary>
-        /// The hash uses Name and case-sensitive Path, but Equals uses Path+Param ignoring case, so
-        /// equal entries can hash differently.
+        /// The hash uses Path+Param ignoring case, as Equals does, so equal entries hash the same.
         /// </summary>
         public override int GetHashCode()
         {
-            int hashName = Name == null ? 0 : Name.GetHashCode();
-            int hashPath = Path == null ? 0 : Path.GetHashCode();
-
-            return hashName ^ hashPath;
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(this.Path + this.Param);
         }
 
         int IComparable<WinBaseEntity>.CompareTo(WinBaseEntity other)
