@@ -83,7 +83,7 @@ namespace SyMenu.Libraries.Entities
             if (obj == null) return false;
             return string.Compare(this.Name, (obj as SyIconConfiguration).Name, true) == 0;
         }
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => this.Name == null ? 0 : StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.Name);
         #endregion
 
     }//class
