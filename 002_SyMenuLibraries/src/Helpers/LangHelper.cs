@@ -807,16 +807,18 @@ namespace SyMenu.Libraries.Helpers
         private static EventHandlerTranslate _TranslateEvent;
         /// <summary>
         /// Handlers are deduplicated by the Name of the Control that owns them. A form opened again
-        /// registers only once, and earlier instances are not invoked twice. Handlers must
-        /// therefore be instance methods on a Control, and two different controls sharing a Name
-        /// cannot both subscribe.
+        /// replaces the handler of its earlier instance, which is not invoked any more. Handlers
+        /// must therefore be instance methods on a Control, and two different controls sharing a
+        /// Name cannot both subscribe.
         /// </summary>
         public static event EventHandlerTranslate TranslateEvent
         {
             add
             {
-                if (_TranslateEvent != null && Array.Exists(_TranslateEvent.GetInvocationList(), eht => (eht.Target as Control).Name == (value.Target as Control).Name))
-                    return;
+                if (_TranslateEvent != null)
+                    foreach (Delegate eht in _TranslateEvent.GetInvocationList())
+                        if ((eht.Target as Control).Name == (value.Target as Control).Name)
+                            _TranslateEvent -= (EventHandlerTranslate)eht;
 
                 _TranslateEvent += value;
             }
