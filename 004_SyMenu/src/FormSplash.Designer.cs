@@ -24,6 +24,11 @@ namespace SyMenu
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                timer.Dispose();
+                timerMouseScroll.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
