@@ -61,7 +61,7 @@ namespace SyMenu {
                 string cmd = cmdSingle.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[0];
 
                 // We check the known cmd
-                if (cmdList.ToUpper().IndexOf(";" + cmd + ";") > 0) {
+                if (cmdList.ToUpper().IndexOf(";" + cmd + ";") >= 0) {
                     existCmd = true;
                 }
 
