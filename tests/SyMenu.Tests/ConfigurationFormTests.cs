@@ -406,6 +406,7 @@ namespace SyMenu.Tests
             string script = NewFile("run.sh", "#!/bin/sh\ntouch '" + marker + "'\n");
             System.Diagnostics.Process.Start("chmod", "+x '" + script + "'").WaitForExit();
             SyProgramCmd program = new SyProgramCmd(SyRootService.Instance, Drive, "Run", script, string.Empty, string.Empty);
+            SyWinCmd command = new SyWinCmd(SyRootService.Instance, Drive, "Cmd", "CMD /C echo", string.Empty, string.Empty);
             OpenForm();
             Select(program);
 
@@ -414,6 +415,10 @@ namespace SyMenu.Tests
             for (int i = 0; i < 50 && !File.Exists(marker); i++) Thread.Sleep(100);
             Assert.Empty(messages);
             Assert.True(File.Exists(marker));
+
+            // CMD heads the list of Windows commands, so it is found at index 0.
+            Select(command);
+            Assert.Empty(ClosingMessageBoxes(() => Handle(_Form, "btnExecuteItem_Click")));
         }
 
         [Fact]

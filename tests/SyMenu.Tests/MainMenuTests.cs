@@ -503,6 +503,16 @@ namespace SyMenu.Tests
                 shortcut.Path = Path.Combine(_Folder, "missing.exe");
                 shortcut.Save();
             }
+            // A folder that holds only subfolders is listed with them.
+            foreach (string game in new[] { "Cards", "Chess" })
+            {
+                Directory.CreateDirectory(Path.Combine(startMenu, "Programs", "Games", game));
+                using (ShellShortcut shortcut = new ShellShortcut(Path.Combine(startMenu, "Programs", "Games", game, game + ".lnk")))
+                {
+                    shortcut.Path = tool.PathReal;
+                    shortcut.Save();
+                }
+            }
             // The Start Menu folder is read once, when the service starts; it is started again here
             // on the folder of this test.
             Environment.SetEnvironmentVariable("SYMENU_STARTMENU", startMenu);
@@ -517,6 +527,7 @@ namespace SyMenu.Tests
             WinBaseEntity markerTool = accessories.WindowsItemList.Single();
             Assert.Equal(new[] { "Marker tool", tool.PathReal, "-x" }, new[] { markerTool.Name, markerTool.Path, markerTool.Param });
             Assert.Equal(new[] { "Marker tool" }, WinItemsService.GetFlatWinItemList("tool", Guid.NewGuid(), g => true).FileResultList.Select(i => i.Name));
+            Assert.Equal(new[] { "Cards", "Chess" }, WinItemsService.GetFolderedWinItemList().WindowsContainerList.Single(c => c.Name == "Games").WindowsContainerList.Select(c => c.Name).OrderBy(c => c));
         }
 
         [Fact]

@@ -118,6 +118,8 @@ namespace SyMenu.Tests
             {
                 var window = OpenPafWindow();
                 Click(window, "btnCheckUpdate");
+                // A second check lists each catalogue app once.
+                Click(window, "btnCheckUpdate");
 
                 var grid = Field<DataGridView>(window, "gridPafPrograms");
                 var states = grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells[1].Value, r => r.Cells[0].Tag.ToString() + ": " + r.Cells[3].Value);
