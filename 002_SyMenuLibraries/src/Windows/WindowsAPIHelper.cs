@@ -33,10 +33,8 @@ namespace SyMenu.Libraries.Windows
             IntPtr foregroundhWnd = WindowsAPI.GetForegroundWindow();
 
             //obtain thread id for the foreground window... We will use that thread to attach the threads.
-            uint foregroundThreadId;
-            // The value returned here is the process id, while AttachThreadInput below takes two
-            // thread ids; foregroundThreadId is the thread id written by this call.
-            uint foregroundProcessId = WindowsAPI.GetWindowThreadProcessId(foregroundhWnd, out foregroundThreadId);
+            uint foregroundProcessId;
+            uint foregroundThreadId = WindowsAPI.GetWindowThreadProcessId(foregroundhWnd, out foregroundProcessId);
 
             //thread owning the window we want to bring in front;
             uint windowThreadId;
@@ -55,7 +53,7 @@ namespace SyMenu.Libraries.Windows
 
 
             // The result is kept so the detach below only runs when this attach succeeded.
-            bool result = WindowsAPI.AttachThreadInput(windowThreadId, foregroundProcessId, true);
+            bool result = WindowsAPI.AttachThreadInput(windowThreadId, foregroundThreadId, true);
             
 
             // important: set foreground window must be called after the threads have been attached
@@ -66,7 +64,7 @@ namespace SyMenu.Libraries.Windows
             {
                 // Detaching is needed so later input on the two threads is processed separately
                 // again; the return value is not checked.
-                result = WindowsAPI.AttachThreadInput(windowThreadId, foregroundProcessId, false);
+                result = WindowsAPI.AttachThreadInput(windowThreadId, foregroundThreadId, false);
             }
 
 
