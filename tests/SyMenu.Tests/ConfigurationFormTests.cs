@@ -19,7 +19,7 @@ using Xunit;
 namespace SyMenu.Tests
 {
     /// <summary>
-    /// The configuration form (J22-J26) driven through its own handlers, on an item file in a
+    /// The configuration form driven through its own handlers, on an item file in a
     /// temporary folder.
     /// </summary>
     public class ConfigurationFormTests : IDisposable
@@ -144,7 +144,7 @@ namespace SyMenu.Tests
         #endregion
 
         [Fact]
-        public void J22_SaveWritesTheEditedItemsToTheItemsZipAndKeepsABackup()
+        public void SaveWritesTheEditedItemsToTheItemsZipAndKeepsABackup()
         {
             new SyProgramCmd(SyRootService.Instance, Drive, "Editor", NewFile("editor.exe"), string.Empty, string.Empty);
             SyItemsService.SerializeXml();
@@ -167,7 +167,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J22_ResetGivesBackTheSavedItems()
+        public void ResetGivesBackTheSavedItems()
         {
             new SyProgramCmd(SyRootService.Instance, Drive, "Editor", NewFile("editor.exe"), string.Empty, string.Empty);
             SyItemsService.SerializeXml();
@@ -182,7 +182,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_AddsEachKindOfItemAndTogglesDelete()
+        public void AddsEachKindOfItemAndTogglesDelete()
         {
             OpenForm();
             foreach (string handler in new[] { "btnAddProgram_Click", "btnAddDocument_Click", "btnAddWinCmd_Click", "btnAddFolder_Click",
@@ -204,7 +204,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_SortOrdersTheRootItems()
+        public void SortOrdersTheRootItems()
         {
             foreach (string name in new[] { "beta", "gamma", "alpha" })
             {
@@ -220,7 +220,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_MoveKeysMoveTheItemAmongSiblingsAndIntoAndOutOfAFolder()
+        public void MoveKeysMoveTheItemAmongSiblingsAndIntoAndOutOfAFolder()
         {
             SyProgramCmd first = new SyProgramCmd(SyRootService.Instance, Drive, "first", string.Empty, string.Empty, string.Empty);
             SyProgramCmd second = new SyProgramCmd(SyRootService.Instance, Drive, "second", string.Empty, string.Empty, string.Empty);
@@ -241,7 +241,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_CloneAddsACopyRightAfterTheItem()
+        public void CloneAddsACopyRightAfterTheItem()
         {
             string exe = NewFile("tool.exe");
             SyProgramCmd tool = new SyProgramCmd(SyRootService.Instance, Drive, "Tool", exe, string.Empty, "-x");
@@ -259,7 +259,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_AnInvalidUrlIsRefusedWithItsMessage()
+        public void AnInvalidUrlIsRefusedWithItsMessage()
         {
             SyLink link = new SyLink(SyRootService.Instance, Drive, "Site", string.Empty, "http://site.example", string.Empty);
             OpenForm();
@@ -277,7 +277,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_AnEditChangesOnlyTheSelectedItem()
+        public void AnEditChangesOnlyTheSelectedItem()
         {
             SyProgramCmd a = new SyProgramCmd(SyRootService.Instance, Drive, "A", NewFile("a.exe"), string.Empty, "-a") { Description = "da", WorkingDirFolder = "wa", EnvironmentVariables = "A=1", IsAdvancedParametersEnabled = true };
             SyLink b = new SyLink(SyRootService.Instance, Drive, "B", string.Empty, "http://b.example", "db");
@@ -305,7 +305,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_OnlyACommandWithOutputGreysAutoexecOnClose()
+        public void OnlyACommandWithOutputGreysAutoexecOnClose()
         {
             SyWinCmd command = new SyWinCmd(SyRootService.Instance, Drive, "Dir", "dir", string.Empty, string.Empty) { CommandOutput = true };
             SyProgramCmd program = new SyProgramCmd(SyRootService.Instance, Drive, "Tool", string.Empty, string.Empty, string.Empty);
@@ -320,7 +320,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_AnEmptyNameIsRefusedWithItsMessage()
+        public void AnEmptyNameIsRefusedWithItsMessage()
         {
             SyProgramCmd tool = new SyProgramCmd(SyRootService.Instance, Drive, "Tool", string.Empty, string.Empty, string.Empty);
             OpenForm();
@@ -338,7 +338,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_DropOfFilesFromOutsideBuildsAProgramADocumentAndAnImportContainer()
+        public void DropOfFilesFromOutsideBuildsAProgramADocumentAndAnImportContainer()
         {
             string exe = NewFile("apps/viewer.exe");
             string doc = NewFile("notes.txt");
@@ -356,7 +356,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J23_DescriptionAndIconOfAnUrlComeFromThePage()
+        public void DescriptionAndIconOfAnUrlComeFromThePage()
         {
             using (HttpListener server = new HttpListener())
             {
@@ -400,7 +400,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J24_ExecuteRunsTheSelectedItem()
+        public void ExecuteRunsTheSelectedItem()
         {
             string marker = Path.Combine(_Folder, "ran");
             string script = NewFile("run.sh", "#!/bin/sh\ntouch '" + marker + "'\n");
@@ -422,7 +422,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J25_ImportAddsTheProgramsFoundInAFolder()
+        public void ImportAddsTheProgramsFoundInAFolder()
         {
             NewFile("scan/editor.exe");
             NewFile("scan/tools/backup.cmd");
@@ -457,7 +457,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J26_MenuBarTogglesTheExtensionManagerAndSavesProxies()
+        public void MenuBarTogglesTheExtensionManagerAndSavesProxies()
         {
             List<ProxySettings> proxies = ConfigurationHelper.ProxySettingsList;
             string structure = ConfigurationHelper.XmlContextualMenuStructure;
@@ -501,7 +501,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J26_OrphanScanListsAndDeletesItemsWhoseFileIsMissing()
+        public void OrphanScanListsAndDeletesItemsWhoseFileIsMissing()
         {
             SyProgramCmd present = new SyProgramCmd(SyRootService.Instance, Drive, "Present", NewFile("present.exe"), string.Empty, string.Empty);
             SyProgramCmd missing = new SyProgramCmd(SyRootService.Instance, Drive, "Missing", Path.Combine(_Folder, "gone.exe"), string.Empty, string.Empty);

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SyMenu.Tests
 {
-    /// <summary>The rules of 002 that every job rests on: the items file, the configuration file, relative paths.</summary>
+    /// <summary>The rules of SyMenu.Libraries that every job rests on: the items file, the configuration file, relative paths.</summary>
     public class LibraryTests
     {
         public LibraryTests() { TestProfile.Ensure(); }

@@ -21,7 +21,7 @@ using Xunit;
 namespace SyMenu.Tests
 {
     /// <summary>
-    /// The main menu's jobs (J8, J9, J11-J18, J31, J32) through the main form FormTaskBar and the
+    /// The main menu's jobs through the main form FormTaskBar and the
     /// services behind its elements, on items saved in the items file of a temporary folder. The
     /// items are shell scripts that append a line to a marker file.
     /// </summary>
@@ -256,7 +256,7 @@ namespace SyMenu.Tests
         #endregion
 
         [Fact]
-        public void J8_TheHotkeyThroughTheKeyboardHookShowsTheMainMenu()
+        public void TheHotkeyThroughTheKeyboardHookShowsTheMainMenu()
         {
             ConfigurationHelper.ShortcutKeySyMenu = "F12";
             NewProgram(SyRootService.Instance, "Editor");
@@ -269,7 +269,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J8_J16_GesturesThroughTheMouseHookShowTheMenuOrLaunchTheLinkedItem()
+        public void GesturesThroughTheMouseHookShowTheMenuOrLaunchTheLinkedItem()
         {
             ConfigurationHelper.GestureManager = true;
             ConfigurationHelper.GestureMouseButton = EnumMouseButton.Right;
@@ -298,7 +298,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J16_AnItemHotkeyThroughTheKeyboardHookLaunchesTheItem()
+        public void AnItemHotkeyThroughTheKeyboardHookLaunchesTheItem()
         {
             NewProgram(SyRootService.Instance, "Editor").Shortcut = "F11";
             StartSyMenu();
@@ -309,7 +309,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J9_J32_AClickOnAnItemRunsItAndRecordsRecentCounterAndActivityLog()
+        public void AClickOnAnItemRunsItAndRecordsRecentCounterAndActivityLog()
         {
             SyProgramCmd editor = NewProgram(SyRootService.Instance, "Editor", " --new");
             SyWinCmd command = new SyWinCmd(SyRootService.Instance, Drive, "Echo", "echo wincmd >> " + _Marker, string.Empty, string.Empty);
@@ -332,7 +332,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J9_TheRightClickActionMenuDeletesTheItemAfterConfirmation()
+        public void TheRightClickActionMenuDeletesTheItemAfterConfirmation()
         {
             SyProgramCmd editor = NewProgram(SyRootService.Instance, "Editor");
             SyDocument readme = new SyDocument(SyRootService.Instance, Drive, "Readme", Path.Combine(_Folder, "readme.txt"), string.Empty, string.Empty);
@@ -354,7 +354,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J9_TheActionMenuMovesBetweenEntriesWithoutDisposingItsSharedItems()
+        public void TheActionMenuMovesBetweenEntriesWithoutDisposingItsSharedItems()
         {
             SyProgramCmd editor = NewProgram(SyRootService.Instance, "Editor");
             SyProgramCmd viewer = NewProgram(SyRootService.Instance, "Viewer");
@@ -373,7 +373,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J9_ALeftClickOnAPlainFolderLaunchesIt()
+        public void ALeftClickOnAPlainFolderLaunchesIt()
         {
             string missing = Path.Combine(_Folder, "missing");
             new SyFolder(SyRootService.Instance, Drive, "Docs", missing, string.Empty, string.Empty);
@@ -441,7 +441,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J9_TheActionModifierCyclesTheSixActionsAndSkipsElevationWhenElevated()
+        public void TheActionModifierCyclesTheSixActionsAndSkipsElevationWhenElevated()
         {
             SyToolStripMenuItemActionModifier modifier = new SyToolStripMenuItemActionModifier();
             List<EnumSyItemAction> seen = new List<EnumSyItemAction>();
@@ -461,7 +461,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J11_SearchFindsItemsByNameThenByDescriptionThenInSearchableFolders()
+        public void SearchFindsItemsByNameThenByDescriptionThenInSearchableFolders()
         {
             NewProgram(SyRootService.Instance, "Notes writer").Description = "writes a marker line";
             NewProgram(SyRootService.Instance, "Marker two");
@@ -487,7 +487,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J12_MyComputerListsTheShortcutsOfTheStartMenuFolder()
+        public void MyComputerListsTheShortcutsOfTheStartMenuFolder()
         {
             string startMenu = Path.Combine(_Folder, "StartMenu");
             Directory.CreateDirectory(Path.Combine(startMenu, "Programs", "Accessories"));
@@ -531,7 +531,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J13_RecentAndMostExecutedAreSavedInConfigAndReadBack()
+        public void RecentAndMostExecutedAreSavedInConfigAndReadBack()
         {
             SyProgramCmd editor = NewProgram(SyRootService.Instance, "Editor");
             SyProgramCmd viewer = NewProgram(SyRootService.Instance, "Viewer");
@@ -551,7 +551,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J14_ALinkedFolderOpensAsASubmenuOfItsContent()
+        public void ALinkedFolderOpensAsASubmenuOfItsContent()
         {
             Directory.CreateDirectory(Path.Combine(_Folder, "linked", "sub"));
             File.WriteAllText(Path.Combine(_Folder, "linked", "a.txt"), "a");
@@ -566,7 +566,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J15_AContainerMarkedSeparateOpensItsOwnWindowThatRunsItsItems()
+        public void AContainerMarkedSeparateOpensItsOwnWindowThatRunsItsItems()
         {
             SyContainer box = new SyContainer(SyRootService.Instance, Drive, "Box", string.Empty, EnumAppIcon.FolderOpenedYellow) { IsSeparateLauncher = true };
             NewProgram(box, "Inside");
@@ -585,7 +585,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J17_AutoexecRunsTheMarkedItemsInOrderOnStartAndFromTheMenuElement()
+        public void AutoexecRunsTheMarkedItemsInOrderOnStartAndFromTheMenuElement()
         {
             foreach (var (name, order) in new[] { ("Third", 3), ("First", 1), ("Second", 2) })
             {
@@ -605,7 +605,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J18_ReloadReadsTheItemsAgainAndRunningApplicationsAreListed()
+        public void ReloadReadsTheItemsAgainAndRunningApplicationsAreListed()
         {
             NewProgram(SyRootService.Instance, "Editor");
             StartSyMenu();
@@ -621,7 +621,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J18_ExitAsksWhenConfirmIsOnAndClosingSavesRecentAndCounter()
+        public void ExitAsksWhenConfirmIsOnAndClosingSavesRecentAndCounter()
         {
             SyProgramCmd editor = NewProgram(SyRootService.Instance, "Editor");
             ConfigurationHelper.ConfirmOnCloseEnabled = true;
@@ -641,7 +641,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J31_AboutShowsTheSplashWithTheVersionAndItsCredits()
+        public void AboutShowsTheSplashWithTheVersionAndItsCredits()
         {
             StartSyMenu();
 

@@ -18,8 +18,8 @@ using Xunit;
 namespace SyMenu.Tests
 {
     /// <summary>
-    /// Options (J27), the menu-structure designer (J28), the extension manager (J19) and run as
-    /// another user (J10), driven through their own handlers on a configuration in a temporary
+    /// Options, the menu-structure designer, the extension manager and run as another user,
+    /// driven through their own handlers on a configuration in a temporary
     /// folder.
     /// </summary>
     public class OptionsTests : IDisposable
@@ -177,9 +177,9 @@ namespace SyMenu.Tests
         }
         #endregion
 
-        #region J27 options
+        #region options
         [Fact]
-        public void J27_OkSavesTheMenuPositionAndFontSizeToTheConfigurationFile()
+        public void OkSavesTheMenuPositionAndFontSizeToTheConfigurationFile()
         {
             ConfigurationHelper.MenuPosition = EnumMenuPosition.Mouse;
             ConfigurationHelper.ContextualMenuItemSizeEnum = EnumFontSize.Normal;
@@ -198,7 +198,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J27_EachTooltipBoxReadsAndWritesItsOwnBit()
+        public void EachTooltipBoxReadsAndWritesItsOwnBit()
         {
             ConfigurationHelper.TooltipOnItemsEnum = EnumTooltipItem.Shortcut | EnumTooltipItem.Path;
             FormOptions form = OpenOptions();
@@ -214,7 +214,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J27_TheShortcutBoxTakesTheKeysPressedButNotAModifierAlone()
+        public void TheShortcutBoxTakesTheKeysPressedButNotAModifierAlone()
         {
             // No shortcut given on the command line (-sm), so the box can be edited.
             ConfigurationHelper.ShortcutKeySyMenuBack = null;
@@ -230,7 +230,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J27_LoginAutorunWritesAndRemovesTheRunValue()
+        public void LoginAutorunWritesAndRemovesTheRunValue()
         {
             const string runKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
             string RunValue()
@@ -261,7 +261,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J27_FullListWritesOneQuotedCsvRowPerItem()
+        public void FullListWritesOneQuotedCsvRowPerItem()
         {
             var editor = NewProgram("editor");
             editor.Description = "Edits \"text\"\r\nfiles";
@@ -288,9 +288,9 @@ namespace SyMenu.Tests
         }
         #endregion
 
-        #region J28 menu-structure designer
+        #region menu-structure designer
         [Fact]
-        public void J28_AnElementDroppedOnTheLibraryIsSavedAsRemovedAndLeavesTheNextMainMenu()
+        public void AnElementDroppedOnTheLibraryIsSavedAsRemovedAndLeavesTheNextMainMenu()
         {
             FormOptions form = OpenOptions();
             SyStructureBuilder builder = Field<SyStructureBuilder>(form, "syStructureBuilder");
@@ -317,7 +317,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J28_AMandatoryElementDroppedOnTheLibraryStays()
+        public void AMandatoryElementDroppedOnTheLibraryStays()
         {
             FormOptions form = OpenOptions();
             SyStructureBuilder builder = Field<SyStructureBuilder>(form, "syStructureBuilder");
@@ -330,7 +330,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J28_ALibraryElementDroppedBelowTheStructureIsAppendedAndSaved()
+        public void ALibraryElementDroppedBelowTheStructureIsAppendedAndSaved()
         {
             ConfigurationHelper.XmlContextualMenuStructure = "<menuStructure><title /><placeholder /><exit /></menuStructure>";
             MenuStructureManager.RefreshStructureFromConfiguration();
@@ -350,9 +350,9 @@ namespace SyMenu.Tests
         }
         #endregion
 
-        #region J19 extension manager
+        #region extension manager
         [Fact]
-        public void J19_TheProgramsOfAnExtensionAreSavedWithTheItemsAndTheSelectorGivesTheOneChosen()
+        public void TheProgramsOfAnExtensionAreSavedWithTheItemsAndTheSelectorGivesTheOneChosen()
         {
             foreach (string name in new[] { "viewer", "editor", "off" })
             {
@@ -380,9 +380,9 @@ namespace SyMenu.Tests
         }
         #endregion
 
-        #region J10 run as another user
+        #region run as another user
         [Fact]
-        public void J10_RunAsAsksTheCredentialKeepsItAndShowsTheRefusedLogon()
+        public void RunAsAsksTheCredentialKeepsItAndShowsTheRefusedLogon()
         {
             var tool = NewProgram("tool");
             tool.UserName = "old";
@@ -405,7 +405,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J10_CancellingTheCredentialRunsNothing()
+        public void CancellingTheCredentialRunsNothing()
         {
             var tool = NewProgram("tool");
 

@@ -17,7 +17,7 @@ using Xunit;
 namespace SyMenu.Tests
 {
     /// <summary>
-    /// J20 and J21: the PAF plugin built into out/Plugin/PAF, copied into SyMenu's Plugin folder,
+    /// Plugin hosting and the PAF plugin built into out/Plugin/PAF, copied into SyMenu's Plugin folder,
     /// loaded by PluginHelper and opened from its menu element; the catalogue is the stand-in
     /// out/stubs/PafServer.exe, the unpacking the 7z.exe stand-in in out/.
     /// </summary>

@@ -18,8 +18,8 @@ using Xunit;
 namespace SyMenu.Tests
 {
     /// <summary>
-    /// J29 Get new apps (sign-in, suite grid, install / update / remove, trash) against the web API
-    /// stand-in out/stubs/SpsWebApi.exe, and J30 the self-update against the update service
+    /// Get new apps (sign-in, suite grid, install / update / remove, trash) against the web API
+    /// stand-in out/stubs/SpsWebApi.exe, and the self-update against the update service
     /// stand-in out/stubs/UpdateServer.exe; plus the rules they rest on.
     /// </summary>
     public class SpsUpdateTests : IDisposable

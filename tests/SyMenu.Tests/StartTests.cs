@@ -13,7 +13,7 @@ using Xunit;
 namespace SyMenu.Tests
 {
     /// <summary>
-    /// SyMenu starts (J1-J7): the licence wizard, the main form and its menu, the single instance
+    /// SyMenu starts: the licence wizard, the main form and its menu, the single instance
     /// pipe, quit, launch by GUID, the start-up switches and the elevated launcher.
     /// </summary>
     public class StartTests : IDisposable
@@ -84,7 +84,7 @@ namespace SyMenu.Tests
         #endregion
 
         [Fact]
-        public void J7_LicenceWizardRefusedThenAcceptedIsSaved()
+        public void LicenceWizardRefusedThenAcceptedIsSaved()
         {
             // A first start: no configuration file, no menu structure, nothing accepted.
             FileInfo menuFile = ConfigurationHelper.FileConfigurationMenuZippedFullPath;
@@ -116,7 +116,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J1_MainFormBuildsTheMenuFromTheStructure()
+        public void MainFormBuildsTheMenuFromTheStructure()
         {
             ConfigurationHelper.XmlContextualMenuStructure = MenuStructureManager.GetPredefinedMenuStructure(EnumMenuStructure.Advanced).GetXml();
             SaveMarkerProgram();
@@ -135,7 +135,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J2_SecondStartShowsTheRunningMenu()
+        public void SecondStartShowsTheRunningMenu()
         {
             using (FormTaskBar form = new FormTaskBar())
             {
@@ -155,7 +155,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J3_QuitEndsTheRunningInstance()
+        public void QuitEndsTheRunningInstance()
         {
             string[] profile = ProfileSwitches();
             using (Process running = StartMono("SyMenu.exe", profile))
@@ -181,7 +181,7 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J4_RunSwitchLaunchesTheSavedItemByGuid()
+        public void RunSwitchLaunchesTheSavedItemByGuid()
         {
             string guid = SaveMarkerProgram().Guid;
 
@@ -193,17 +193,17 @@ namespace SyMenu.Tests
         }
 
         [Fact]
-        public void J5_SwitchesChangeTheSession()
+        public void SwitchesChangeTheSession()
         {
             string shortcut = ConfigurationHelper.ShortcutKeySyMenu;
             try
             {
-                Assert.Equal(CommandLineArgsHelper.AnalyzeCommandEnum.NormalExecution, CommandLineArgsHelper.AnalyzeCommandArgs(new[] { "-smalt+ctrl+f5", "-cv\"SYMENU_J5=a=b\"", "-cvNOVALUE=", "-mi", "-logger" }));
+                Assert.Equal(CommandLineArgsHelper.AnalyzeCommandEnum.NormalExecution, CommandLineArgsHelper.AnalyzeCommandArgs(new[] { "-smalt+ctrl+f5", "-cv\"SYMENU_TEST_VARIABLE=a=b\"", "-cvNOVALUE=", "-mi", "-logger" }));
 
                 Assert.Equal("CTRL ALT F5", ConfigurationHelper.ShortcutKeySyMenu);
                 Assert.Equal(shortcut, ConfigurationHelper.ShortcutKeySyMenuBack);
                 // A user variable expands in item paths, as environment variables do.
-                Assert.Equal(Path.Combine("a=b", "x.exe"), ConfigurationHelper.RelativePathResolveSyMenuBase(Path.Combine("%SYMENU_J5%", "x.exe")));
+                Assert.Equal(Path.Combine("a=b", "x.exe"), ConfigurationHelper.RelativePathResolveSyMenuBase(Path.Combine("%SYMENU_TEST_VARIABLE%", "x.exe")));
                 Assert.Null(Environment.GetEnvironmentVariable("NOVALUE"));
                 Assert.True(ConfigurationHelper.AllowsMultipleSyMenuInstancesFromTheSameFolder);
                 Assert.True(ConfigurationHelper.IsFileLogEnable);
@@ -214,12 +214,12 @@ namespace SyMenu.Tests
                 ConfigurationHelper.ShortcutKeySyMenu = shortcut;
                 ConfigurationHelper.AllowsMultipleSyMenuInstancesFromTheSameFolder = false;
                 ConfigurationHelper.IsFileLogEnable = false;
-                Environment.SetEnvironmentVariable("SYMENU_J5", null);
+                Environment.SetEnvironmentVariable("SYMENU_TEST_VARIABLE", null);
             }
         }
 
         [Fact]
-        public void J6_ElevatedLauncherStartsSyMenuBesideItWithTheArguments()
+        public void ElevatedLauncherStartsSyMenuBesideItWithTheArguments()
         {
             string guid = SaveMarkerProgram().Guid;
             string[] arguments = ProfileSwitches().Concat(new[] { "-run" + guid }).ToArray();
