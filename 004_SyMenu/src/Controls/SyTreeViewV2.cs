@@ -106,31 +106,31 @@ namespace SyMenu.Controls
             }
 
             // draw focus evaluate color
-            bool DrawBorder = true;
+            bool IsPlain = true;
 
             // define text font and color
             Font font = FontHelper.GetSyMenuNormalFont();
-            Brush ForeColor = ColorsFormsHelper.ForeColorBrush;
+            Brush TextBrush = ColorsFormsHelper.ForeColorBrush;
             Color Color1 = this.BackgroundBackColorStart;
             Color Color2 = this.BackgroundBackColorEnd;
             Color BorderColor = this.BackgroundBorderColor;
 
             if ((e.Node.IsSelected) && this.Focused)
             {
-                DrawBorder = false;
+                IsPlain = false;
             }
 
-            if ((DrawBorder) && (((e.State & TreeNodeStates.Hot) == TreeNodeStates.Hot) || ((e.State & TreeNodeStates.Focused) == TreeNodeStates.Focused)))
+            if ((IsPlain) && (((e.State & TreeNodeStates.Hot) == TreeNodeStates.Hot) || ((e.State & TreeNodeStates.Focused) == TreeNodeStates.Focused)))
             {
-                DrawBorder = false;
+                IsPlain = false;
                 Color1 = this.HotBackgroundBackColorStart;
                 Color2 = this.HotBackgroundBackColorEnd;
                 BorderColor = this.HotBackgroundBorderColor;
             }
 
-            if ((DrawBorder) && (e.Node.IsSelected) && !this.Focused)
+            if ((IsPlain) && (e.Node.IsSelected) && !this.Focused)
             {
-                DrawBorder = false;
+                IsPlain = false;
                 Color1 = this.NoFocusedBackgroundBackColorStart;
                 Color2 = this.NoFocusedBackgroundBackColorEnd;
                 BorderColor = this.NoFocusedBackgroundBorderColor;
@@ -141,7 +141,7 @@ namespace SyMenu.Controls
             if (oSyBaseEntity.IsHided)
             {
                 font = FontHelper.GetSyMenuCustomFont(EnumFontGraphicalObjects.TreeViewNode, EnumFontAttributes.Hided);
-                ForeColor = ColorsFormsHelper.ForeColorDisabledBrush;
+                TextBrush = ColorsFormsHelper.ForeColorDisabledBrush;
             }
 
             if (oSyBaseEntity.IsBold)
@@ -168,12 +168,12 @@ namespace SyMenu.Controls
             if (!font.Equals(e.Node.NodeFont)) e.Node.NodeFont = font;
 
             // define size neccessary to write text
-            SizeF Size = e.Graphics.MeasureString(e.Node.Text, font);
+            SizeF TextSize = e.Graphics.MeasureString(e.Node.Text, font);
             Rectangle newRectangle = Rect;
 
             // The box is the text width plus 2 pixels, but never under 25; for example an 11 pixel
             // text still gets a 25 pixel wide highlight.
-            newRectangle.Size = new Size((int)Size.Width + 2, Rect.Height);
+            newRectangle.Size = new Size((int)TextSize.Width + 2, Rect.Height);
             if (newRectangle.Size.Width < 25)
             {
                 newRectangle.Size = new Size(25, Rect.Height);
@@ -181,7 +181,7 @@ namespace SyMenu.Controls
             Rect = newRectangle;
 
             // checking if there are drawing border and background color
-            if (DrawBorder == false)
+            if (IsPlain == false)
             {
                 using (Pen noFocusBorderPen = new Pen(BorderColor))
                 {
@@ -202,7 +202,7 @@ namespace SyMenu.Controls
             StringFormat drawFormat = new StringFormat();
             // Text is shifted down one pixel to centre it vertically inside the highlight.
             newRectangle.Location = new Point(newRectangle.Location.X, newRectangle.Location.Y + 1);
-            e.Graphics.DrawString(e.Node.Text, font, ForeColor, newRectangle, drawFormat);
+            e.Graphics.DrawString(e.Node.Text, font, TextBrush, newRectangle, drawFormat);
         }
         #endregion
 
