@@ -593,7 +593,7 @@ public partial class FormConfiguration : SyForm
     private void updateSyMenusToolStripMenuItem_Click(object sender, EventArgs e)
     {
         Cursor = Cursors.WaitCursor;
-        SyMenu.Libraries.Entities.Entities.VersionChecker versionCheck = VersionCheckerHelper.IsRunningVersionUpToDate();
+        SyMenu.Libraries.Entities.Entities.VersionChecker versionCheck = VersionCheckerHelper.CheckRunningVersion();
         Cursor = Cursors.Arrow;
 
         if (!versionCheck.IsOnlineCheckSucceded)

@@ -213,7 +213,7 @@ namespace SyMenu
         {
             try
             {
-                Libraries.Entities.Entities.VersionChecker versionCheck = Libraries.Helpers.VersionCheckerHelper.IsRunningVersionUpToDate();
+                Libraries.Entities.Entities.VersionChecker versionCheck = Libraries.Helpers.VersionCheckerHelper.CheckRunningVersion();
                 if (versionCheck.IsOnlineCheckSucceded)
                 {
                     _SyMenuNewVersionChecked = true;

@@ -636,7 +636,7 @@ namespace SyMenu
         {
             try
             {
-                Libraries.Entities.Entities.VersionChecker versionCheck = VersionCheckerHelper.IsRunningVersionUpToDate();
+                Libraries.Entities.Entities.VersionChecker versionCheck = VersionCheckerHelper.CheckRunningVersion();
                 BeginInvoke(new Action(() =>
                 {
                     if (versionCheck.IsOnlineCheckSucceded && !versionCheck.IsVersionUpdated)
@@ -658,7 +658,7 @@ namespace SyMenu
 
         private void ShowConfiguration(SyBaseEntity itemToShow)
         {
-            Form opened = FormHelper.IsFormOpened(typeof(FormConfiguration));
+            Form opened = FormHelper.GetOpenedForm(typeof(FormConfiguration));
             if (opened != null)
                 opened.Activate();
             else

@@ -75,23 +75,23 @@ namespace SyMenu.Plugin.PAF
         {
             // Only one main window exists at a time; later clicks bring it to the front and
             // restore it if it is minimized.
-            if (IsFormAlreadyRunning != null)
+            if (RunningForm != null)
             {
                 // trying to focus form
                 // Pops the form in front of other windows.
-                IsFormAlreadyRunning.BringToFront();
+                RunningForm.BringToFront();
 
                 // if the window is minimized then restore it
-                if (IsFormAlreadyRunning.WindowState == FormWindowState.Minimized)
+                if (RunningForm.WindowState == FormWindowState.Minimized)
                 {
-                    IsFormAlreadyRunning.WindowState = FormWindowState.Normal;
+                    RunningForm.WindowState = FormWindowState.Normal;
                 }
             }
             else
             {
                 formMain form = new formMain();
 
-                IsFormAlreadyRunning = form;
+                RunningForm = form;
 
                 form.Show();
 
@@ -104,13 +104,13 @@ namespace SyMenu.Plugin.PAF
         #region --- Events ---
         void form_FormClosed(object sender, FormClosedEventArgs e)
         {
-            IsFormAlreadyRunning = null;
+            RunningForm = null;
         }
 
         /// <summary>
         /// Static, so the single-window rule holds even across several EntryPoint instances.
         /// </summary>
-        private static Form IsFormAlreadyRunning = null;
+        private static Form RunningForm = null;
         #endregion --- Events ---
     }
 }

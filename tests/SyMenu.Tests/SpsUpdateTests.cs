@@ -148,7 +148,7 @@ namespace SyMenu.Tests
         {
             using (var server = new UpdateServer("99.0"))
             {
-                VersionChecker check = VersionCheckerHelper.IsRunningVersionUpToDate();
+                VersionChecker check = VersionCheckerHelper.CheckRunningVersion();
                 Assert.True(check.IsOnlineCheckSucceded);
                 Assert.False(check.IsVersionUpdated);
                 Assert.Equal("99.0", check.AvailableVersionOnWeb);
@@ -173,7 +173,7 @@ namespace SyMenu.Tests
         {
             using (new UpdateServer(ConfigurationHelper.AssemblyVersionShort))
             {
-                VersionChecker check = VersionCheckerHelper.IsRunningVersionUpToDate();
+                VersionChecker check = VersionCheckerHelper.CheckRunningVersion();
 
                 Assert.True(check.IsOnlineCheckSucceded);
                 Assert.True(check.IsVersionUpdated);

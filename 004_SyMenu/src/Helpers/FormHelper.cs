@@ -45,7 +45,7 @@ namespace SyMenu.Helpers
 		/// Returns the first open form whose exact runtime type matches; a subclass of formToOpen
 		/// does not count. Returns null when none is open.
 		/// </summary>
-		public static Form IsFormOpened(Type formToOpen)
+		public static Form GetOpenedForm(Type formToOpen)
 		{
 			foreach (Form o in Application.OpenForms)
 			{

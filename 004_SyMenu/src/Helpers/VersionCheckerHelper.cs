@@ -7,7 +7,7 @@ namespace SyMenu.Libraries.Helpers
 
     public static class VersionCheckerHelper
     {
-        public static VersionChecker IsRunningVersionUpToDate()
+        public static VersionChecker CheckRunningVersion()
         {
             VersionChecker checker = new VersionChecker(true, LangHelper.FormUpdater_versionNotAvailable, ConfigurationHelper.AssemblyVersionShort);
             try
@@ -15,9 +15,9 @@ namespace SyMenu.Libraries.Helpers
                 NumberFormatInfo provider = new NumberFormatInfo();
                 provider.NumberDecimalSeparator = ".";
                 checker.AvailableVersionOnWeb = WebServicesHelper.GetAvailableVersionFromWeb();
-                double num = Convert.ToDouble(checker.AvailableVersionOnWeb, provider);
-                double num2 = Convert.ToDouble(checker.RunningVersion, provider);
-                if (num > num2)
+                double webVersion = Convert.ToDouble(checker.AvailableVersionOnWeb, provider);
+                double runningVersion = Convert.ToDouble(checker.RunningVersion, provider);
+                if (webVersion > runningVersion)
                 {
                     checker.IsVersionUpdated = false;
                 }
