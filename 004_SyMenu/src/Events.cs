@@ -286,10 +286,10 @@ namespace SyMenu
       // therefore always gives way to at least one item, and the slot is never just removed.
       if (syitemList.Length == 0)
       {
-        var tmp = Helpers.FormHelper.CreateToolStripMenuItemNative("", Libraries.Helpers.LangHelper.FormTaskBar_menuNoUserItemConfigured);
-        tmp.Enabled = false;
-        tmp.ToolTipText = Libraries.Helpers.LangHelper.FormTaskBar_menuNoUserItemConfigureTooltip;
-        syitemList = new ToolStripItem[] { tmp };
+        var noItemsEntry = Helpers.FormHelper.CreateToolStripMenuItemNative("", Libraries.Helpers.LangHelper.FormTaskBar_menuNoUserItemConfigured);
+        noItemsEntry.Enabled = false;
+        noItemsEntry.ToolTipText = Libraries.Helpers.LangHelper.FormTaskBar_menuNoUserItemConfigureTooltip;
+        syitemList = new ToolStripItem[] { noItemsEntry };
 
       }
 

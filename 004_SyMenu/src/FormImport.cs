@@ -226,10 +226,10 @@ namespace SyMenu
             // Patterns may be separated by semicolons, commas or spaces, so a single pattern
             // cannot contain a space. The box is rewritten comma-separated. For example,
             // "*setup*.exe; *uninstall*.exe" becomes "*setup*.exe,*uninstall*.exe".
-            string[] array = txtIgnorePattern.Text.Split(new char[] { ';', ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] patterns = txtIgnorePattern.Text.Split(new char[] { ';', ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
             _IgnorePatternList.Clear();
-            _IgnorePatternList.AddRange(array);
-            txtIgnorePattern.Text = string.Join(",", array);
+            _IgnorePatternList.AddRange(patterns);
+            txtIgnorePattern.Text = string.Join(",", patterns);
             tblFolderSelector.Enabled = false;
             btnScanFolders.Visible = false;
             btnCancel.Visible = true;
@@ -344,8 +344,7 @@ namespace SyMenu
                 try
                 {
                     FileInfo[] files = FilesFoldersHelper.GetFilesSafe(currentFolder, "*.*", SearchOption.TopDirectoryOnly);
-                    FileInfo[] array2 = files;
-                    for (int i = 0; i < array2.Length; i++)
+                    for (int i = 0; i < files.Length; i++)
                     {
                         // Cancellation is cooperative. The flag is read once per file and once per
                         // subfolder, so a listing already in progress still finishes.
@@ -353,7 +352,7 @@ namespace SyMenu
                         {
                             return;
                         }
-                        FileInfo file = array2[i];
+                        FileInfo file = files[i];
                         try
                         {
                             // A shortcut is swapped for its target only when the target file
@@ -589,8 +588,8 @@ namespace SyMenu
         /// </summary>
         private void txtUpToLevel_KeyDown(object sender, KeyEventArgs e)
         {
-            int num = e.KeyValue;
-            if ((num >= 48 && num <= 57) || (num >= 96 && num <= 105))
+            int keyValue = e.KeyValue;
+            if ((keyValue >= 48 && keyValue <= 57) || (keyValue >= 96 && keyValue <= 105))
             {
                 return;
             }

@@ -122,9 +122,9 @@ namespace SyMenu
                 // retried on the next call.
                 if (!_SyMenuNewVersionChecked)
                 {
-                    System.Threading.Thread th1 = new System.Threading.Thread(CheckNewVersion);
-                    th1.IsBackground = true;
-                    th1.Start();
+                    System.Threading.Thread versionCheckThread = new System.Threading.Thread(CheckNewVersion);
+                    versionCheckThread.IsBackground = true;
+                    versionCheckThread.Start();
                 }
 
                 var backgroundWorker = new System.ComponentModel.BackgroundWorker();

@@ -189,13 +189,13 @@ public static class CommandLineArgsHelper
                         {
                             // "-cvName=Value" splits at the first '=' after quotes are removed, so
                             // "-cvA=b=c" sets A to "b=c".
-                            string cad = arg.Remove(0, 3);
-                            cad = cad.Trim().Replace("\"", string.Empty);
-                            int position = cad.IndexOf("=");
+                            string assignment = arg.Remove(0, 3);
+                            assignment = assignment.Trim().Replace("\"", string.Empty);
+                            int position = assignment.IndexOf("=");
                             if (position > -1)
                             {
-                                string key = cad.Substring(0, position);
-                                string val = cad.Substring(position + 1);
+                                string key = assignment.Substring(0, position);
+                                string val = assignment.Substring(position + 1);
                                 if (string.IsNullOrEmpty(key) || string.IsNullOrEmpty(val))
                                 {
                                     // A missing key or a missing value skips only this argument,

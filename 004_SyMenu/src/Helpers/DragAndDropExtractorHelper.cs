@@ -133,9 +133,8 @@ public static class DragAndDropExtractorHelper
                     break;
                 case DragEnum.Link:
                     // The link text is used both as the entry name and as its target.
-                    string Link = e.Data.GetData(DataFormats.StringFormat).ToString();
-                    SyLink item2 = new SyLink(SyRootService.Instance, ConfigurationHelper.AppDrive, Link, string.Empty, Link, string.Empty);
-                    ret = item2;
+                    string link = e.Data.GetData(DataFormats.StringFormat).ToString();
+                    ret = new SyLink(SyRootService.Instance, ConfigurationHelper.AppDrive, link, string.Empty, link, string.Empty);
                     break;
                 default:
                     // The tree node is resolved again by its Guid, so the result is the stored

@@ -8,7 +8,7 @@ namespace SyMenu.Libraries.Helpers
     {
         public static string UpdateVersion()
         {
-            string str = string.Empty;
+            string updateFolder = string.Empty;
             byte[] updaterBuffer = null;
             try
             {
@@ -29,24 +29,24 @@ namespace SyMenu.Libraries.Helpers
             }
             try
             {
-                str = ConfigurationHelper.RelativePathResolveSyMenuBase(ConfigurationHelper.UpdateFolder);
-                if (System.IO.Directory.Exists(str))
+                updateFolder = ConfigurationHelper.RelativePathResolveSyMenuBase(ConfigurationHelper.UpdateFolder);
+                if (System.IO.Directory.Exists(updateFolder))
                 {
-                    System.IO.Directory.Delete(str, true);
+                    System.IO.Directory.Delete(updateFolder, true);
                 }
-                System.IO.Directory.CreateDirectory(str);
-                using (System.IO.FileStream fileStream = new System.IO.FileStream(System.IO.Path.Combine(str, "SyMenu.Updater.exe"), System.IO.FileMode.Create))
+                System.IO.Directory.CreateDirectory(updateFolder);
+                using (System.IO.FileStream fileStream = new System.IO.FileStream(System.IO.Path.Combine(updateFolder, "SyMenu.Updater.exe"), System.IO.FileMode.Create))
                 {
                     CompressionHelper.PutByteArrayIntoStream(fileStream, updaterBuffer);
                     fileStream.Close();
                 }
-                CompressionHelper.UnzipFileToFolder(newVersionBuffer, str);
+                CompressionHelper.UnzipFileToFolder(newVersionBuffer, updateFolder);
             }
             catch
             {
                 throw new Exception(LangHelper.FormUpdater_error);
             }
-            return str;
+            return updateFolder;
         }
     }
 }

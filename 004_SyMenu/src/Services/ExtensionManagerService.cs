@@ -206,15 +206,15 @@ namespace SyMenu.Services
                 }
 
                 // Optimum case: kill the process before is open to avoid repatching priority autoit to open this process to SyMenu
-                var processIdKill = Process.GetProcessById(Convert.ToInt32(newMgtEvent["processId"]));
+                var processToKill = Process.GetProcessById(Convert.ToInt32(newMgtEvent["processId"]));
                 // Asks the process to close its window, waits at most 100 ms, then kills it so
                 // only the chosen program opens the document. A process already gone makes
                 // GetProcessById throw, and the outer catch ends handling.
-                processIdKill.CloseMainWindow();
-                processIdKill.WaitForExit(100);
-                if (!processIdKill.HasExited)
+                processToKill.CloseMainWindow();
+                processToKill.WaitForExit(100);
+                if (!processToKill.HasExited)
                 {
-                    processIdKill.Kill();
+                    processToKill.Kill();
                 }
 
                 if (syProgList.Count > 1) // several candidates.

@@ -77,7 +77,7 @@ namespace SyMenu.Services
         {
             try
             {
-                FileSystemSearchResult intRslt = new FileSystemSearchResult(false);
+                FileSystemSearchResult searchResult = new FileSystemSearchResult(false);
                 // "\test" is rebuilt on ConfigurationHelper.AppDrive, and a filter without a
                 // backslash gets one appended so its content is listed.
                 int lastIdx = filter.LastIndexOf('\\');
@@ -118,13 +118,13 @@ namespace SyMenu.Services
                     return null;
 
                 // Counts report everything found, regardless of the caps below.
-                intRslt.FolderFound = directoryContents.Length;
-                intRslt.DistinctFileResultTotal = fileContents.Length;
+                searchResult.FolderFound = directoryContents.Length;
+                searchResult.DistinctFileResultTotal = fileContents.Length;
                 for (int i = 0; i < directoryContents.Length; ++i)
                 {
                     WinBaseEntity entity = new WinBaseEntity(directoryContents[i].Name, directoryContents[i].FullName);
                     entity.IconElement = AppIconService.Instance.ClosedFolderMenu;
-                    intRslt.FileResultList.Add(entity);
+                    searchResult.FileResultList.Add(entity);
                     // Folders are capped at FileSystemItemsMaxNumberWindows. Files stop once the
                     // combined list holds that limit minus one or more.
                     if (i >= ConfigurationHelper.FileSystemItemsMaxNumberWindows - 1)
@@ -135,12 +135,12 @@ namespace SyMenu.Services
                 {
                     WinBaseEntity entity = new WinBaseEntity(fileContents[i].Name, fileContents[i].FullName);
                     entity.AddIcon();
-                    intRslt.FileResultList.Add(entity);
-                    if (intRslt.FileResultList.Count >= ConfigurationHelper.FileSystemItemsMaxNumberWindows - 1)
+                    searchResult.FileResultList.Add(entity);
+                    if (searchResult.FileResultList.Count >= ConfigurationHelper.FileSystemItemsMaxNumberWindows - 1)
                         break;
                     if (!canContinue(guid)) return null;
                 }
-                return intRslt;
+                return searchResult;
             }
             catch
             {

@@ -554,11 +554,11 @@ public static class WinItemsService
             // Added by file path rather than a canonical name, so control.exe is not involved and
             // the applet file opens directly.
             list.Add(new WinBaseEntity("Regional and Language Settings - intl.cpl", Path.Combine(directoryInfoSystem32.FullName, "intl.cpl"), AppIconService.Instance.ControlPanel));
-            WinBaseEntity alloc = new WinBaseEntity("Reliability and Performance Monitor", Path.Combine(directoryInfoSystem32.FullName, "perfmon.exe"), AppIconService.Instance.ControlPanel);
+            WinBaseEntity perfmon = new WinBaseEntity("Reliability and Performance Monitor", Path.Combine(directoryInfoSystem32.FullName, "perfmon.exe"), AppIconService.Instance.ControlPanel);
             // "/res" opens perfmon in its resource and reliability view instead of the plain
             // Performance Monitor.
-            alloc.Param = "/res";
-            list.Add(alloc);
+            perfmon.Param = "/res";
+            list.Add(perfmon);
         }
         catch { }
 

@@ -173,14 +173,14 @@ namespace SyMenu.Plugin.PAF.Helper
 		private static bool Unpacking(string fileZipped, string folderToUnpack)
 		{
 			// Start the child process.
-			ProcessStartInfo p = new ProcessStartInfo();
+			ProcessStartInfo startInfo = new ProcessStartInfo();
 
-			p.WindowStyle = ProcessWindowStyle.Hidden;
-			p.FileName = Path.Combine(Directory.GetCurrentDirectory(), "7z.exe");
-			p.Arguments = "x \"" + fileZipped + "\" -y -o\"" + folderToUnpack + "\"";
+			startInfo.WindowStyle = ProcessWindowStyle.Hidden;
+			startInfo.FileName = Path.Combine(Directory.GetCurrentDirectory(), "7z.exe");
+			startInfo.Arguments = "x \"" + fileZipped + "\" -y -o\"" + folderToUnpack + "\"";
 
-			Process x = Process.Start(p);
-			x.WaitForExit();
+			Process process = Process.Start(startInfo);
+			process.WaitForExit();
 
 			return true;
 		}
