@@ -74,9 +74,7 @@ namespace SyMenu.Libraries.Entities
             SyIcon currSyIcon = ConfigurationHelper.IconConfigurationList.GetIconFromExtension(Path.GetExtension(this.PathReal));
             // The custom icon path wins; the extension-based icon is the fallback, so currSyIcon
             // must not be null.
-            SyIcon result = AppIconService.Instance.GetIcoFile(ConfigurationHelper.RelativePathResolveSyMenuBase(this.PathIcon), currSyIcon.IconObject);
-
-            return result;
+            return AppIconService.Instance.GetIcoFile(ConfigurationHelper.RelativePathResolveSyMenuBase(this.PathIcon), currSyIcon.IconObject);
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace SyMenu.Libraries.Helpers
                     List<FileInfo> filteredList =
                         listOfFiles
                         .Where(i => string.Compare(i.Name, filterExeName, true) == 0 || string.Compare(i.Name, filterFolderName, true) == 0)
-                        .Select(i => i).ToList();
+                        .ToList();
                     // If neither name matches, all .chm files stay and the first one in the folder
                     // listing wins.
                     if (filteredList.Count() != 0)
@@ -72,7 +72,7 @@ namespace SyMenu.Libraries.Helpers
                               string.Compare(i.Name, "doc", true) == 0 ||
                               string.Compare(i.Name, "docs", true) == 0 ||
                               string.Compare(i.Name, "documentation", true) == 0 )
-                           .Select(i => i).ToList();
+                           .ToList();
 
                 if (listOfDirectories.Count > 0)
                     return listOfDirectories[0].FullName;

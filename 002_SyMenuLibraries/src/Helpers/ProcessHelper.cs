@@ -53,9 +53,7 @@ namespace SyMenu.Libraries.Helpers
             }
 
             var itemToSearch = SyItemsService.GetFlatSyItemList(false, false)
-                .Where(i => i is SyProgramCmd)
-                .Select(i => i as SyProgramCmd).ToArray()
-                .ToList();
+                .OfType<SyProgramCmd>().ToList();
 
             foreach (var proc in processList)
             {

@@ -87,8 +87,7 @@ namespace SyMenu.Libraries.Helpers
                 XmlTextReader textReader = new XmlTextReader(new StringReader(xmlDocument.OuterXml));
                 textReader.XmlResolver = null;
                 textReader.Normalization = false;
-                var newSPS = (SPSSchema)serializer.Deserialize(textReader);
-                return newSPS;
+                return (SPSSchema)serializer.Deserialize(textReader);
             }
             catch
             {
@@ -118,8 +117,7 @@ namespace SyMenu.Libraries.Helpers
                 XmlTextReader textReader = new XmlTextReader(new StringReader(xmlDocument.OuterXml));
                 textReader.XmlResolver = null;
                 textReader.Normalization = false;
-                var newSPS = (SPSSchema)serializer.Deserialize(textReader);
-                return newSPS;
+                return (SPSSchema)serializer.Deserialize(textReader);
             }
             catch
             {

@@ -35,7 +35,7 @@ namespace SyMenu.Controls {
 
         protected override void OnPaint(PaintEventArgs e) {
             Graphics g = e.Graphics;
-            int width = (int)this.Width * _PercentGradient / 100;
+            int width = this.Width * _PercentGradient / 100;
 
             RectangleF rf = new RectangleF(0, 0, width, this.Height);
             LinearGradientBrush fillBrush = new LinearGradientBrush(rf, _GradientStartColor, _GradientEndColor, _GradientFillMode);

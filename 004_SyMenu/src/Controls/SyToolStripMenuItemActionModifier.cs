@@ -109,8 +109,7 @@ namespace SyMenu.Controls
         {
             // Parses the name returned by ToString, so the Tag must hold a value of the target
             // enum; any other value throws.
-            T c = (T)Enum.Parse(typeof(T), o.ToString());
-            return c;
+            return (T)Enum.Parse(typeof(T), o.ToString());
         }
         private Image SetImageOpacity(Image image, float opacity)
         {

@@ -60,7 +60,7 @@ namespace SyMenu.Controls
         {
             if (m.Msg == WM_ERASEBKGND)
             {
-                m.Msg = (int)0;
+                m.Msg = 0;
             }
             base.WndProc(ref m);
         }

@@ -77,8 +77,7 @@ namespace SyMenu.Services
                 }
             }
 
-            List<SyBaseEntity> retList = listItems.OrderByDescending(x => x.TemporaryVariableInt).ThenBy(x => x.Name).ToList();
-            return retList;
+            return listItems.OrderByDescending(x => x.TemporaryVariableInt).ThenBy(x => x.Name).ToList();
         }
 
         #region Serialization
@@ -118,7 +117,7 @@ namespace SyMenu.Services
                 xElementSyRoot.Add(xElementItem);
             }
             
-            xDocument.Add(((XElement)xElementSyRoot));
+            xDocument.Add(xElementSyRoot);
 
             // The declaration is written out by hand because converting the XDocument to a string
             // leaves it out.
