@@ -116,8 +116,8 @@ public partial class FormSPSMain : SyForm
                 dataGridSPSPrograms.Rows[row].DefaultCellStyle.BackColor = (dowloadNewItem)
                     ? _ColorRowBackgroundNewSPS
                     : _ColorRowBackgroundUpdatedSPS;
-                dataGridSPSPrograms.Rows[row].Cells[0].ToolTipText = string.Format(LangHelper.FormSPS_lblNewSPS, item.Name);
-                dataGridSPSPrograms.Rows[row].Cells[1].ToolTipText = string.Format(LangHelper.FormSPS_lblNewSPS, item.Name);
+                dataGridSPSPrograms.Rows[row].Cells[DataGridViewColumnsOrder.DisplayIcon].ToolTipText = string.Format(LangHelper.FormSPS_lblNewSPS, item.Name);
+                dataGridSPSPrograms.Rows[row].Cells[DataGridViewColumnsOrder.ProgramFullName].ToolTipText = string.Format(LangHelper.FormSPS_lblNewSPS, item.Name);
             }
 
             // Cell 0's Tag holds the status and cell 1's Tag holds the SPSGridItem. The getters
@@ -127,9 +127,9 @@ public partial class FormSPSMain : SyForm
 
             // When the status column is hidden, the status text moves into the checkbox tooltip so
             // it stays visible.
-            if (!dataGridSPSPrograms.Columns[6].Visible)
+            if (!dataGridSPSPrograms.Columns[DataGridViewColumnsOrder.Status].Visible)
             {
-                dataGridSPSPrograms.Rows[row].Cells[7].ToolTipText = currentStatus;
+                dataGridSPSPrograms.Rows[row].Cells[DataGridViewColumnsOrder.IsChecked].ToolTipText = currentStatus;
             }
         }
         catch
@@ -144,7 +144,7 @@ public partial class FormSPSMain : SyForm
         EnumSPSItemStatus currentItemStatus;
         try
         {
-            var CellTag = dataGridSPSPrograms.Rows[index].Cells[0].Tag;
+            var CellTag = dataGridSPSPrograms.Rows[index].Cells[DataGridViewColumnsOrder.DisplayIcon].Tag;
             // A row with no tag, or an index out of range, is reported as ItemNotFound instead of
             // throwing.
             currentItemStatus = (CellTag != null) ? (EnumSPSItemStatus)CellTag : EnumSPSItemStatus.ItemNotFound;
@@ -158,13 +158,13 @@ public partial class FormSPSMain : SyForm
     }
 
     private void SetStatusToDataRow(int index, EnumSPSItemStatus currentItemStatus) =>
-        dataGridSPSPrograms.Rows[index].Cells[0].Tag = currentItemStatus;
+        dataGridSPSPrograms.Rows[index].Cells[DataGridViewColumnsOrder.DisplayIcon].Tag = currentItemStatus;
 
     private SPSGridItem GetSPSElementFromDataRow(int index) =>
-        (SPSGridItem)dataGridSPSPrograms.Rows[index].Cells[1].Tag;
+        (SPSGridItem)dataGridSPSPrograms.Rows[index].Cells[DataGridViewColumnsOrder.ProgramFullName].Tag;
 
     private void SetSPSElementToDataRow(int index, SPSGridItem currentItem) =>
-        dataGridSPSPrograms.Rows[index].Cells[1].Tag = currentItem;
+        dataGridSPSPrograms.Rows[index].Cells[DataGridViewColumnsOrder.ProgramFullName].Tag = currentItem;
 
     /// <summary>
     /// Clears the rows on every call, but builds the columns only the first time. The AddRange
@@ -338,9 +338,9 @@ public partial class FormSPSMain : SyForm
 
             foreach (DataGridViewRow rowProgram in dataGridSPSPrograms.Rows)
             {
-                if (string.Compare(rowProgram.Cells[1].Value.ToString(), currentItem.Name, true) == 0)
+                if (string.Compare(rowProgram.Cells[DataGridViewColumnsOrder.ProgramFullName].Value.ToString(), currentItem.Name, true) == 0)
                 {
-                    rowProgram.Cells[7].Value = false;
+                    rowProgram.Cells[DataGridViewColumnsOrder.IsChecked].Value = false;
                     break; // for
                 }
             }
@@ -554,10 +554,10 @@ public partial class FormSPSMain : SyForm
         // Attribute is read as bit flags: 1 name, 2 category, 4 description, 8 publisher. When
         // none is set, all four are searched, so a zero attribute means "search everywhere", never
         // "search nothing".
-        var filterByAttributeName = ((int)searchFilter.Attribute & 1) == 1;
-        var filterByAttributeCategory = ((int)searchFilter.Attribute & 2) == 2;
-        var filterByAttributeDescription = ((int)searchFilter.Attribute & 4) == 4;
-        var filterByAttributePublisher = ((int)searchFilter.Attribute & 8) == 8;
+        var filterByAttributeName = searchFilter.Attribute.HasFlag(SPSSearchParameters.AttributeEnum.Name);
+        var filterByAttributeCategory = searchFilter.Attribute.HasFlag(SPSSearchParameters.AttributeEnum.Category);
+        var filterByAttributeDescription = searchFilter.Attribute.HasFlag(SPSSearchParameters.AttributeEnum.Description);
+        var filterByAttributePublisher = searchFilter.Attribute.HasFlag(SPSSearchParameters.AttributeEnum.Publisher);
 
         // If no one attribute is setted, set all by default
         if (!filterByAttributeName && !filterByAttributeCategory && !filterByAttributeDescription && !filterByAttributePublisher)
@@ -566,12 +566,12 @@ public partial class FormSPSMain : SyForm
         // Status bits: 1 available, 2 updatable, 4 newest, 8 added, 16 auto-updatable, 32 no
         // filter. Bit 32 wins over all others; with it set the other status bits are ignored. With
         // Status equal to zero and bit 32 clear, the status filter drops every program.
-        var filterByNoFilter = ((int)searchFilter.Status & 32) == 32;
-        var filterByStatusAdded = ((int)searchFilter.Status & 8) == 8;
-        var filterByStatusAvailable = ((int)searchFilter.Status & 1) == 1;
-        var filterByStatusUpdate = ((int)searchFilter.Status & 2) == 2;
-        var filterByStatusNewest = ((int)searchFilter.Status & 4) == 4;
-        var filterByStatusAuto = ((int)searchFilter.Status & 16) == 16;
+        var filterByNoFilter = searchFilter.Status.HasFlag(SPSSearchParameters.StatusEnum.Disabled);
+        var filterByStatusAdded = searchFilter.Status.HasFlag(SPSSearchParameters.StatusEnum.Added);
+        var filterByStatusAvailable = searchFilter.Status.HasFlag(SPSSearchParameters.StatusEnum.Available);
+        var filterByStatusUpdate = searchFilter.Status.HasFlag(SPSSearchParameters.StatusEnum.NeedsUpdate);
+        var filterByStatusNewest = searchFilter.Status.HasFlag(SPSSearchParameters.StatusEnum.Newest);
+        var filterByStatusAuto = searchFilter.Status.HasFlag(SPSSearchParameters.StatusEnum.Auto);
 
         var filterByText = (!string.IsNullOrEmpty(searchFilter.SearchText));
 

@@ -37,7 +37,7 @@ namespace SyMenu
                 int fromIndex = -1;
                 foreach (DataGridViewRow dr in dataGridSPSPrograms.Rows)
                 {
-                    if (string.Compare(dr.Cells[1].Value.ToString(), gridItem.Name, true) == 0)
+                    if (string.Compare(dr.Cells[DataGridViewColumnsOrder.ProgramFullName].Value.ToString(), gridItem.Name, true) == 0)
                     {
                         fromIndex = dr.Index;
                         break;

@@ -26,8 +26,8 @@ public partial class FormSPSMain : SyForm
     /// Grid column positions relied on by painting and click handling; they must match the
     /// designer's column order.
     /// </summary>
-    private const int _GridSPSColumnIndexForCheckbox = 7;
-    private const int _GridSPSColumnIndexForStatus = 6;
+    private const int _GridSPSColumnIndexForCheckbox = DataGridViewColumnsOrder.IsChecked;
+    private const int _GridSPSColumnIndexForStatus = DataGridViewColumnsOrder.Status;
     #endregion
     #region Colors, brushes...
     private Color _ColorGreen = Color.FromArgb(127, 153, 108);

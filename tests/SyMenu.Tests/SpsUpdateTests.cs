@@ -82,7 +82,7 @@ namespace SyMenu.Tests
                 WaitFor(() => Field<Label>(main, "lblNoProgramAvailableSyMenu").Visible);
                 Click(main, "btnUpdateDefinitions");
                 WaitFor(() => grid.Visible && grid.Rows.Count == 2);
-                Assert.Equal(LangHelper.FormSPS_ProgramStatusAvailable, Row(grid, "Tiny Editor").Cells[6].Value);
+                Assert.Equal(LangHelper.FormSPS_ProgramStatusAvailable, Row(grid, "Tiny Editor").Cells[DataGridViewColumnsOrder.Status].Value);
 
                 SelectRow(main, grid, "Tiny Editor");
                 AnsweringDialogs(() => Click(main, "btnSingleAdd"));
@@ -90,17 +90,17 @@ namespace SyMenu.Tests
                 string programFolder = Path.Combine(SPSInstanceService.SuiteSyMenu.SuiteFullPathRoot.FullName, "Tiny Editor_sps");
                 Assert.Equal(Path.Combine(programFolder, "TinyEditor.exe"), program.PathReal);
                 Assert.True(File.Exists(program.PathReal));
-                Assert.Equal(LangHelper.FormSPS_ProgramStatusAdded, Row(grid, "Tiny Editor").Cells[6].Value);
+                Assert.Equal(LangHelper.FormSPS_ProgramStatusAdded, Row(grid, "Tiny Editor").Cells[DataGridViewColumnsOrder.Status].Value);
 
                 server.SetVersion("TinyEditor.sps", "1.1");
                 Click(main, "btnUpdateDefinitions");
-                WaitFor(() => grid.Visible && (string)Row(grid, "Tiny Editor").Cells[4].Value == "1.1");
-                Assert.Equal(LangHelper.FormSPS_ProgramStatusUpdatable, Row(grid, "Tiny Editor").Cells[6].Value);
+                WaitFor(() => grid.Visible && (string)Row(grid, "Tiny Editor").Cells[DataGridViewColumnsOrder.Version].Value == "1.1");
+                Assert.Equal(LangHelper.FormSPS_ProgramStatusUpdatable, Row(grid, "Tiny Editor").Cells[DataGridViewColumnsOrder.Status].Value);
                 SelectRow(main, grid, "Tiny Editor");
                 AnsweringDialogs(() => Click(main, "btnSingleUpdate"));
                 Assert.Same(program, SyRootService.Instance.ListItems.Single());
                 Assert.Equal("1.1", program.Version);
-                Assert.Equal(LangHelper.FormSPS_ProgramStatusAdded, Row(grid, "Tiny Editor").Cells[6].Value);
+                Assert.Equal(LangHelper.FormSPS_ProgramStatusAdded, Row(grid, "Tiny Editor").Cells[DataGridViewColumnsOrder.Status].Value);
 
                 // Removed through Apply all with the one ticked row: its state chooses the removal.
                 Tick(main, grid, "Tiny Editor");
@@ -108,7 +108,7 @@ namespace SyMenu.Tests
                 Assert.Empty(SyRootService.Instance.ListItems);
                 Assert.False(Directory.Exists(programFolder));
                 Assert.Equal(2, server.Downloads);
-                Assert.Equal(LangHelper.FormSPS_ProgramStatusAvailable, Row(grid, "Tiny Editor").Cells[6].Value);
+                Assert.Equal(LangHelper.FormSPS_ProgramStatusAvailable, Row(grid, "Tiny Editor").Cells[DataGridViewColumnsOrder.Status].Value);
                 Assert.NotEmpty(SPSInstanceService.SuiteSyMenu.SuiteFullPathTrash.GetDirectories());
 
                 Click(main, "btnEmptyTrash");
@@ -262,14 +262,14 @@ namespace SyMenu.Tests
 
         private static DataGridViewRow Row(DataGridView grid, string name)
         {
-            return grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == name);
+            return grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[DataGridViewColumnsOrder.ProgramFullName].Value == name);
         }
 
         /// <summary>A click on the row, as the user selects a program in the grid.</summary>
         private static void SelectRow(Form window, DataGridView grid, string name)
         {
             var row = Row(grid, name);
-            grid.CurrentCell = row.Cells[1];
+            grid.CurrentCell = row.Cells[DataGridViewColumnsOrder.ProgramFullName];
             row.Selected = true;
             Application.DoEvents();
         }

@@ -44,33 +44,33 @@ namespace SyMenu.Controls
         #region Public Methodes
         public void NextAction()
         {
-            // The numbers 1 to 6 must match the enum values of the six icons added in AddIcons; a
-            // new action means changing both bounds and the skip.
-            int lastAction = 6;
+            // The bounds must match the six icons added in AddIcons; a new action means changing
+            // both bounds and the skip.
+            int lastAction = (int)EnumSyItemAction.ConfigureItem;
             int action = (int)CurrentAction;
             action++;
 
             // Avoid phantom space beetween run with elevation and configure
-            if (UacHelper.IsSyMenuElevated && action == 5) { action++; }
+            if (UacHelper.IsSyMenuElevated && action == (int)EnumSyItemAction.RunElevated) { action++; }
 
             // Wraps forward past the last action back to 1, so stepping is circular. When
             // elevated, 5 is skipped first, so 4 goes straight to 6.
-            if (action > lastAction) { action = 1; }
+            if (action > lastAction) { action = (int)EnumSyItemAction.Run; }
 
             CurrentAction = (EnumSyItemAction)action;
             AddIcons();
         }
         public void PreviousAction()
         {
-            int firstAction = 1;
+            int firstAction = (int)EnumSyItemAction.Run;
             int action = (int)CurrentAction;
             action--;
 
             // Avoid phantom space beetween run with elevation and configure
-            if (UacHelper.IsSyMenuElevated && action == 5) { action--; }
+            if (UacHelper.IsSyMenuElevated && action == (int)EnumSyItemAction.RunElevated) { action--; }
             
             // Wraps backward from below 1 to 6, the last action.
-            if (action < firstAction) { action = 6; }
+            if (action < firstAction) { action = (int)EnumSyItemAction.ConfigureItem; }
 
             CurrentAction = (EnumSyItemAction)action;
             AddIcons();
