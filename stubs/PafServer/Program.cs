@@ -1,5 +1,5 @@
 // Stand-in for the maker's PAF catalogue web service and the package download server used by the
-// PAF plugin (005 Helper/PAFProgramsRemoteHelper.cs and DownloadInstallHelper.cs).
+// PAF plugin (SyMenu.Plugin.PAF Helper/PAFProgramsRemoteHelper.cs and DownloadInstallHelper.cs).
 // Usage: mono out/stubs/PafServer.exe <packages folder> [port, default 8765]
 // GET /files/<file> sends that package; any other GET sends the catalogue, built from the folder on
 // each request: one <program name version size url/> per file, name and version from the file name

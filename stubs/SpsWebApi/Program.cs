@@ -1,5 +1,5 @@
 // Stand-in for the maker's web API of the app suites, used by SyMenu's "Get new apps"
-// (004 Services/LoginService.cs, Helpers/WebAPIHelper.cs, Entities/SPSSuiteNative.cs,
+// (SyMenu Services/LoginService.cs, Helpers/WebAPIHelper.cs, Entities/SPSSuiteNative.cs,
 // FormSPSDownloadInstallBatch.cs).
 // Usage: mono out/stubs/SpsWebApi.exe <suites folder> <username> <password> [port, default 8766] [minimum SyMenu version]
 // The suites folder holds one folder per suite (e.g. SyMenuSuite) with its SPS files (*.sps) and

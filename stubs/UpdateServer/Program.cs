@@ -1,5 +1,5 @@
 // Stand-in for the maker's SOAP update service that SyMenu asks for new versions
-// (004 WebServiceSyMenu/Reference.cs, Helpers/WebServicesHelper.cs, VersionCheckerHelper.cs, UpdaterHelper.cs).
+// (SyMenu WebServiceSyMenu/Reference.cs, Helpers/WebServicesHelper.cs, VersionCheckerHelper.cs, UpdaterHelper.cs).
 // Usage: mono out/stubs/UpdateServer.exe <version> <new version folder> <updater exe> [port, default 8767]
 // Point SyMenu at it with the setting SyMenu_WebServiceSyMenu_SyMenu = http://127.0.0.1:<port>/WebServiceSyMenu.asmx
 // (SyMenu.exe.config, applicationSettings of SyMenu.Properties.Settings).

@@ -1,5 +1,5 @@
 // Stand-in for SyMenu.Updater.exe, the maker's updater program that SyMenu's FormUpdater starts
-// from the update folder (004 FormUpdater.cs, Helpers/UpdaterHelper.cs) before it exits.
+// from the update folder (SyMenu FormUpdater.cs, Helpers/UpdaterHelper.cs) before it exits.
 // Arguments, in FormUpdater's order: "<SyMenu folder>" "<update folder>" "<product>" "<exe name>"
 // "<version>" "x" "x" "x".
 // Waits until SyMenu (the process that started it) has exited, copies the new version from the

@@ -464,7 +464,7 @@ namespace SyMenu
         private const string _RegistryRunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
         private const string _RegistryRunValue = "SyMenu";
         /// <summary>
-        /// The elevated launcher (003) beside SyMenu.exe, started at login when the UAC option is set.
+        /// The elevated launcher (SyMenuElevated) beside SyMenu.exe, started at login when the UAC option is set.
         /// </summary>
         private const string _ElevatedLauncher = "SyMenuElevated.exe";
 
