@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Threading;
 using System.Security;
+using System.Text.RegularExpressions;
 
 using SyMenu.Controls;
 using SyMenu.Helpers;
@@ -104,10 +105,11 @@ namespace SyMenu
 			{
 				p.EnableRaisingEvents = true;
 
-				// Shell mode starts cmd.exe and types the command into it. Otherwise the text
-				// itself is the program to start, and that program still receives the text on its
-				// input.
-				ProcessStartInfo processInfo = IsWinCommand ? new ProcessStartInfo(cmd) : new ProcessStartInfo(arguments);
+				// Shell mode starts cmd.exe and types the command into it. Otherwise the text, with
+				// its ';' back, is split at its first space outside double quotes into the program
+				// to start and its arguments.
+				string[] program = new Regex(@"(?<=^[^""]*(?:""[^""]*""[^""]*)*) (?=(?:[^""]*""[^""]*"")*[^""]*$)").Split(arguments.Replace(Environment.NewLine, ";").Trim(), 2);
+				ProcessStartInfo processInfo = IsWinCommand ? new ProcessStartInfo(cmd) : new ProcessStartInfo(program[0].Trim('"'), program.Length > 1 ? program[1] : string.Empty);
 				// Credentials apply only when both name and password are set. Domain may stay
 				// null.
 				if (UserName != null && Password != null)
@@ -129,7 +131,7 @@ namespace SyMenu
 				p.Start();
 
 				p.StandardInput.AutoFlush = true;
-				p.StandardInput.WriteLine(arguments);
+				if (IsWinCommand) p.StandardInput.WriteLine(arguments);
 				// Closing the input lets cmd reach end of input and exit, which ends the output
 				// loop below.
 				p.StandardInput.Close();
@@ -154,8 +156,10 @@ namespace SyMenu
 				lblExecutionState.Invoke(new dAppendText(WriteTextOnStatusLabel), new object[] { LangHelper.FormCommand_lblExecutionState_Completed });
 				p.Close();
 			}
-			catch
+			catch (Exception e) when (!(e is ThreadAbortException))
 			{
+				// A command that cannot start shows why on the status label.
+				if (!this.IsDisposed) lblExecutionState.Invoke(new dAppendText(WriteTextOnStatusLabel), new object[] { e.Message });
 			}
 
 			// Runs on success or failure, so the buttons are always re-enabled.

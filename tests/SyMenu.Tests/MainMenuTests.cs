@@ -337,6 +337,11 @@ namespace SyMenu.Tests
             SyProgramCmd editor = NewProgram(SyRootService.Instance, "Editor");
             SyDocument readme = new SyDocument(SyRootService.Instance, Drive, "Readme", Path.Combine(_Folder, "readme.txt"), string.Empty, string.Empty);
             StartSyMenu();
+            Point place = MainMenu.Location;
+            Call(MainMenu, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Call(MainMenu, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Call(MainMenu, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 105, 55, 0));
+            Assert.Equal(place, MainMenu.Location);
 
             SyToolStripMenuItemMarquee document = Entry(readme);
             RightClick(document);

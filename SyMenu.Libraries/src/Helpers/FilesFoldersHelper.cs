@@ -102,10 +102,10 @@ namespace SyMenu.Libraries.Helpers
             }
 
             // If the direct move failed, falls back to copy, a pause, then a delete of the source,
-            // so files held briefly by another process get time to be released.
-            if (!moved)
+            // so files held briefly by another process get time to be released. A failed copy
+            // keeps the source.
+            if (!moved && MoveCopyFilesAndSubFromFolderToFolder(sourceFolder, targetFolder, false))
             {
-                MoveCopyFilesAndSubFromFolderToFolder(sourceFolder, targetFolder, false);
                 Thread.Sleep(3000);
 
                 SafelyDeleteFolder(sourceFolder);
@@ -122,10 +122,11 @@ namespace SyMenu.Libraries.Helpers
         /// <summary>
         /// Recurses through subfolders, creating targets as needed; when moving, each emptied
         /// subfolder is deleted after its contents. Every error is swallowed, so a partial copy is
-        /// possible.
+        /// possible; it returns false when any copy failed.
         /// </summary>
-        private static void MoveCopyFilesAndSubFromFolderToFolder(DirectoryInfo sourceFolder, DirectoryInfo targetFolder, bool deleteOriginal)
+        private static bool MoveCopyFilesAndSubFromFolderToFolder(DirectoryInfo sourceFolder, DirectoryInfo targetFolder, bool deleteOriginal)
         {
+            bool copied = true;
             //Copy Files
             try
             {
@@ -141,7 +142,7 @@ namespace SyMenu.Libraries.Helpers
                     foreach (DirectoryInfo subDir in sourceFolder.GetDirectories())
                     {
                         DirectoryInfo subTargetDir = new DirectoryInfo(Path.Combine(targetFolder.FullName, subDir.Name));
-                        MoveCopyFilesAndSubFromFolderToFolder(subDir, subTargetDir, deleteOriginal);
+                        copied &= MoveCopyFilesAndSubFromFolderToFolder(subDir, subTargetDir, deleteOriginal);
                         if (deleteOriginal)
                         {
                             try
@@ -158,9 +159,10 @@ namespace SyMenu.Libraries.Helpers
             }
             catch (Exception)
             {
-
+                copied = false;
             }
 
+            return copied;
         }
 
         public static void MoveFilesFromFolderToFolder(DirectoryInfo sourceFolder, DirectoryInfo targetFolder)

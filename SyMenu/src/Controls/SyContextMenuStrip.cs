@@ -28,13 +28,13 @@ public class SyContextMenuStrip : ContextMenuStrip
 
     protected override void OnMouseUp(MouseEventArgs e)
     {
-        // A right-button release neither ends the drag state nor reaches base handling.
+        // Any release ends the drag state; a right-button release does not reach base handling.
+        IsMouseUp = true;
         if (e.Button == MouseButtons.Right)
         {
             return;
         }
 
-        IsMouseUp = true;
         base.OnMouseUp(e);
     }
 
