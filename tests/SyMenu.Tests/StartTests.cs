@@ -26,9 +26,14 @@ namespace SyMenu.Tests
         private readonly bool _Splash = ConfigurationHelper.SplashScreenEnabled;
         private readonly bool _CheckVersion = ConfigurationHelper.CheckNewVersionEnabled;
 
-        public StartTests()
+        // The profile is set before the fields above first read the configuration.
+        static StartTests()
         {
             TestProfile.Ensure();
+        }
+
+        public StartTests()
+        {
             Directory.CreateDirectory(Path.Combine(_Folder, "Config"));
             _Marker = Path.Combine(_Folder, "launched.txt");
             ConfigurationHelper.FileConfigurationItemsZippedFullPath = new FileInfo(Path.Combine(_Folder, "Config", "SyMenuItem.zip"));
