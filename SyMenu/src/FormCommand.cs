@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Threading;
 using System.Security;
-using System.Text.RegularExpressions;
 
 using SyMenu.Controls;
 using SyMenu.Helpers;
@@ -108,7 +107,7 @@ namespace SyMenu
 				// Shell mode starts cmd.exe and types the command into it. Otherwise the text, with
 				// its ';' back, is split at its first space outside double quotes into the program
 				// to start and its arguments.
-				string[] program = new Regex(@"(?<=^[^""]*(?:""[^""]*""[^""]*)*) (?=(?:[^""]*""[^""]*"")*[^""]*$)").Split(arguments.Replace(Environment.NewLine, ";").Trim(), 2);
+				string[] program = LaunchCommandHelper.SpacesOutsideQuotes.Split(arguments.Replace(Environment.NewLine, ";").Trim(), 2);
 				ProcessStartInfo processInfo = IsWinCommand ? new ProcessStartInfo(cmd) : new ProcessStartInfo(program[0].Trim('"'), program.Length > 1 ? program[1] : string.Empty);
 				// Credentials apply only when both name and password are set. Domain may stay
 				// null.

@@ -27,6 +27,10 @@ namespace SyMenu.Helpers {
 		public delegate void NotificationEvent(object sender, EventArgs a);
 		public static event NotificationEvent OnNotificationEvent;
 
+		// Matches only the spaces that lie outside double quotes. For example, a "b c" d splits
+		// into a, "b c" and d.
+		internal static readonly Regex SpacesOutsideQuotes = new Regex(@"(?<=^[^""]*(?:""[^""]*""[^""]*)*) (?=(?:[^""]*""[^""]*"")*[^""]*$)");
+
 		/// <summary>
 		/// Containers are never launched; OpenFolder and Properties are handled only for the entity
 		/// kinds listed, and every other action falls through to a normal or elevated launch.
@@ -352,10 +356,7 @@ namespace SyMenu.Helpers {
 							workingDirectory = oCommand.PathReal;
 						}
 						
-						// Matches only the spaces that lie outside double quotes. For example, a
-						// "b c" d splits into a, "b c" and d.
-						var oRegEx = new Regex(@"(?<=^[^""]*(?:""[^""]*""[^""]*)*) (?=(?:[^""]*""[^""]*"")*[^""]*$)");
-						var arrParam = oRegEx.Split(oCommand.Param);
+						var arrParam = SpacesOutsideQuotes.Split(oCommand.Param);
 
 						// Remove the empty params
 						arrParam = arrParam.Where(x => !string.IsNullOrEmpty(x)).ToArray();
